@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace dj1835_24
 {
@@ -63,25 +63,24 @@ namespace dj1835_24
             {
                 int cantidad = 0;
 
-                // Calling ToString on a null value throws here before any check. The error text in
-                // this class closes its tags differently from registro tipo 2.
+                // Calling ToString on a null value throws here before any check.
                 if (string.IsNullOrEmpty(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Tipo Registro;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Tipo Registro;valor no puede ser vacio</error></fila>");
                 if (value.Length != 1)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Tipo Registro;valor debe ser un numero de un digito<fila><error>");
+                                           "<error>Registro tipo 3 1;Tipo Registro;valor debe ser un numero de un digito</error></fila>");
                 if (!(int.TryParse(value, out cantidad)))
                 {
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Tipo Registro;valor debe ser un numero<fila><error>");
+                                           "<error>Registro tipo 3 1;Tipo Registro;valor debe ser un numero</error></fila>");
                 }
 
                 // This also fires after a failed parse, since cantidad stays 0.
                 if (cantidad != 3)
                 {
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo  3 1;Tipo Registro;valor debe ser el numero 3<fila><error>");
+                                           "<error>Registro tipo  3 1;Tipo Registro;valor debe ser el numero 3</error></fila>");
                 }
 
                 // The parsed number is stored, so invalid input is written as "0".
@@ -104,15 +103,15 @@ namespace dj1835_24
 
                 if (string.IsNullOrWhiteSpace((value.ToString())))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Orden Preced;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Orden Preced;valor no puede ser vacio</error></fila>");
                 if (!(int.TryParse(value, out cantidad)))
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Orden Preced;valor debe ser numérico<fila><error>");
+                                           "<error>Registro tipo 3 1;Orden Preced;valor debe ser numérico</error></fila>");
                 // Only 1 is accepted. This field is not part of the line returned by
                 // retorna_registro_tipo_3_1.
                 if (cantidad != 1)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Orden Preced;valor debe el número 1<fila><error>");
+                                           "<error>Registro tipo 3 1;Orden Preced;valor debe el número 1</error></fila>");
 
                 _determina_orden_preced = cantidad.ToString(); ;
             }
@@ -133,14 +132,14 @@ namespace dj1835_24
 
                 if (string.IsNullOrWhiteSpace((value.ToString())))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Orden Preced;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Orden Preced;valor no puede ser vacio</error></fila>");
                 if (!(int.TryParse(value, out cantidad)))
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Orden Preced;valor debe ser numérico<fila><error>");
+                                           "<error>Registro tipo 3 1;Orden Preced;valor debe ser numérico</error></fila>");
                 // The form number must be 1835. The logged messages reuse the Orden Preced labels.
                 if (cantidad != 1835)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Orden Preced;valor debe el número 1<fila><error>");
+                                           "<error>Registro tipo 3 1;Orden Preced;valor debe el número 1</error></fila>");
 
                 // The stored value is the parsed number, or "0" when parsing failed.
                 _numero_formulario = cantidad.ToString(); ;
@@ -160,11 +159,11 @@ namespace dj1835_24
             {
                 if (string.IsNullOrEmpty(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Código Presentación;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Código Presentación;valor no puede ser vacio</error></fila>");
                 // The comparison is case-sensitive. Only an uppercase "I" passes.
                 if (value != "I")
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Código Presentación;valor debe ser la letra I<fila><error>");
+                                           "<error>Registro tipo 3 1;Código Presentación;valor debe ser la letra I</error></fila>");
                 _codigo_presentacion = value;
             }
         }
@@ -184,17 +183,17 @@ namespace dj1835_24
 
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Folio;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Folio;valor no puede ser vacio</error></fila>");
 
                 if (!(Int64.TryParse(value, out cantidad)))
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Folio;valor debe ser numerico<fila><error>");
+                                           "<error>Registro tipo 3 1;Folio;valor debe ser numerico</error></fila>");
 
                 // This catches both zero and negative numbers, as well as failed parses that leave
                 // 0.
                 if (cantidad < 1)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Folio;valor debe ser numerico mayor a cero<fila><error>");
+                                           "<error>Registro tipo 3 1;Folio;valor debe ser numerico mayor a cero</error></fila>");
                 // The folio is padded to 7 characters, the same as in registro tipo 2. For
                 // example, "42" becomes "0000042".
                 _n_de_folio = cantidad.ToString().PadLeft(7, '0');
@@ -215,11 +214,11 @@ namespace dj1835_24
 
                 if (string.IsNullOrEmpty(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Número de RUT;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Número de RUT;valor no puede ser vacio</error></fila>");
 
                 if (!(Int64.TryParse(value, out rut)))
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Número de RUT;valor debe ser un numero mayor a cero<fila><error>");
+                                           "<error>Registro tipo 3 1;Número de RUT;valor debe ser un numero mayor a cero</error></fila>");
                 // The number is padded to 8 characters, and a failed parse gives "00000000". It
                 // must be set before digito_verificador.
                 _numero_rut = rut.ToString().PadLeft(8, '0');
@@ -239,14 +238,14 @@ namespace dj1835_24
             {
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 1;Digito Verificador;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 1;Digito Verificador;valor no puede ser vacio</error></fila>");
                 if (value.Length != 1)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 1;Digito Verificador;valor debe ser un caracter<fila><error>");
+                                           "<error>Registro tipo 3 1;Digito Verificador;valor debe ser un caracter</error></fila>");
                 // This reads numero_rut, so numero_rut must already be set. A null value makes
                 // int.Parse throw.
                 if (value != validaciones.Digito(int.Parse(numero_rut)))
-                    errores.escribir_error("<fila><error>Registro tipo 3 1;Digito Verificador;Rut invalido " + numero_rut + ", error en  Digito Verrificador<fila><error>");
+                    errores.escribir_error("<fila><error>Registro tipo 3 1;Digito Verificador;Rut invalido " + numero_rut + ", error en  Digito Verrificador</error></fila>");
                 _digito_verificador = value;
             }
         }
@@ -320,7 +319,7 @@ namespace dj1835_24
             {
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 2;Dia Presentación;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 2;Dia Presentación;valor no puede ser vacio</error></fila>");
                 // The day is stored as given with no numeric or width check. The same applies to
                 // the month and year below.
                 _dia_presentacion = value;
@@ -339,7 +338,7 @@ namespace dj1835_24
             {
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 2;Mes Presentación;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 2;Mes Presentación;valor no puede ser vacio</error></fila>");
                 _mes_presentacion = value;
             }
         }
@@ -356,7 +355,7 @@ namespace dj1835_24
             {
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 2;Año Presentación;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 2;Año Presentación;valor no puede ser vacio</error></fila>");
                 _ano_presentacion = value;
             }
         }
@@ -377,12 +376,12 @@ namespace dj1835_24
 
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 2;Rut representante;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 2;Rut representante;valor no puede ser vacio</error></fila>");
 
 
                 if (!(Int32.TryParse(value, out cantidad)))
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 2;Rut representante;valor debe ser numérico<fila><error>");
+                                           "<error>Registro tipo 3 2;Rut representante;valor debe ser numérico</error></fila>");
 
                 // The number is padded to 8 characters and must be set before
                 // digito_verificador_rep.
@@ -402,13 +401,13 @@ namespace dj1835_24
             {
                 if (string.IsNullOrWhiteSpace(value.ToString()))
                     errores.escribir_error("<fila>" +
-                                       "<error>Registro tipo 3 2;Digito Verificador;valor no puede ser vacio<fila><error>");
+                                       "<error>Registro tipo 3 2;Digito Verificador;valor no puede ser vacio</error></fila>");
                 if (value.Length != 1)
                     errores.escribir_error("<fila>" +
-                                           "<error>Registro tipo 3 2;Digito Verificador;valor debe ser un caracter<fila><error>");
+                                           "<error>Registro tipo 3 2;Digito Verificador;valor debe ser un caracter</error></fila>");
                 // This depends on numero_rut_representante having been set first.
                 if (value != validaciones.Digito(int.Parse(numero_rut_representante)))
-                    errores.escribir_error("<fila><error>Registro tipo 3 2;Digito Verificador;Rut invalido " + numero_rut_representante + ", error en  Digito Verrificador<fila><error>");
+                    errores.escribir_error("<fila><error>Registro tipo 3 2;Digito Verificador;Rut invalido " + numero_rut_representante + ", error en  Digito Verrificador</error></fila>");
                 _digito_verificador_rep = value;
             }
         }
@@ -443,7 +442,7 @@ namespace dj1835_24
             }
             else
             {
-                errores.escribir_error("<fila><error>DDJJ 1835;retorna_registro_tipo_3_1;año no soportado para esta version<fila><error>");
+                errores.escribir_error("<fila><error>DDJJ 1835;retorna_registro_tipo_3_1;año no soportado para esta version</error></fila>");
                 // An unsupported year yields an empty string after the error is logged.
                 return "";
             }

@@ -1,4 +1,5 @@
 using System.Linq;
+using dj1835_24;
 namespace dj1947
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using dj1835_24;
 
 
 namespace dj1948_24

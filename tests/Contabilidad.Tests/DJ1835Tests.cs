@@ -1,0 +1,106 @@
+using System.IO;
+using System.Linq;
+using System.Xml;
+using dj1835_24;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+public class DJ1835Tests
+{
+    const string Cliente = "<tabla><fila><razon_social>COMERCIAL ÑUBLE</razon_social><direccion>CALLE 1</direccion><ciudad>CHILLAN</ciudad><telefonos>+56 42 2123456</telefonos></fila></tabla>";
+
+    static string Propiedad(string secuencia, string rutPropietario, string monto)
+    {
+        return "<fila><secuencia>" + secuencia + "</secuencia><tipo_declarante>A</tipo_declarante><rol>12</rol><predio>3</predio>"
+            + "<codigo_comuna>8101</codigo_comuna><nombre_comuna>CHILLAN</nombre_comuna><rut_propietario>" + rutPropietario + "</rut_propietario>"
+            + "<rut_arrendatario></rut_arrendatario><monto>" + monto + "</monto><m1>X</m1><m2></m2><m3></m3><m4></m4><m5></m5><m6></m6>"
+            + "<m7></m7><m8></m8><m9></m9><m10></m10><m11></m11><m12>X</m12><amoblado>1</amoblado><destino>1</destino><dfl2> </dfl2><naturaleza>U</naturaleza></fila>";
+    }
+
+    static string Crear(string carpeta, string rutPropietario, string correo, string rutEmpresa = "76543210-3")
+    {
+        File.WriteAllText(Path.Combine(carpeta, "cliente.xml"), Cliente);
+        File.WriteAllText(Path.Combine(carpeta, "detalle.xml"), "<tabla>" + Propiedad("1", rutPropietario, "1000")
+            + Propiedad("2", "12345678-5", "2000") + "<fila><secuencia>total</secuencia><monto>3000</monto><registro>2</registro></fila></tabla>");
+        return ddjj1835.Creaddjj(Path.Combine(carpeta, "cliente.xml"), Path.Combine(carpeta, "detalle.xml"), "", rutEmpresa, correo,
+            "55", "O", "2024", carpeta, "1", "", "", "", "12345678", "5");
+    }
+
+    [Fact]
+    public void Creaddjj_escribe_los_cinco_tipos_de_registro_y_el_zip()
+    {
+        string carpeta = Comun.CarpetaTemporal();
+        string errores = Crear(carpeta, "11111111-1", "a@b.cl");
+
+        Assert.Equal("<tabla>\n\r</tabla>", errores);
+        string[] lineas = File.ReadAllLines(Path.Combine(carpeta, "76543210.835"));
+        Assert.Equal(new[] { "0", "11", "12", "2", "2", "3" }, lineas.Select(l => l.Substring(0, l[0] == '1' ? 2 : 1)).ToArray());
+        Assert.Contains("COMERCIAL NUBLE", lineas[1]);
+        Assert.Contains("000000000003000", lineas[5]);
+        using (ZipFile zip = new ZipFile(Path.Combine(carpeta, "76543210.zip")))
+        {
+            Assert.Equal(1, (int)zip.Count);
+            Assert.Equal("76543210.835", zip[0].Name);
+            Assert.Equal(new FileInfo(Path.Combine(carpeta, "76543210.835")).Length, zip[0].Size);
+        }
+    }
+
+    [Fact]
+    public void Un_rut_o_correo_malo_vuelve_en_el_xml_de_errores()
+    {
+        string carpeta = Comun.CarpetaTemporal();
+        string errores = Crear(carpeta, "11111111-2", "sin-arroba");
+
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(errores);
+        string[] textos = doc.SelectNodes("tabla/fila/error").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+        Assert.Contains(textos, t => t.Contains("Digito Verificador propietario"));
+        Assert.Contains(textos, t => t.Contains("Correo electrónico;Error en formato"));
+    }
+
+    [Fact]
+    public void Los_errores_del_registro_3_dejan_un_xml_bien_formado()
+    {
+        string carpeta = Comun.CarpetaTemporal();
+        File.WriteAllText(Path.Combine(carpeta, "c.xml"), Cliente);
+        File.WriteAllText(Path.Combine(carpeta, "d.xml"), "<tabla>" + Propiedad("1", "11111111-1", "1000")
+            + "<fila><secuencia>total</secuencia><monto>1000</monto><registro>1</registro></fila></tabla>");
+        string errores = ddjj1835.Creaddjj(Path.Combine(carpeta, "c.xml"), Path.Combine(carpeta, "d.xml"), "", "76543210-3", "a@b.cl",
+            "55", "O", "2024", carpeta, "1", "", "", "", "12345678", "9");
+
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(errores);
+        XmlNode error = doc.SelectSingleNode("tabla/fila/error");
+        Assert.Contains("Registro tipo 3 2;Digito Verificador", error.InnerText);
+    }
+
+    [Theory]
+    [InlineData(12345678, "5")]
+    [InlineData(11111111, "1")]
+    [InlineData(10, "8")]
+    [InlineData(6, "K")]
+    [InlineData(14, "0")]
+    public void Digito_es_el_modulo_11_del_rut(int rut, string digito)
+    {
+        Assert.Equal(digito, validaciones.Digito(rut));
+    }
+
+    [Theory]
+    [InlineData("contacto@empresa.cl", true)]
+    [InlineData("contacto@empresa", false)]
+    [InlineData("con tacto@empresa.cl", false)]
+    [InlineData("@empresa.cl", false)]
+    public void IsValidEmail_pide_usuario_arroba_y_dominio(string correo, bool valido)
+    {
+        Assert.Equal(valido, validaciones.IsValidEmail(correo));
+    }
+
+    [Fact]
+    public void Un_anio_no_soportado_no_escribe_linea()
+    {
+        errores miserrores = new errores();
+        registrotipo3_1 registro = new registrotipo3_1 { errores = miserrores };
+        Assert.Equal("", registro.retorna_registro_tipo_3_1(2023));
+        Assert.Contains("año no soportado", miserrores.recuperar_errores());
+    }
+}
