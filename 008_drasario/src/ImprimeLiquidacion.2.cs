@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Net.Mail;
 using System.Xml.Schema;
 using System.Drawing.Imaging;
-using ClientesComunes;
 using System.Globalization;
 using System.Web;
 using NumerosaLetras;
@@ -23,7 +22,7 @@ namespace drasario
             // or " 0" still print as given.
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             // BorderWidth sets all four sides, so it must come before the per-side widths; placed
@@ -52,7 +51,7 @@ namespace drasario
         {
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = .25f;
@@ -77,7 +76,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.RED))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.Red))));
 
             cell.BorderWidth = 0f;
 
@@ -94,7 +93,7 @@ namespace drasario
         {
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = 0f;
@@ -125,7 +124,7 @@ namespace drasario
             texto = texto.Trim();
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -166,7 +165,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -202,7 +201,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.NoWrap = true;
@@ -239,7 +238,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -280,7 +279,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -320,7 +319,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 10f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 10f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -359,7 +358,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 7f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 7f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -397,7 +396,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, tamano, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -434,7 +433,7 @@ namespace drasario
             texto = texto.Trim();
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -487,7 +486,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -523,7 +522,7 @@ namespace drasario
 
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -561,7 +560,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = .25f;
@@ -589,7 +588,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = .25f;
@@ -617,7 +616,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = .25f;
@@ -640,7 +639,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidthTop = .25f;
@@ -665,7 +664,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -688,7 +687,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 9f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -713,7 +712,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -737,7 +736,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
 
@@ -756,7 +755,7 @@ namespace drasario
         {
             if (texto == "0") { texto = ""; }
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
             cell.Rowspan = row;
             cell.Colspan = col;
             cell.BorderWidth = 0f;
@@ -779,7 +778,7 @@ namespace drasario
 
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 8f, iTextSharp.text.BaseColor.Black))));
 
 
             cell.BorderWidth = 0f;
@@ -799,7 +798,7 @@ namespace drasario
             if (texto == "0") { texto = ""; }
 
 
-            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 6f, Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
+            PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont(FontFactory.HELVETICA, 6f, Font.BOLD, iTextSharp.text.BaseColor.Black))));
             cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right   
             cell.BorderWidth = 0f;
 

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Security.Cryptography.X509Certificates;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using NumerosaLetras;
 
 namespace drasario
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using iTextSharp.text;
+using NumerosaLetras;
 using iTextSharp.text.pdf;
 
 

@@ -951,7 +951,7 @@ namespace drasario
   if (texto == "0" )
    texto = "";
 
-  var cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 6, BaseColor.BLACK))));
+  var cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 6, BaseColor.Black))));
   cell.BorderWidth                = 0f;
   return cell;
 
@@ -961,7 +961,7 @@ namespace drasario
  {
   if (texto == "0")
    texto = "";
-  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica",8 , BaseColor.BLUE))));
+  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica",8 , BaseColor.Blue))));
   cell.BorderWidth        = 0f;
   return cell;
 
@@ -972,7 +972,7 @@ namespace drasario
 
   if (texto == "0")
    texto = "";
-  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, BaseColor.BLACK))));
+  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, BaseColor.Black))));
   cell.Rowspan            = row;
   cell.Colspan            = col;
 
@@ -998,7 +998,7 @@ namespace drasario
    texto = "";
 
   // Style 1 is bold in iTextSharp.
-  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1 ,BaseColor.BLACK))));
+  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1 ,BaseColor.Black))));
   cell.Rowspan            = row;
   cell.Colspan            = col;
 
@@ -1020,7 +1020,7 @@ namespace drasario
   if (texto == "0")
    texto = ""; 
 
-  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1,BaseColor.BLACK))));
+  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1,BaseColor.Black))));
   cell.Rowspan            = row;
   cell.Colspan            = col;
 
@@ -1043,7 +1043,7 @@ namespace drasario
   if (texto == "0")
    texto = "";
 
-  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1,BaseColor.BLACK))));
+  var cell                = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", 9, 1,BaseColor.Black))));
   cell.Rowspan            = row;
   cell.Colspan            = col;
 

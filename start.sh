@@ -1,0 +1,29 @@
+#!/bin/bash
+# Prepares the run folder (run/, git-ignored) from the files the project ships and starts one
+# program there with Mono, as README.md says:
+#   ./start.sh liquidacion
+# The programs name Windows paths (C:\..., D:\...); under MONO_IOMAP=all they are read as the
+# relative folders C:/ and D:/ of the run folder (c: is a link to C:).
+set -euo pipefail
+cd "$(dirname "$0")"
+raiz=$PWD
+export MONO_IOMAP=all LANG=es_CL.UTF-8
+[ -f 009_drasario/bin/Debug/net48/drasario.exe ] || dotnet build contabilidad.slnx >/dev/null
+mkdir -p run/C: run/D:
+[ -e run/c: ] || ln -s C: run/c:
+
+# base: SQLite file made from a schema and a seed when absent
+base() {
+  mkdir -p "$(dirname "$1")"
+  [ -f "$1" ] || cat "${@:2}" | sqlite3 "$1"
+}
+
+base run/D:/desarrollo/cliente/remu-base/remuneracion_prod2012.mdb 008_drasario/sql/remuneracion.sql 008_drasario/sql/ejemplo.sql
+mkdir -p run/C:/remuneracion2012/logo
+cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
+
+cd run
+case "${1:-}" in
+  liquidacion) mono "$raiz/009_drasario/bin/Debug/net48/drasario.exe" ;;
+  *) echo "uso: ./start.sh liquidacion"; exit 2 ;;
+esac
