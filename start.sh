@@ -22,8 +22,16 @@ base run/D:/desarrollo/cliente/remu-base/remuneracion_prod2012.mdb 008_drasario/
 mkdir -p run/C:/remuneracion2012/logo
 cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
 
+mkdir -p run/C:/PRUEBAS
+cp -n 002_part/prueba.xml run/
+
 cd run
 case "${1:-}" in
   liquidacion) mono "$raiz/009_drasario/bin/Debug/net48/drasario.exe" ;;
-  *) echo "uso: ./start.sh liquidacion"; exit 2 ;;
+  dj1887)
+    mono "$raiz/002_part/bin/Debug/net48/DJ1887.exe"
+    # The path is written with doubled backslashes (c:\\PRUEBAS\\excel.xlsx), which MONO_IOMAP
+    # does not map: the file lands under that literal name and is moved to C:/PRUEBAS/.
+    mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;
+  *) echo "uso: ./start.sh liquidacion|dj1887"; exit 2 ;;
 esac
