@@ -22,8 +22,13 @@ base run/D:/desarrollo/cliente/remu-base/remuneracion_prod2012.mdb 008_drasario/
 mkdir -p run/C:/remuneracion2012/logo
 cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
 
+mkdir -p run/C:/contabpro2010
+cp -n 007_GENERAPDF/ejemplo/*.xml run/C:/contabpro2010/
 mkdir -p run/C:/PRUEBAS
 cp -n 002_part/prueba.xml run/
+
+# Windows Forms programs: on the display there is, else under Xvfb
+ventana() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
 
 cd run
 case "${1:-}" in
@@ -33,5 +38,6 @@ case "${1:-}" in
     # The path is written with doubled backslashes (c:\\PRUEBAS\\excel.xlsx), which MONO_IOMAP
     # does not map: the file lands under that literal name and is moved to C:/PRUEBAS/.
     mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;
-  *) echo "uso: ./start.sh liquidacion|dj1887"; exit 2 ;;
+  balance) ventana mono "$raiz/007_GENERAPDF/bin/Debug/net48/GENERA_PDF.exe" ;;
+  *) echo "uso: ./start.sh liquidacion|dj1887|balance"; exit 2 ;;
 esac
