@@ -48,6 +48,11 @@ namespace System.Data.OleDb
             adaptador = new SqliteDataAdapter(selectCommand.comando);
         }
 
+        public int Fill(DataSet dataSet)
+        {
+            return adaptador.Fill(dataSet);
+        }
+
         public int Fill(DataSet dataSet, string srcTable)
         {
             return adaptador.Fill(dataSet, srcTable);

@@ -709,7 +709,7 @@ namespace DataAccess
 		{
 			// Every text cell runs through caracter_especial before it becomes a chunk.
 			texto=caracter_especial(texto);
-			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama, BaseColor.BLACK))));
+			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama, BaseColor.Black))));
             cell.Rowspan = row;
 			cell.Colspan = col;
 		
@@ -749,7 +749,7 @@ namespace DataAccess
 		{
 			texto=caracter_especial(texto);
 			// Style 1 is bold, which sets titles apart from normal cells.
-			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama,1, BaseColor.BLACK))));
+			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama,1, BaseColor.Black))));
             cell.Rowspan = row;
 			cell.Colspan = col;
 		
@@ -794,11 +794,11 @@ namespace DataAccess
 					cell = new PdfPCell(img);
 					
 				}catch(Exception e){
-					cell = new PdfPCell(new Phrase(new Chunk(" ", FontFactory.GetFont("Helvetica", tama, 1, BaseColor.BLACK))));
+					cell = new PdfPCell(new Phrase(new Chunk(" ", FontFactory.GetFont("Helvetica", tama, 1, BaseColor.Black))));
 					MessageBox.Show(e.Message);
 				}
 			}else{
-                cell = new PdfPCell(new Phrase(new Chunk(" ", FontFactory.GetFont("Helvetica", tama, 1, BaseColor.BLACK))));
+                cell = new PdfPCell(new Phrase(new Chunk(" ", FontFactory.GetFont("Helvetica", tama, 1, BaseColor.Black))));
             }
 			
 			
@@ -834,7 +834,7 @@ namespace DataAccess
 		public static iTextSharp.text.pdf.PdfPCell cell_config_celda_top(string texto, int col, int row, int iz, int der, int tope, int bot, int tama, string alinear)
 		{
 			texto=caracter_especial(texto);
-			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama, BaseColor.BLACK))));
+			PdfPCell cell = new PdfPCell(new Phrase(new Chunk(texto, FontFactory.GetFont("Helvetica", tama, BaseColor.Black))));
             cell.Rowspan = row;
 			cell.Colspan = col;
 		
@@ -1332,7 +1332,7 @@ namespace DataAccess
 		{
 			try{
 				
-					WithdrawalReportForm obj= new WithdrawalReportForm();
+					fenbebex.DJ1940 obj= new fenbebex.DJ1940();
 					obj.set_anio(txtanio.Text);
 					obj.set_conexion(gstrconexion);
 					obj.set_empresa(cmbempresa.Text);

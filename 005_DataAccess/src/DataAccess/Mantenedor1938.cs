@@ -220,7 +220,7 @@ namespace DataAccess {
         {
             try {
             	//nuevo
-				AddEntryForm  datos = new AddEntryForm();
+				agregar_1938  datos = new agregar_1938();
 				datos.set_anio(this.gstranio);
 				datos.set_conexion(this.gstrconexion);
 				datos.set_empresa(this.lblempresa.Text);
@@ -244,7 +244,7 @@ namespace DataAccess {
         	string strccolumna_1 = this.grd.Rows[fila].Cells[1].Value.ToString();
 
 
-		    ModifyEntryForm   datos = new ModifyEntryForm();
+		    modificar_1938   datos = new modificar_1938();
 			datos.set_anio(this.gstranio);
 			datos.set_conexion(this.gstrconexion);
 			datos.set_empresa(this.lblempresa.Text);

@@ -140,7 +140,7 @@ strsql = "";
    // "1=1" lets every filter start with " and". At most 20 centres are returned.
    strsql =" SELECT top 20 centro,n_centro FROM ctmcentros where 1=1 " + strfiltro;
    
-   System.Data.DataSet ds  = fenbebex.sql.query2(strsql,vcon);
+   System.Data.DataSet ds  = DataAccess.SqlHelper.query2(strsql,vcon,null);
    for (int i = 0  ; i <= ds.Tables[0].Rows.Count-1;i++)
    {
      string  cuenta = ds.Tables[0].Rows[i][0].ToString() ;

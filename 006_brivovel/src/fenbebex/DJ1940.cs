@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DataAccess;
 
 namespace fenbebex {
 /// <summary>
@@ -75,7 +76,7 @@ public string Remplazar (string cadena ,string busqueda , string reemplazo )
 // Each company has its own .mdb file named after gstrempresa. gstrconexion must end exactly where
 // that file name begins.
 System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(gstrconexion+this.gstrempresa +".mdb"); 
-   System.Data.DataSet ds  = sql.query2(strsql,vcon);
+   System.Data.DataSet ds  = SqlHelper.query2(strsql,vcon,null);
    for (int i = 0  ; i <= ds.Tables[0].Rows.Count-1;i++)
    {
    	     System.Data.DataRow nueva;
@@ -331,7 +332,7 @@ void DJ1940Load(object sender, System.EventArgs e)
 		string strsql;
 		strsql = "SELECT distinct ano  from ctmperiodo a ";
    System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(gstrconexion+this.gstrempresa +".mdb"); 
-   System.Data.DataSet ds  = sql.query2(strsql,vcon);
+   System.Data.DataSet ds  = SqlHelper.query2(strsql,vcon,null);
    for (int i = 0  ; i <= ds.Tables[0].Rows.Count-1 ;i++)
    {
       string d1 =  ds.Tables[0].Rows[i][0].ToString() ;

@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+
+/// <summary>
+/// A run folder for fenbebex, as the start command lays it out: C:/contabpro2010 with the install
+/// folder, the admin database and the example company database "andes", and the link c: -> C:.
+/// The programs name those Windows paths, so the tests run there (MONO_IOMAP=all).
+/// </summary>
+static class Fenbebex
+{
+    public static string Instalar(params string[] sentencias)
+    {
+        string raiz = Comun.CarpetaTemporal();
+        string instalacion = Path.Combine(raiz, "C:", "contabpro2010");
+        Directory.CreateDirectory(instalacion);
+        foreach (string archivo in Directory.GetFiles(Comun.Archivo("005_DataAccess/contabpro2010")))
+            File.Copy(archivo, Path.Combine(instalacion, Path.GetFileName(archivo)));
+        Process.Start("ln", "-s C: \"" + Path.Combine(raiz, "c:") + "\"").WaitForExit();
+        File.Move(Comun.Base(new[] { "005_DataAccess/contabpro2010/admin.sql", "005_DataAccess/ejemplo/adm.sql" }),
+            Path.Combine(instalacion, "adm.mdb"));
+        File.Move(Comun.Base(new[] { "005_DataAccess/contabpro2010/empresa.sql", "005_DataAccess/ejemplo/andes.sql" }, sentencias),
+            Path.Combine(instalacion, "andes.mdb"));
+        Environment.CurrentDirectory = raiz;
+        return raiz;
+    }
+
+    /// <summary>The connection prefix that MainForm hands to the forms it opens.</summary>
+    public const string Conexion = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=c:\\contabpro2010\\";
+
+    /// <summary>One value of the example company database.</summary>
+    public static object Valor(string sql)
+    {
+        using (SqliteConnection conexion = new SqliteConnection("Data Source=C:/contabpro2010/andes.mdb"))
+        {
+            conexion.Open();
+            using (SqliteCommand comando = new SqliteCommand(sql, conexion))
+                return comando.ExecuteScalar();
+        }
+    }
+
+    public static T Control<T>(Control padre, string nombre) where T : Control
+    {
+        return (T)padre.Controls.Find(nombre, true).First();
+    }
+}
