@@ -39,7 +39,7 @@ CREATE TABLE ctmperiodo (
   empresa INTEGER NOT NULL,
   ano INTEGER NOT NULL,
   mes INTEGER NOT NULL,
-  factor REAL NOT NULL
+  factor DOUBLE NOT NULL
 );
 -- DJ1923: items 1 to 37 (signo '-' flips the ledger amount) and the saved amounts.
 CREATE TABLE f1923item (
@@ -51,7 +51,7 @@ CREATE TABLE f1923detalle (
   empresa INTEGER NOT NULL,
   anio INTEGER NOT NULL,
   id_item INTEGER NOT NULL,
-  monto REAL NOT NULL
+  monto DOUBLE NOT NULL
 );
 CREATE TABLE f1923socio (
   empresa INTEGER NOT NULL,
@@ -59,7 +59,7 @@ CREATE TABLE f1923socio (
   rut INTEGER NOT NULL,
   dvr TEXT NOT NULL,
   nombre TEXT NOT NULL,
-  porcentaje_participacion REAL NOT NULL
+  porcentaje_participacion DOUBLE NOT NULL
 );
 -- DJ1938 register.
 CREATE TABLE dj1938tip_ope (
@@ -70,7 +70,7 @@ CREATE TABLE dj1938tip_ope (
 CREATE TABLE dj1938cab (
   empresa INTEGER NOT NULL,
   anio INTEGER NOT NULL,
-  tasa_efectiva REAL NOT NULL DEFAULT 0
+  tasa_efectiva DOUBLE NOT NULL DEFAULT 0
 );
 CREATE TABLE dj1938det (
   empresa INTEGER NOT NULL,
@@ -96,6 +96,6 @@ CREATE TABLE f1940 (
   fecha TEXT NOT NULL,
   rut TEXT NOT NULL,
   retiro INTEGER NOT NULL DEFAULT 0,
-  factor REAL NOT NULL DEFAULT 1,
+  factor DOUBLE NOT NULL DEFAULT 1,
   retiro_actualizado INTEGER NOT NULL DEFAULT 0
 );

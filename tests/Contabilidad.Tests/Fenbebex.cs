@@ -46,4 +46,44 @@ static class Fenbebex
     {
         return (T)padre.Controls.Find(nombre, true).First();
     }
+
+    /// <summary>
+    /// Runs accion while answering the modal windows it opens: a save dialog gets archivo and
+    /// Save, any other window (a MessageBox) is closed. Returns how many windows were answered.
+    /// </summary>
+    public static int Responder(Action accion, string archivo = null)
+    {
+        Form[] antes = Application.OpenForms.Cast<Form>().ToArray();
+        int respondidas = 0;
+        Timer reloj = new Timer { Interval = 300 };
+        reloj.Tick += delegate
+        {
+            foreach (Form ventana in Application.OpenForms.Cast<Form>().Except(antes).ToArray())
+            {
+                Button guardar = Todos(ventana).OfType<Button>().FirstOrDefault(b => b.Text.Replace("_", "") == "Save");
+                if (guardar != null && archivo != null)
+                {
+                    Todos(ventana).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = archivo;
+                    guardar.PerformClick();
+                }
+                else
+                    ventana.Close();
+                respondidas++;
+            }
+        };
+        reloj.Start();
+        try { accion(); }
+        finally { reloj.Stop(); }
+        return respondidas;
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Todos(Control padre)
+    {
+        foreach (Control hijo in padre.Controls)
+        {
+            yield return hijo;
+            foreach (Control nieto in Todos(hijo))
+                yield return nieto;
+        }
+    }
 }

@@ -1,0 +1,124 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DataAccess;
+using Xunit;
+
+public class DJ1923Tests
+{
+    static MainForm Principal(params string[] sentencias)
+    {
+        Fenbebex.Instalar(sentencias);
+        MainForm principal = new MainForm();
+        principal.Show();
+        Fenbebex.Control<TextBox>(principal, "txtanio").Text = "2023";
+        return principal;
+    }
+
+    static string Pagina(MainForm principal, string id)
+    {
+        return Fenbebex.Control<TextBox>(principal, id).Text;
+    }
+
+    static void Clic(MainForm principal, string boton)
+    {
+        Fenbebex.Control<Button>(principal, boton).PerformClick();
+    }
+
+    [Fact]
+    public void Buscar_pone_los_montos_grabados_del_anio_y_suma()
+    {
+        using (MainForm principal = Principal())
+        {
+            Clic(principal, "btnbuscar");
+
+            Assert.Equal("50000000", Pagina(principal, "txt1"));
+            Assert.Equal("-30000000", Pagina(principal, "txt2"));
+            Assert.Equal("", Pagina(principal, "txt4"));
+            Assert.Equal("8500000", Pagina(principal, "renta_liquida"));
+            Assert.Equal("8500000", Pagina(principal, "renta_liquida_antes_c14ter"));
+        }
+    }
+
+    [Fact]
+    public void Cargar_pone_los_montos_del_mayor_con_el_signo_del_item()
+    {
+        using (MainForm principal = Principal("delete from f1923detalle"))
+        {
+            Clic(principal, "btnbuscar");
+            Clic(principal, "btncargar");
+
+            Assert.Equal("50000000", Pagina(principal, "txt1"));
+            Assert.Equal("-12000000", Pagina(principal, "txt3"));
+            // Item 10 has signo '-': the ledger's -500000 is shown as 500000.
+            Assert.Equal("500000", Pagina(principal, "txt10"));
+            Assert.Equal("8500000", Pagina(principal, "renta_liquida"));
+        }
+    }
+
+    [Fact]
+    public void Cargar_se_niega_si_un_centro_transitorio_no_tiene_item()
+    {
+        using (MainForm principal = Principal("delete from f1923detalle",
+            "insert into ctdcomprmm values (1, '31-12-2023', '3401', 250000, 0)"))
+        {
+            Clic(principal, "btnbuscar");
+            Assert.Equal(1, Fenbebex.Responder(() => Clic(principal, "btncargar")));
+
+            Assert.Equal("", Pagina(principal, "txt1"));
+            Assert.Equal("", Pagina(principal, "txt10"));
+            Assert.Equal("0", Pagina(principal, "renta_liquida"));
+        }
+    }
+
+    [Fact]
+    public void Grabar_reemplaza_las_filas_del_anio_por_los_items_no_vacios_y_los_resumenes()
+    {
+        using (MainForm principal = Principal())
+        {
+            Clic(principal, "btnbuscar");
+            Fenbebex.Control<TextBox>(principal, "txt2").Text = "";
+            Fenbebex.Control<TextBox>(principal, "txt4").Text = "1500.5";
+            Fenbebex.Control<TextBox>(principal, "renta_liquida").Text = "700";
+            Assert.Equal(1, Fenbebex.Responder(() => Clic(principal, "btngrabar")));
+
+            Assert.Equal(8L, Fenbebex.Valor("select count(*) from f1923detalle where anio = 2023"));
+            Assert.Equal(0L, Fenbebex.Valor("select count(*) from f1923detalle where anio = 2023 and id_item = 2"));
+            Assert.Equal(1500.5, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 4"));
+            Assert.Equal(700.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 101"));
+            Assert.Equal(8500000.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 104"));
+        }
+    }
+
+    [Fact]
+    public void Pdf_dj1923_escribe_empresa_conceptos_y_renta_atribuida_a_los_socios()
+    {
+        using (MainForm principal = Principal())
+        {
+            Clic(principal, "btnbuscar");
+            string pdf = Path.Combine(Directory.GetCurrentDirectory(), "dj1923.pdf");
+            Fenbebex.Responder(() => Clic(principal, "btnimprimir"), pdf);
+
+            string texto = string.Join("\n", Comun.TextoPdf(pdf));
+            Assert.Contains("COMERCIAL LOS ANDES LTDA", texto);
+            Assert.Contains("76543210-3", texto);
+            Assert.Contains("FOLIO 2023", texto);
+            Assert.Contains("-30.000.000", texto);
+            // Partners: 60% and 40% of item 104 (8.500.000), credit 25% of each share.
+            Assert.Matches(@"12345678-5\s+5\.100\.000\s+1\.275\.000", texto);
+            Assert.Matches(@"11111111-1\s+3\.400\.000\s+850\.000", texto);
+            Assert.Matches(@"\n\s*2\s+8\.500\.000\s+2\.125\.000", texto);
+            Assert.Contains("RUT REPRESENTANTE LEGAL", texto);
+        }
+    }
+
+    [Theory]
+    [InlineData("8500000", "8.500.000")]
+    [InlineData("-30000000", "-30.000.000")]
+    [InlineData("0", "0")]
+    [InlineData("", "")]
+    public void Format_numero_separa_miles_con_punto(string numero, string texto)
+    {
+        Assert.Equal(texto, MainForm.format_numero(numero));
+    }
+}
