@@ -97,7 +97,7 @@ public class DJ1923Tests
         {
             Clic(principal, "btnbuscar");
             string pdf = Path.Combine(Directory.GetCurrentDirectory(), "dj1923.pdf");
-            Fenbebex.Responder(() => Clic(principal, "btnimprimir"), pdf);
+            Fenbebex.Responder(() => Clic(principal, "btnimprimir"), Fenbebex.Guardar(pdf));
 
             string texto = string.Join("\n", Comun.TextoPdf(pdf));
             Assert.Contains("COMERCIAL LOS ANDES LTDA", texto);

@@ -48,10 +48,10 @@ static class Fenbebex
     }
 
     /// <summary>
-    /// Runs accion while answering the modal windows it opens: a save dialog gets archivo and
-    /// Save, any other window (a MessageBox) is closed. Returns how many windows were answered.
+    /// Runs accion while answering the modal windows it opens: respuesta gets each new window
+    /// (by default it is closed, as for a MessageBox). Returns how many windows were answered.
     /// </summary>
-    public static int Responder(Action accion, string archivo = null)
+    public static int Responder(Action accion, Action<Form> respuesta = null)
     {
         Form[] antes = Application.OpenForms.Cast<Form>().ToArray();
         int respondidas = 0;
@@ -60,21 +60,36 @@ static class Fenbebex
         {
             foreach (Form ventana in Application.OpenForms.Cast<Form>().Except(antes).ToArray())
             {
-                Button guardar = Todos(ventana).OfType<Button>().FirstOrDefault(b => b.Text.Replace("_", "") == "Save");
-                if (guardar != null && archivo != null)
-                {
-                    Todos(ventana).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = archivo;
-                    guardar.PerformClick();
-                }
-                else
-                    ventana.Close();
+                antes = antes.Concat(new[] { ventana }).ToArray();
                 respondidas++;
+                // Answered after this tick returns, so that a window the answer opens in turn
+                // is answered too.
+                Action<Form> responder = respuesta ?? (v => v.Close());
+                ventana.BeginInvoke((Action)(() => responder(ventana)));
             }
         };
         reloj.Start();
         try { accion(); }
         finally { reloj.Stop(); }
         return respondidas;
+    }
+
+    /// <summary>Answers a save dialog with archivo; closes any other window.</summary>
+    public static Action<Form> Guardar(string archivo)
+    {
+        return ventana =>
+        {
+            Button guardar = Boton(ventana, "Save");
+            if (guardar == null) { ventana.Close(); return; }
+            Todos(ventana).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = archivo;
+            guardar.PerformClick();
+        };
+    }
+
+    /// <summary>The button of a window whose text, without its mnemonic, is texto.</summary>
+    public static Button Boton(Form ventana, string texto)
+    {
+        return Todos(ventana).OfType<Button>().FirstOrDefault(b => b.Text.Replace("_", "").Replace("&", "") == texto);
     }
 
     static System.Collections.Generic.IEnumerable<Control> Todos(Control padre)

@@ -189,10 +189,11 @@ namespace DataAccess {
 						myrow[16]= ds.Tables[0].Rows[i][16].ToString();
 						myrow[17]= ds.Tables[0].Rows[i][17].ToString();
 						myrow[18]= ds.Tables[0].Rows[i][18].ToString();
-						myrow[20]= ds.Tables[0].Rows[i][19].ToString();
-						myrow[21]= ds.Tables[0].Rows[i][20].ToString();
-						myrow[22]= ds.Tables[0].Rows[i][21].ToString();
-						myrow[23]= ds.Tables[0].Rows[i][22].ToString();
+						myrow[19]= ds.Tables[0].Rows[i][19].ToString();
+						myrow[20]= ds.Tables[0].Rows[i][20].ToString();
+						myrow[21]= ds.Tables[0].Rows[i][21].ToString();
+						myrow[22]= ds.Tables[0].Rows[i][22].ToString();
+						myrow[23]= ds.Tables[0].Rows[i][23].ToString();
 						otabla.Rows.Add(myrow);
 				   	}
                    mycon.Close();

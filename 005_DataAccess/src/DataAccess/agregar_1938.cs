@@ -195,27 +195,27 @@ namespace DataAccess
 			// c1 to c10 on the left, c11 to c19 on the right.
 			for (int i = 0; i < this.C.Length; i++)
 			{
-				int x = i < 10 ? 12 : 470;
+				int x = i < 10 ? 12 : 480;
 				int y = 80 + (i % 10) * 26;
-				this.Controls.Add(etiqueta("C" + (i + 1) + " " + conceptos[i], x, y + 3, 300));
+				this.Controls.Add(etiqueta("C" + (i + 1) + " " + conceptos[i], x, y + 3, 330));
 				this.C[i] = new System.Windows.Forms.TextBox();
 				this.C[i].Name = "C" + (i + 1);
-				this.C[i].Location = new System.Drawing.Point(x + 305, y);
+				this.C[i].Location = new System.Drawing.Point(x + 335, y);
 				this.C[i].Size = new System.Drawing.Size(120, 20);
 				this.C[i].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 				this.Controls.Add(this.C[i]);
 			}
-			this.GRABAR.Location = new System.Drawing.Point(600, 350);
+			this.GRABAR.Location = new System.Drawing.Point(660, 350);
 			this.GRABAR.Size = new System.Drawing.Size(120, 28);
 			this.GRABAR.Name = "GRABAR";
 			this.GRABAR.Text = "GRABAR";
 			this.GRABAR.Click += new System.EventHandler(this.GRABARClick);
-			this.btncancelar.Location = new System.Drawing.Point(740, 350);
+			this.btncancelar.Location = new System.Drawing.Point(800, 350);
 			this.btncancelar.Size = new System.Drawing.Size(120, 28);
 			this.btncancelar.Name = "btncancelar";
 			this.btncancelar.Text = "Cancelar";
 			this.btncancelar.Click += new System.EventHandler(this.BtncancelarClick);
-			this.ClientSize = new System.Drawing.Size(910, 395);
+			this.ClientSize = new System.Drawing.Size(950, 395);
 			this.Controls.Add(this.lblempresa);
 			this.Controls.Add(this.txtAno);
 			this.Controls.Add(this.tipo_operacion);
