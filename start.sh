@@ -43,6 +43,7 @@ case "${1:-}" in
     # does not map: the file lands under that literal name and is moved to C:/PRUEBAS/.
     mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;
   fenbebex) ventana mono "$raiz/005_DataAccess/bin/Debug/net48/fenbebex.exe" ;;
+  centros) ventana mono "$raiz/ejemplos/centros/bin/Debug/net48/ejemplo_centros.exe" ;;
   balance) ventana mono "$raiz/007_GENERAPDF/bin/Debug/net48/GENERA_PDF.exe" ;;
-  *) echo "uso: ./start.sh liquidacion|dj1887|balance|fenbebex"; exit 2 ;;
+  *) echo "uso: ./start.sh liquidacion|dj1887|balance|fenbebex|centros"; exit 2 ;;
 esac

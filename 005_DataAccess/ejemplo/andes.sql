@@ -2,16 +2,17 @@
 INSERT INTO admempresa VALUES (1, '76543210-3', 'COMERCIAL LOS ANDES LTDA', 'AV. PROVIDENCIA 1234', 'SANTIAGO',
   '12345678-5', '222345678', 'ANA ROJAS PEREZ');
 INSERT INTO contador VALUES ('9876543-3');
-INSERT INTO ctmgcuenta VALUES ('1', '0'), ('2', '0'), ('3', '1'), ('4', '1');
+INSERT INTO ctmgcuenta VALUES ('A', '0'), ('P', '0'), ('R', '1'), ('T', '0');
 INSERT INTO ctmcentros VALUES
-  ('1101', 'CAJA', '1', NULL),
-  ('1102', 'BANCO', '1', NULL),
-  ('2101', 'PROVEEDORES', '2', NULL),
-  ('3101', 'COSTO DE VENTAS', '3', 2),
-  ('3201', 'REMUNERACIONES', '3', 3),
-  ('3301', 'MULTAS FISCALES', '3', 10),
-  ('3401', 'GASTOS SIN MOVIMIENTO', '3', NULL),
-  ('4101', 'VENTAS', '4', 1);
+  ('1101', 'CAJA', 'A', NULL),
+  ('1102', 'BANCO', 'A', NULL),
+  ('2101', 'PROVEEDORES', 'P', NULL),
+  ('3101', 'COSTO DE VENTAS', 'R', 2),
+  ('3201', 'REMUNERACIONES', 'R', 3),
+  ('3301', 'MULTAS FISCALES', 'R', 10),
+  ('3401', 'GASTOS SIN MOVIMIENTO', 'R', NULL),
+  ('4101', 'VENTAS', 'R', 1),
+  ('5101', 'CAPITAL', 'T', NULL);
 INSERT INTO ctdcomprmm VALUES
   (1, '31-03-2023', '1102', 50000000, 0),
   (1, '31-03-2023', '4101', 0, 50000000),

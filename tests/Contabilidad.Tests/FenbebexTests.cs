@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
 using Xunit;
@@ -75,18 +76,17 @@ public class FenbebexTests
         Assert.Equal(2L, Fenbebex.Valor("select count(*) from dj1938det"));
     }
 
-    static Formsocio Socio(string rut, string dvr, string nombre, string porcentaje)
+    static void Socio(Form ventana, string rut, string dvr, string nombre, string porcentaje)
     {
-        Formsocio socio = new Formsocio();
-        socio.set_rut(rut);
-        socio.set_dvr(dvr);
-        socio.set_nombre(nombre);
-        socio.set_porcentaje_participacion(porcentaje);
-        return socio;
+        Fenbebex.Control<TextBox>(ventana, "txtrut").Text = rut;
+        Fenbebex.Control<TextBox>(ventana, "txtdvr").Text = dvr;
+        Fenbebex.Control<TextBox>(ventana, "txtnombre").Text = nombre;
+        Fenbebex.Control<TextBox>(ventana, "txtporcentaje_participacion").Text = porcentaje;
+        Fenbebex.Control<Button>(ventana, "btngrabar").PerformClick();
     }
 
     [Fact]
-    public void Formlstsocio_lista_agrega_modifica_y_elimina_socios()
+    public void Formlstsocio_lista_agrega_modifica_y_elimina_socios_con_formsocio()
     {
         Fenbebex.Instalar();
         Formlstsocio socios = new Formlstsocio();
@@ -97,16 +97,45 @@ public class FenbebexTests
         DataGridView grilla = Fenbebex.Control<DataGridView>(socios, "grd");
         Assert.Equal(2, grilla.Rows.Count);
 
-        socios.grabar(Socio("15555555", "6", "MARTA REYES", "10"), "");
+        Fenbebex.Responder(() => Fenbebex.Control<Button>(socios, "btnagregar").PerformClick(),
+            ventana => Socio(ventana, "15555555", "6", "MARTA REYES", "10"));
+        Assert.Equal(3, grilla.Rows.Count);
         Assert.Equal(10.0, Convert.ToDouble(Fenbebex.Valor("select porcentaje_participacion from f1923socio where anio = 2023 and rut = 15555555")));
 
-        socios.grabar(Socio("15555555", "6", "MARTA REYES SOTO", "15"), "15555555");
+        grilla.CurrentCell = grilla.Rows.Cast<DataGridViewRow>().First(f => f.Cells["rut"].Value.ToString() == "15555555").Cells[0];
+        Assert.NotNull(grilla.CurrentCell);
+        Assert.Equal("15555555", grilla.Rows[grilla.CurrentCell.RowIndex].Cells["rut"].Value.ToString());
+        string cargado = null;
+        Fenbebex.Responder(() => Fenbebex.Control<Button>(socios, "btnmodificar").PerformClick(), ventana =>
+        {
+            cargado = Fenbebex.Control<TextBox>(ventana, "txtnombre").Text;
+            Socio(ventana, "15555555", "6", "MARTA REYES SOTO", "15");
+        });
+        Assert.Equal("MARTA REYES", cargado);
         Assert.Equal("MARTA REYES SOTO", Fenbebex.Valor("select nombre from f1923socio where rut = 15555555"));
         Assert.Equal(15.0, Convert.ToDouble(Fenbebex.Valor("select porcentaje_participacion from f1923socio where rut = 15555555")));
 
-        socios.eliminar("11111111");
-        socios.listar();
+        grilla.CurrentCell = grilla.Rows.Cast<DataGridViewRow>().First(f => f.Cells["rut"].Value.ToString() == "11111111").Cells[0];
+        Fenbebex.Responder(() => Fenbebex.Control<Button>(socios, "btneliminar").PerformClick(),
+            ventana => Fenbebex.Boton(ventana, "Yes").PerformClick());
         Assert.Equal(2, grilla.Rows.Count);
         Assert.Equal(0L, Fenbebex.Valor("select count(*) from f1923socio where rut = 11111111"));
+    }
+
+    [Fact]
+    public void Formsocio_pide_los_cuatro_campos()
+    {
+        Formsocio socio = new Formsocio();
+        socio.Show();
+        Fenbebex.Control<TextBox>(socio, "txtrut").Text = "15555555";
+        Fenbebex.Control<TextBox>(socio, "txtdvr").Text = "6";
+        Fenbebex.Control<TextBox>(socio, "txtnombre").Text = "MARTA REYES";
+        Assert.Equal(1, Fenbebex.Responder(() => Fenbebex.Control<Button>(socio, "btngrabar").PerformClick()));
+        Assert.False(socio.get_ok());
+
+        Fenbebex.Control<TextBox>(socio, "txtporcentaje_participacion").Text = "10";
+        Assert.Equal(0, Fenbebex.Responder(() => Fenbebex.Control<Button>(socio, "btngrabar").PerformClick()));
+        Assert.True(socio.get_ok());
+        Assert.Equal("10", socio.get_porcentaje_participacion());
     }
 }

@@ -89,7 +89,7 @@ namespace DataAccess
 
 		private string celda(string columna)
 		{
-			return this.grd.CurrentRow.Cells[columna].Value.ToString();
+			return this.grd.Rows[this.grd.CurrentCell.RowIndex].Cells[columna].Value.ToString();
 		}
 
 		private void FormlstsocioLoad(object sender, EventArgs e)
@@ -112,11 +112,15 @@ namespace DataAccess
 				datos.set_empresa(this.gstrempresa);
 				datos.set_anio(this.gstranio);
 				datos.ShowDialog();
+				// Formsocio hides itself instead of closing, after which Mono leaves this form
+				// disabled.
+				this.Enabled = true;
 				if (datos.get_ok())
 				{
 					this.grabar(datos, "");
 					this.listar();
 				}
+
 			}
 			catch (Exception ex)
 			{
@@ -126,7 +130,7 @@ namespace DataAccess
 
 		private void BtnmodificarClick(object sender, EventArgs e)
 		{
-			if (this.grd.CurrentRow == null) { return; }
+			if (this.grd.CurrentCell == null) { return; }
 			try
 			{
 				Formsocio datos = new Formsocio();
@@ -137,11 +141,15 @@ namespace DataAccess
 				datos.set_nombre(this.celda("nombre"));
 				datos.set_porcentaje_participacion(this.celda("porcentaje_participacion"));
 				datos.ShowDialog();
+				// Formsocio hides itself instead of closing, after which Mono leaves this form
+				// disabled.
+				this.Enabled = true;
 				if (datos.get_ok())
 				{
 					this.grabar(datos, this.celda("rut"));
 					this.listar();
 				}
+
 			}
 			catch (Exception ex)
 			{
@@ -151,7 +159,7 @@ namespace DataAccess
 
 		private void BtneliminarClick(object sender, EventArgs e)
 		{
-			if (this.grd.CurrentRow == null) { return; }
+			if (this.grd.CurrentCell == null) { return; }
 			try
 			{
 				if (MessageBox.Show("¿Desea eliminar el socio " + this.celda("nombre") + "?", "Socios", MessageBoxButtons.YesNo) == DialogResult.Yes)
