@@ -1,3 +1,4 @@
+using System.Linq;
 using dj1835_24;
 using Xunit;
 
@@ -19,58 +20,26 @@ public class RegistroTipo2Tests
         };
     }
 
+    /// <summary>A 1948 record with its identification filled and every amount 0.</summary>
     static dj1948_24.registrotipo2 Registro1948(errores miserrores)
     {
-        return new dj1948_24.registrotipo2
+        dj1948_24.registrotipo2 registro = new dj1948_24.registrotipo2 { errores = miserrores };
+        string[][] valores = {
+            new[] { "tipo_registro", "2" }, new[] { "numero_formulario", "1948" }, new[] { "codigo_presentacion", "I" },
+            new[] { "n_de_folio", "123" }, new[] { "tipo_declaracion", "O" }, new[] { "numero_rut", "76543210" },
+            new[] { "digito_verificador", "3" }, new[] { "tipo_seccion1", "1" }, new[] { "fecha_ret_remesa", "30042024" },
+            new[] { "numero_rut_beneficiario", "12345678" }, new[] { "digito_verificador_beneficiario", "5" },
+            new[] { "usufruct_o_nudo_prop", "1" }, new[] { "cant_acciones_al_31_12", "1000" }, new[] { "certificado", "42" },
+            new[] { "tipo_seccion2", "2" }, new[] { "numero_rut_beneficiario_ret", "12345678" },
+            new[] { "digito_verificador_beneficiario_ret", "5" } };
+        // Properties are set in declaration order, since a check digit reads the RUT set before it.
+        foreach (System.Reflection.PropertyInfo propiedad in typeof(dj1948_24.registrotipo2).GetProperties()
+            .Where(p => p.PropertyType == typeof(string)).OrderBy(p => p.MetadataToken))
         {
-            errores = miserrores,
-            tipo_registro = "2",
-            numero_formulario = "1948",
-            codigo_presentacion = "I",
-            n_de_folio = "123",
-            tipo_declaracion = "O",
-            numero_rut = "76543210",
-            digito_verificador = "3",
-            tipo_seccion1 = "1",
-            fecha_ret_remesa = "30042024",
-            numero_rut_beneficiario = "12345678",
-            digito_verificador_beneficiario = "5",
-            usufruct_o_nudo_prop = "1",
-            cant_acciones_al_31_12 = "1000",
-            cred_x_idpc_01012017 = "0",
-            cred_x_idpc_acc_31122016 = "0",
-            con_der_cred_idpc_voluntario = "0",
-            sin_der_cred = "350000",
-            rentas_prov_reg_rap = "0",
-            rentas_gen_311283 = "0",
-            exceso_dist_despro = "0",
-            util_afec_imp_sust_fut_20780 = "0",
-            otra_renta_perc = "0",
-            renta_exe_igc_afec_imp_adis_18401 = "0",
-            renta_exe_igc_afec_imp_adis = "0",
-            ing_no_const_renta = "0",
-            no_rest_31122019_sin_dev = "0",
-            no_rest_31122019_con_dev = "0",
-            no_rest_01012020_sin_dev = "0",
-            no_rest_01012020_con_dev = "0",
-            si_rest_sin_dev = "0",
-            si_rest_con_dev = "0",
-            si_rest_sin_dev_exe = "0",
-            si_rest_con_dev_exe = "0",
-            credito_ipe = "0",
-            acc_31122016_rentas_afec_sin_dev = "0",
-            acc_31122016_rentas_afec_con_dev = "0",
-            acc_31122016_rentas_exe_sin_dev = "0",
-            acc_31122016_rentas_exe_con_dev = "0",
-            credito_ipe_31122016 = "0",
-            cre_imp_add_art_21 = "0",
-            dev_capital_art_17 = "0",
-            certificado = "42",
-            tipo_seccion2 = "2",
-            numero_rut_beneficiario_ret = "12345678",
-            digito_verificador_beneficiario_ret = "5",
-            retiros_exesos_reajust = "0",
-        };
+            string[] valor = valores.FirstOrDefault(v => v[0] == propiedad.Name);
+            propiedad.SetValue(registro, valor == null ? "0" : valor[1]);
+        }
+        return registro;
     }
 
     [Fact]
