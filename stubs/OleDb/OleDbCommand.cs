@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public class OleDbCommand : IDisposable
+    public class OleDbCommand
     {
         internal SqliteCommand comando;
 
@@ -32,11 +32,6 @@ namespace System.Data.OleDb
         public int ExecuteNonQuery()
         {
             return comando.ExecuteNonQuery();
-        }
-
-        public void Dispose()
-        {
-            comando.Dispose();
         }
 
         static readonly Regex literal = new Regex(@"'(?:[^']|'')*'");

@@ -1,12 +1,11 @@
 // Stand-in for System.Data.OleDb.OleDbConnection and OleDbTransaction (Microsoft Jet 4.0 OLE DB
 // provider, Windows only). The Data Source of the connection string, the .mdb path, is opened
 // as a SQLite file at that path through Mono.Data.Sqlite.
-using System.IO;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public class OleDbConnection : IDisposable
+    public class OleDbConnection
     {
         internal SqliteConnection conexion;
 
@@ -21,28 +20,19 @@ namespace System.Data.OleDb
             }
             // The Windows path of the .mdb is read as a path below the run folder (D:\x -> D:/x).
             archivo = archivo.Replace('\\', '/');
-            ConnectionString = connectionString;
+            // Registered before the connection opens, also when a data adapter opens it.
+            FuncionesJet.Registrar();
             conexion = new SqliteConnection("Data Source=" + archivo + ";FailIfMissing=True");
         }
 
-        public string ConnectionString { get; private set; }
-
-        public ConnectionState State { get { return conexion.State; } }
-
         public void Open()
         {
-            FuncionesJet.Registrar();
             conexion.Open();
         }
 
         public void Close()
         {
             conexion.Close();
-        }
-
-        public void Dispose()
-        {
-            conexion.Dispose();
         }
     }
 

@@ -4,7 +4,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public class OleDbDataReader : IDisposable
+    public class OleDbDataReader
     {
         readonly SqliteDataReader lector;
 
@@ -31,11 +31,6 @@ namespace System.Data.OleDb
         public void Close()
         {
             lector.Close();
-        }
-
-        public void Dispose()
-        {
-            lector.Dispose();
         }
     }
 
