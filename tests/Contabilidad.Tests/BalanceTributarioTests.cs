@@ -28,6 +28,32 @@ public class BalanceTributarioTests
     }
 
     [Fact]
+    public void Genera_pdf_escribe_el_balance_de_los_archivos_del_sistema_contable()
+    {
+        string raiz = Comun.CarpetaTemporal();
+        Directory.CreateDirectory(Path.Combine(raiz, "C:", "contabpro2010"));
+        foreach (string archivo in Directory.GetFiles(Comun.Archivo("007_GENERAPDF/ejemplo")))
+            File.Copy(archivo, Path.Combine(raiz, "C:", "contabpro2010", Path.GetFileName(archivo)));
+        Directory.SetCurrentDirectory(raiz);
+        string pdf = Path.Combine(raiz, "balance.pdf");
+
+        Fenbebex.Responder(() =>
+        {
+            GENERA_PDF.MainForm programa = new GENERA_PDF.MainForm();
+            programa.Show();
+            // The form writes the report once shown, then disposes itself.
+            while (!programa.IsDisposed)
+                System.Windows.Forms.Application.DoEvents();
+        }, Fenbebex.Guardar(pdf));
+
+        string texto = string.Join("\n", Comun.TextoPdf(pdf));
+        Assert.Contains("COMERCIAL LOS ANDES LTDA (76.543.210-3)", texto);
+        Assert.Contains("REMUNERACIONES", texto);
+        Assert.Equal("UTILIDAD DEL EJERCICIO 2.200.000 2.200.000", Linea(texto, "UTILIDAD DEL EJERCICIO"));
+        Assert.Contains("PEDRO MUNOZ LAGOS", texto);
+    }
+
+    [Fact]
     public void Procesar_escribe_cuentas_sumas_y_utilidad_del_ejercicio()
     {
         string texto = Procesar(
