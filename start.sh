@@ -1,6 +1,6 @@
 #!/bin/bash
-# Prepares the run folder (run/, git-ignored) from the files the project ships and starts one
-# program there with Mono, as README.md says:
+# Builds the solution, prepares the run folder (run/, git-ignored) from the files the project
+# ships and starts one program there with Mono, as README.md says:
 #   ./start.sh liquidacion
 # The programs name Windows paths (C:\..., D:\...); under MONO_IOMAP=all they are read as the
 # relative folders C:/ and D:/ of the run folder (c: is a link to C:).
@@ -8,7 +8,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 raiz=$PWD
 export MONO_IOMAP=all LANG=es_CL.UTF-8
-[ -f 009_drasario/bin/Debug/net48/drasario.exe ] || dotnet build contabilidad.slnx >/dev/null
+dotnet build contabilidad.slnx -nologo -v q >/dev/null
 mkdir -p run/C: run/D:
 [ -e run/c: ] || ln -s C: run/c:
 
