@@ -45,9 +45,7 @@ namespace DataAccess
 		{
 			OleDbConnection oconn = new OleDbConnection(this.gstrconexion + this.gstrempresa + ".mdb");
 			oconn.Open();
-			OleDbCommand ocmd = new OleDbCommand(strsql, oconn);
-			foreach (object parametro in parametros) { ocmd.Parameters.AddWithValue("?", parametro); }
-			int filas = ocmd.ExecuteNonQuery();
+			int filas = SqlHelper.comando(strsql, oconn, parametros).ExecuteNonQuery();
 			oconn.Close();
 			return filas;
 		}
@@ -55,9 +53,8 @@ namespace DataAccess
 		public void listar()
 		{
 			OleDbConnection oconn = new OleDbConnection(this.gstrconexion + this.gstrempresa + ".mdb");
-			OleDbCommand ocmd = new OleDbCommand(" select rut, dvr, nombre, porcentaje_participacion from f1923socio where empresa = ? and anio = ? order by rut ", oconn);
-			ocmd.Parameters.AddWithValue("?", MainForm.id_empresa());
-			ocmd.Parameters.AddWithValue("?", this.gstranio);
+			OleDbCommand ocmd = SqlHelper.comando(" select rut, dvr, nombre, porcentaje_participacion from f1923socio where empresa = ? and anio = ? order by rut ",
+			                                      oconn, MainForm.id_empresa(), this.gstranio);
 			DataSet ds = new DataSet("tabla");
 			new OleDbDataAdapter(ocmd).Fill(ds, "fila");
 			this.grd.DataSource = ds.Tables[0];
@@ -92,6 +89,30 @@ namespace DataAccess
 			return this.grd.Rows[this.grd.CurrentCell.RowIndex].Cells[columna].Value.ToString();
 		}
 
+		private Formsocio nuevo_socio()
+		{
+			Formsocio datos = new Formsocio();
+			datos.set_empresa(this.gstrempresa);
+			datos.set_anio(this.gstranio);
+			return datos;
+		}
+
+		/// <summary>
+		/// Shows the partner dialog and, when accepted, saves it (see grabar) and lists again.
+		/// </summary>
+		private void pedir_socio(Formsocio datos, string rut_anterior)
+		{
+			datos.ShowDialog();
+			// Formsocio hides itself instead of closing, after which Mono leaves this form
+			// disabled.
+			this.Enabled = true;
+			if (datos.get_ok())
+			{
+				this.grabar(datos, rut_anterior);
+				this.listar();
+			}
+		}
+
 		private void FormlstsocioLoad(object sender, EventArgs e)
 		{
 			try
@@ -108,19 +129,7 @@ namespace DataAccess
 		{
 			try
 			{
-				Formsocio datos = new Formsocio();
-				datos.set_empresa(this.gstrempresa);
-				datos.set_anio(this.gstranio);
-				datos.ShowDialog();
-				// Formsocio hides itself instead of closing, after which Mono leaves this form
-				// disabled.
-				this.Enabled = true;
-				if (datos.get_ok())
-				{
-					this.grabar(datos, "");
-					this.listar();
-				}
-
+				this.pedir_socio(this.nuevo_socio(), "");
 			}
 			catch (Exception ex)
 			{
@@ -133,23 +142,12 @@ namespace DataAccess
 			if (this.grd.CurrentCell == null) { return; }
 			try
 			{
-				Formsocio datos = new Formsocio();
-				datos.set_empresa(this.gstrempresa);
-				datos.set_anio(this.gstranio);
+				Formsocio datos = this.nuevo_socio();
 				datos.set_rut(this.celda("rut"));
 				datos.set_dvr(this.celda("dvr"));
 				datos.set_nombre(this.celda("nombre"));
 				datos.set_porcentaje_participacion(this.celda("porcentaje_participacion"));
-				datos.ShowDialog();
-				// Formsocio hides itself instead of closing, after which Mono leaves this form
-				// disabled.
-				this.Enabled = true;
-				if (datos.get_ok())
-				{
-					this.grabar(datos, this.celda("rut"));
-					this.listar();
-				}
-
+				this.pedir_socio(datos, this.celda("rut"));
 			}
 			catch (Exception ex)
 			{

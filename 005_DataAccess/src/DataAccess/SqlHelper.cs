@@ -62,6 +62,16 @@ namespace DataAccess
             }
         }
 
+        /// <summary>
+        /// A command with the values bound in order to its "?" markers.
+        /// </summary>
+        public static OleDbCommand comando(string strsql, OleDbConnection oconn, params object[] parametros)
+        {
+            OleDbCommand ocmd = new OleDbCommand(strsql, oconn);
+            foreach (object parametro in parametros) { ocmd.Parameters.AddWithValue("?", parametro); }
+            return ocmd;
+        }
+
         public static int update(string strsql, OleDbConnection oconn, OleDbTransaction otrans)
         {
             try

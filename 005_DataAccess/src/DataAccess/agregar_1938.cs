@@ -58,13 +58,6 @@ namespace DataAccess
 			return new OleDbConnection(gstrconexion + gstrempresa + ".mdb");
 		}
 
-		protected static OleDbCommand comando(string strsql, OleDbConnection oconn, params object[] parametros)
-		{
-			OleDbCommand ocmd = new OleDbCommand(strsql, oconn);
-			foreach (object parametro in parametros) ocmd.Parameters.AddWithValue("?", parametro);
-			return ocmd;
-		}
-
 		void Agregar_1938Load(object sender, EventArgs e)
 		{
 			try
@@ -90,7 +83,7 @@ namespace DataAccess
 		/// <summary>The next nro of the company and year: the largest plus one, or 1.</summary>
 		public string siguiente_nro(OleDbConnection oconn)
 		{
-			OleDbCommand ocmd=comando(" select IIf(IsNull(MAX(nro)), 0, Max(nro) ) + 1 AS maxid from dj1938det where empresa = ? and anio = ? ",
+			OleDbCommand ocmd=SqlHelper.comando(" select IIf(IsNull(MAX(nro)), 0, Max(nro) ) + 1 AS maxid from dj1938det where empresa = ? and anio = ? ",
 			                          oconn, MainForm.id_empresa(), gstranio);
 			OleDbDataReader odr=ocmd.ExecuteReader();
 			string strnro="1";
@@ -125,7 +118,7 @@ namespace DataAccess
 			datos.CopyTo(parametros,3);
 			string strsql="insert into dj1938det(empresa,anio,nro,id_tipo_operacion,fecha_registro,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19)"+
 				" values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-			comando(strsql,oconn,parametros).ExecuteNonQuery();
+			SqlHelper.comando(strsql,oconn,parametros).ExecuteNonQuery();
 		}
 
 		void GRABARClick(object sender, EventArgs e)
@@ -259,7 +252,7 @@ namespace DataAccess
 			this.Text="Modificar Registro DJ1938 N° "+gstrnro;
 			OleDbConnection oconn=conexion();
 			oconn.Open();
-			OleDbDataReader odr=comando(" select * from dj1938det where empresa = ? and anio = ? and nro = ? ", oconn,
+			OleDbDataReader odr=SqlHelper.comando(" select * from dj1938det where empresa = ? and anio = ? and nro = ? ", oconn,
 			                            MainForm.id_empresa(), gstranio, gstrnro).ExecuteReader();
 			while (odr.Read())
 			{
@@ -282,7 +275,7 @@ namespace DataAccess
 			parametros[datos.Length+2]=gstrnro;
 			string strsql="update dj1938det set id_tipo_operacion=?, fecha_registro=?, c1=?, c2=?, c3=?, c4=?, c5=?, c6=?, c7=?, c8=?, c9=?, c10=?,"+
 				" c11=?, c12=?, c13=?, c14=?, c15=?, c16=?, c17=?, c18=?, c19=? where empresa = ? and anio = ? and nro = ?";
-			comando(strsql,oconn,parametros).ExecuteNonQuery();
+			SqlHelper.comando(strsql,oconn,parametros).ExecuteNonQuery();
 		}
 	}
 }
