@@ -3,7 +3,9 @@
 // each <input> as a labelled TextBox named after the input's id, in page order;
 // Document.GetElementById(id).GetAttribute/SetAttribute("value") read and write that TextBox;
 // Document.InvokeScript(name) runs the page's own <script> function through Jint, with
-// document.getElementById(id).value bound to the TextBoxes. Only what the program calls.
+// document.getElementById(id).value bound to the TextBoxes. When the user changes a TextBox and
+// leaves it, the input's onchange script runs the same way; a value set from code does not fire
+// it, as in a browser. Only what the program calls.
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
@@ -57,7 +59,7 @@ namespace System.Windows.Forms
                 caja.TextAlign = HorizontalAlignment.Right;
                 Controls.Add(etiqueta);
                 Controls.Add(caja);
-                documento.elementos[id] = new HtmlElement(input, caja);
+                documento.elementos[id] = new HtmlElement(input, caja, documento);
                 y += 24;
             }
             foreach (XmlElement script in pagina.GetElementsByTagName("script"))
@@ -94,11 +96,21 @@ namespace System.Windows.Forms
 
         public object InvokeScript(string scriptName)
         {
+            return Motor().Invoke(scriptName).ToObject();
+        }
+
+        internal void Ejecutar(string codigo)
+        {
+            Motor().Execute(codigo);
+        }
+
+        Engine Motor()
+        {
             Engine motor = new Engine();
             motor.SetValue("document", new DocumentoScript(this));
             foreach (string script in scripts)
                 motor.Execute(script);
-            return motor.Invoke(scriptName).ToObject();
+            return motor;
         }
 
         /// <summary>The page's "document" as its script sees it.</summary>
@@ -139,11 +151,18 @@ namespace System.Windows.Forms
     {
         readonly XmlElement nodo;
         readonly TextBox caja;
+        string valorAlEntrar;
 
-        internal HtmlElement(XmlElement nodo, TextBox caja)
+        internal HtmlElement(XmlElement nodo, TextBox caja, HtmlDocument documento)
         {
             this.nodo = nodo;
             this.caja = caja;
+            string onchange = nodo.GetAttribute("onchange");
+            if (onchange.Length > 0)
+            {
+                caja.Enter += delegate { valorAlEntrar = caja.Text; };
+                caja.Leave += delegate { if (caja.Text != valorAlEntrar) documento.Ejecutar(onchange); };
+            }
         }
 
         public string GetAttribute(string attributeName)
@@ -154,7 +173,7 @@ namespace System.Windows.Forms
         public void SetAttribute(string attributeName, string value)
         {
             if (attributeName == "value")
-                caja.Text = value;
+                caja.Text = valorAlEntrar = value;
             else
                 nodo.SetAttribute(attributeName, value);
         }

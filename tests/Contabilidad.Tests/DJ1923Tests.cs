@@ -91,9 +91,29 @@ public class DJ1923Tests
     }
 
     [Fact]
-    public void Pdf_dj1923_escribe_empresa_conceptos_y_renta_atribuida_a_los_socios()
+    public void Un_item_que_el_usuario_cambia_suma_los_totales_que_graba()
     {
         using (MainForm principal = Principal())
+        {
+            Clic(principal, "btnbuscar");
+            TextBox item4 = Fenbebex.Control<TextBox>(principal, "txt4");
+            item4.Focus();
+            item4.Text = "50000";
+            Fenbebex.Control<Button>(principal, "btngrabar").Focus();
+            Application.DoEvents();
+            Assert.Equal(1, Fenbebex.Responder(() => Clic(principal, "btngrabar")));
+
+            Assert.Equal(new object[] { 8550000.0, 8550000.0, 8550000.0, 8550000.0 }, Enumerable.Range(101, 4)
+                .Select(item => Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = " + item)));
+        }
+    }
+
+    [Fact]
+    public void Pdf_dj1923_escribe_empresa_conceptos_y_renta_atribuida_a_los_socios()
+    {
+        using (MainForm principal = Principal("update f1923detalle set monto = 16700000 where id_item = 104",
+            "update f1923socio set porcentaje_participacion = 70 where rut = 12345678",
+            "update f1923socio set porcentaje_participacion = 30 where rut = 11111111"))
         {
             Clic(principal, "btnbuscar");
             string pdf = Path.Combine(Directory.GetCurrentDirectory(), "dj1923.pdf");
@@ -104,10 +124,10 @@ public class DJ1923Tests
             Assert.Contains("76543210-3", texto);
             Assert.Contains("FOLIO 2023", texto);
             Assert.Contains("-30.000.000", texto);
-            // Partners: 60% and 40% of item 104 (8.500.000), credit 25% of each share.
-            Assert.Matches(@"12345678-5\s+5\.100\.000\s+1\.275\.000", texto);
-            Assert.Matches(@"11111111-1\s+3\.400\.000\s+850\.000", texto);
-            Assert.Matches(@"\n\s*2\s+8\.500\.000\s+2\.125\.000", texto);
+            // Partners: 70% and 30% of item 104 (16.700.000, to the peso), credit 25% of each share.
+            Assert.Matches(@"12345678-5\s+11\.690\.000\s+2\.922\.500", texto);
+            Assert.Matches(@"11111111-1\s+5\.010\.000\s+1\.252\.500", texto);
+            Assert.Matches(@"\n\s*2\s+16\.700\.000\s+4\.175\.000", texto);
             Assert.Contains("RUT REPRESENTANTE LEGAL", texto);
         }
     }

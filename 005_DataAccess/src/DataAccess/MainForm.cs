@@ -1143,7 +1143,7 @@ namespace DataAccess
 					porcentaje=reader["porcentaje_participacion"].ToString();
 					float porcentaje_num=(float)System.Convert.ToDouble(porcentaje);
 					float renta_liquida_num=valor(renta_liquida);
-					float renta_atribuir=(porcentaje_num*renta_liquida_num)/100;
+					float renta_atribuir=(float)((double)porcentaje_num*renta_liquida_num/100);
 					float credito=renta_atribuir*(float)0.25;
 					// Convert.ToInt64 on a float rounds to the nearest whole number, and exact
 					// halves go to the even neighbour: 2.5 becomes 2 and 3.5 becomes 4.
