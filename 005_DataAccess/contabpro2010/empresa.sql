@@ -87,13 +87,14 @@ CREATE TABLE dj1938det (
   c19 INTEGER NOT NULL DEFAULT 0, c20 INTEGER NOT NULL DEFAULT 0,
   PRIMARY KEY (empresa, anio, nro)
 );
--- DJ1940 withdrawals.
+-- DJ1940 withdrawals. fecha holds ISO dates, read back as DateTime as under Jet, so that
+-- "order by fecha" sorts by date.
 CREATE TABLE f1940 (
   id_f1940 INTEGER PRIMARY KEY,
   empresa INTEGER NOT NULL,
   anio INTEGER NOT NULL,
   secuencia INTEGER NOT NULL,
-  fecha TEXT NOT NULL,
+  fecha DATETIME NOT NULL,
   rut TEXT NOT NULL,
   retiro INTEGER NOT NULL DEFAULT 0,
   factor DOUBLE NOT NULL DEFAULT 1,

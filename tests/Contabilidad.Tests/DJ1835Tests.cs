@@ -12,7 +12,7 @@ public class DJ1835Tests
     static string Propiedad(string secuencia, string rutPropietario, string monto)
     {
         return "<fila><secuencia>" + secuencia + "</secuencia><tipo_declarante>A</tipo_declarante><rol>12</rol><predio>3</predio>"
-            + "<codigo_comuna>8101</codigo_comuna><nombre_comuna>CHILLAN</nombre_comuna><rut_propietario>" + rutPropietario + "</rut_propietario>"
+            + "<codigo_comuna>401</codigo_comuna><nombre_comuna>CHILLAN</nombre_comuna><rut_propietario>" + rutPropietario + "</rut_propietario>"
             + "<rut_arrendatario></rut_arrendatario><monto>" + monto + "</monto><m1>X</m1><m2></m2><m3></m3><m4></m4><m5></m5><m6></m6>"
             + "<m7></m7><m8></m8><m9></m9><m10></m10><m11></m11><m12>X</m12><amoblado>1</amoblado><destino>1</destino><dfl2> </dfl2><naturaleza>U</naturaleza></fila>";
     }
@@ -35,6 +35,7 @@ public class DJ1835Tests
         Assert.Equal("<tabla>\n\r</tabla>", errores);
         string[] lineas = File.ReadAllLines(Path.Combine(carpeta, "76543210.835"));
         Assert.Equal(new[] { "0", "11", "12", "2", "2", "3" }, lineas.Select(l => l.Substring(0, l[0] == '1' ? 2 : 1)).ToArray());
+        Assert.Equal(new[] { 111 }, lineas.Select(l => l.Length).Distinct());
         Assert.Contains("COMERCIAL NUBLE", lineas[1]);
         Assert.Contains("000000000003000", lineas[5]);
         using (ZipFile zip = new ZipFile(Path.Combine(carpeta, "76543210.zip")))

@@ -8,9 +8,9 @@ using Xunit;
 
 public class DJ1940Tests
 {
-    static fenbebex.DJ1940 Retiros()
+    static fenbebex.DJ1940 Retiros(params string[] sentencias)
     {
-        Fenbebex.Instalar();
+        Fenbebex.Instalar(sentencias);
         fenbebex.DJ1940 retiros = new fenbebex.DJ1940();
         retiros.set_anio("2023");
         retiros.set_conexion(Fenbebex.Conexion);
@@ -35,7 +35,10 @@ public class DJ1940Tests
     [Fact]
     public void Generar_dj1940_escribe_filas_total_y_cantidad_en_la_plantilla()
     {
-        using (fenbebex.DJ1940 retiros = Retiros())
+        // Entered out of date order: the sheet lists them by date, as Jet sorts a Date/Time column.
+        using (fenbebex.DJ1940 retiros = Retiros(
+            "insert into f1940 values (3, 1, 2023, 3, '2023-10-10', '15555555-6', 100, 1, 100)",
+            "insert into f1940 values (4, 1, 2023, 4, '2023-01-02', '15555555-6', 200, 1, 200)"))
         {
             string archivo = Path.Combine(Directory.GetCurrentDirectory(), "dj1940.xls");
             Assert.Equal(2, Fenbebex.Responder(() => Fenbebex.Control<Button>(retiros, "button1").PerformClick(), Fenbebex.Guardar(archivo)));
@@ -47,10 +50,14 @@ public class DJ1940Tests
             string[][] filas = libro.SelectNodes("//ss:Row", ns).Cast<XmlNode>()
                 .Select(f => f.SelectNodes("ss:Cell/ss:Data", ns).Cast<XmlNode>().Select(d => d.InnerText.Trim()).ToArray()).ToArray();
             Assert.Contains(new[] { "RUT", "76543210-3" }, filas);
-            Assert.Contains(new[] { "1", "30/04/2023", "12345678-5", "1032000" }, filas);
-            Assert.Contains(new[] { "2", "31/08/2023", "11111111-1", "507500" }, filas);
-            Assert.Contains(new[] { "TOTAL", "1539500" }, filas);
-            Assert.Contains(new[] { "CANTIDAD DE REGISTROS", "2" }, filas);
+            Assert.Equal(new[] {
+                new[] { "4", "02/01/2023", "15555555-6", "200" },
+                new[] { "1", "30/04/2023", "12345678-5", "1032000" },
+                new[] { "2", "31/08/2023", "11111111-1", "507500" },
+                new[] { "3", "10/10/2023", "15555555-6", "100" } },
+                filas.Where(f => f.Length == 4 && f[1].EndsWith("/2023")));
+            Assert.Contains(new[] { "TOTAL", "1539800" }, filas);
+            Assert.Contains(new[] { "CANTIDAD DE REGISTROS", "4" }, filas);
             Assert.Contains(new[] { "RUT PROFESIONAL", "9876543-3" }, filas);
         }
     }

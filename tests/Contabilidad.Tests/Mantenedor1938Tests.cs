@@ -173,6 +173,7 @@ public class Mantenedor1938Tests
         {
             XmlDocument libro = Exportar(registro, "button5");
 
+            Assert.Equal("76543210-3", Fila(libro, "RUT")[1]);
             Assert.Equal("7", Fila(libro, "(0)SALDO INICIAL")[1]);
             Assert.Equal("8.500.000", Fila(libro, "(101)INCREMENTOS DEL EJERCICIO")[1]);
             Assert.Equal("9.500.000", Fila(libro, "TOTALES")[1]);

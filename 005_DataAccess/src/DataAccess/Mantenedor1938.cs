@@ -395,9 +395,9 @@ namespace DataAccess {
               	n3="";
               	n4="";  
               	// With no matching company the header fields stay empty, and with several the last
-              	// row wins. n0 is the constant "1" whenever a row exists, and n5 is always blank.
+              	// row wins. n0 takes the company's ruc, and n5 is always blank.
               	while (myreader2.Read()){
-              		n0=("1");
+              		n0=myreader2["ruc"].ToString();
      				n1= myreader2["n_empresa"].ToString();
      				n2= myreader2["direccion"].ToString();
      				n3= myreader2["ciudad"].ToString();
@@ -643,7 +643,7 @@ namespace DataAccess {
               	n2="";
               	n3="";
               	n4="";  
-              	// Same header rules as the other export, except that n0 takes the company's ruc.
+              	// Same header rules as the other export.
               	while (myreader2.Read()){
               		n0=myreader2["ruc"].ToString();
      				n1=myreader2["n_empresa"].ToString();
