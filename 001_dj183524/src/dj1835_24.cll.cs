@@ -53,6 +53,7 @@ namespace dj1835_24
                 Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
                 miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
                 Console.WriteLine(miserrores.recuperar_errores());
+                return miserrores.recuperar_errores();
             }
 
             Xml _dinamico = null;
@@ -64,6 +65,7 @@ namespace dj1835_24
             {
                 miserrores.escribir_error("<error>Carga XML Registro 2;;" + ex.Message.ToString() + "</error>");
                 Console.WriteLine(miserrores.recuperar_errores());
+                return miserrores.recuperar_errores();
             }
 
             // The detail XML carries one extra row whose "secuencia" is "total", so the number of
@@ -131,9 +133,9 @@ namespace dj1835_24
                 {
                     Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
                     miserrores.escribir_error("<error>Carga XML Registro 0;;" + ex.Message.ToString() + "</error>");
-                    // A failure to read the client file ends the call and returns the collected
-                    // errors. A failure to read the detail file is only logged, and processing
-                    // continues.
+                    // A failure to read or parse the client file, like one of the detail file,
+                    // closes the output and ends the call with the collected errors.
+                    salida.Close();
                     return miserrores.recuperar_errores();
                 }
 
@@ -145,6 +147,8 @@ namespace dj1835_24
                 {
                     miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
                     Console.WriteLine(miserrores.recuperar_errores());
+                    salida.Close();
+                    return miserrores.recuperar_errores();
                 }
 
                 // REGISTRO TIPO 1
@@ -248,7 +252,7 @@ namespace dj1835_24
                         // Record 3 takes the declared total amount and case count from this total
                         // row, not from a sum of the written detail rows. If several total rows
                         // exist, the last one wins.
-                        total = int.Parse(_dinamico.get("monto",i));
+                        total = long.Parse(_dinamico.get("monto",i));
                         __t_registro = int.Parse(_dinamico.get("registro",i));
                     }
                     else
@@ -514,9 +518,9 @@ namespace dj1835_24
                 long _numero_rut = 0;
 
                 if (string.IsNullOrEmpty(value.ToString())) errores.escribir_error("<fila><error>Registro tipo 0;Número de RUT;valor no puede ser vacio</error></fila>");
-                if (!long.TryParse(value, out _numero_rut)) errores.escribir_error("<fila><error>Registro tipo 0;Número de RUT;valor debe ser un numero mayor a cero</error></fila>");
+                if (!(long.TryParse(value, out _numero_rut) && _numero_rut >= 0 && _numero_rut <= 99999999)) { _numero_rut = 0; errores.escribir_error("<fila><error>Registro tipo 0;Número de RUT;valor debe ser un numero mayor a cero</error></fila>"); }
 
-                // A non-numeric RUT is logged and stored as "00000000". Otherwise it is
+                // A non-numeric, negative or over-long RUT is logged and stored as "00000000". Otherwise it is
                 // left-padded to 8 digits, for example 1234567 becomes "01234567".
                 this._numero_rut = _numero_rut.ToString().PadLeft(8, '0');
             }

@@ -241,8 +241,11 @@ namespace dj1835_24
                 {
                     if (String.IsNullOrWhiteSpace(value.ToString()))
                         this.errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor no puede ser vacio</error></fila>");
-                    if (!long.TryParse(value, out num))
+                    if (!(long.TryParse(value, out num) && num >= 0 && num <= 99999999))
+                    {
+                        num = 0;
                         this.errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor debe ser numérico</error></fila>");
+                    }
                 }
 
                 // For a non-"R" declaration num stays 0, so the stored field is "00000000"
@@ -525,8 +528,11 @@ namespace dj1835_24
                     this.errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>");
                 if (!Int32.TryParse(value, out num))
                     this.errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico</error></fila>");
-                if (num < 10 && num > 99)
+                if (num < 0 || num > 99)
+                {
+                    num = 0;
                     this.errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>");
+                }
 
                 // Pads to 2 digits, so 2 becomes "02".
                 _cod_area_ciudad_fax = num.ToString().PadLeft(2, '0');

@@ -143,7 +143,7 @@ namespace dj1835_24
                 if (tipo_declaracion == "R")
                 {
                     if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor no puede ser vacio</error></fila>"); }
-                    if (!long.TryParse(value, out num6)) { errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor debe ser numérico</error></fila>"); }
+                    if (!(long.TryParse(value, out num6) && num6 >= 0 && num6 <= 99999999)) { num6 = 0; errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor debe ser numérico</error></fila>"); }
                 }
                 // For declarations other than "R", the value is not parsed and "00000000" is
                 // always stored.
@@ -303,7 +303,7 @@ namespace dj1835_24
                 int num10 = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>"); }
                 if (!(int.TryParse(value, out num10))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico</error></fila>"); }
-                if (!(num10 >= 10 || num10 <= 99)) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
+                if (!(num10 >= 0 && num10 <= 99)) { num10 = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
                 // Padded on the left to two digits, so 2 becomes "02".
                 _cod_area_ciudad_fax = num10.ToString().PadLeft(2, '0');
             } }
@@ -343,9 +343,12 @@ namespace dj1835_24
         public string cod_area_ciudad { get { return _cod_area_ciudad; }
             set
             {
-                // Stored exactly as given, with no padding or trimming, so its length decides
-                // where every later field falls in the record.
-                if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>"); } _cod_area_ciudad = value;
+                // Checked and padded on the left to two digits like the fax area code, so it keeps
+                // its width in the record.
+                int num14 = 0;
+                if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>"); }
+                if (!(int.TryParse(value, out num14) && num14 >= 0 && num14 <= 99)) { num14 = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
+                _cod_area_ciudad = num14.ToString().PadLeft(2, '0');
             }
         }
         public string telefono { get { return _telefono; }

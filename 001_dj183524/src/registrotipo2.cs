@@ -256,12 +256,15 @@ namespace dj1835_24
                                        "<error>Registro tipo 2;Número de RUT;valor no puede ser vacio</error>" +
                                        "</fila>");
 
-                if (!(Int64.TryParse(value, out rut)))
+                if (!(Int64.TryParse(value, out rut) && rut >= 0 && rut <= 99999999))
+                {
+                    rut = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 2;Número de RUT;valor debe ser un numero mayor a cero</error>" +
                                            "</fila>");
+                }
                 // The RUT is padded to 8 characters. For example, "1234567" becomes "01234567". A
-                // failed parse stores "00000000".
+                // failed parse, a negative number or one longer than 8 digits stores "00000000".
                 _numero_rut = rut.ToString().PadLeft(8, '0');
 
             }
@@ -320,10 +323,13 @@ namespace dj1835_24
                                        "<error>Registro tipo 2;Número de RUT Receptor;valor no puede ser vacio</error>" +
                                        "</fila>");
 
-                if (!(Int64.TryParse(value, out rut)))
+                if (!(Int64.TryParse(value, out rut) && rut >= 0 && rut <= 99999999))
+                {
+                    rut = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 2;Número de RUT Receptor;valor debe ser un numero mayor a cero</error>" +
                                            "</fila>");
+                }
 
                 // The receptor number is padded to 8 characters but is not written by
                 // retorna_registro_tipo_2. It is only kept for validation.
@@ -410,12 +416,16 @@ namespace dj1835_24
                                        "<error>Registro tipo 2;Número de RUT propietario;valor no puede ser vacio</error>" +
                                        "</fila>");
 
-                if (!(Int64.TryParse(value, out resultado)))
+                if (!(Int64.TryParse(value, out resultado) && resultado >= 0 && resultado <= 99999999))
+                {
+                    resultado = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 2;Número de RUT propietario;valor debe ser un numero mayor a cero</error>" +
                                            "</fila>");
+                }
 
-                // A failed parse is stored as "00000000".
+                // A failed parse, a negative number or one longer than 8 digits is stored as
+                // "00000000".
                 _numero_rut_propietario = resultado.ToString().PadLeft(8, '0');
             }
         }
@@ -475,10 +485,13 @@ namespace dj1835_24
                                            "<error>Registro tipo 2;Número de RUT arrendatario;valor no puede ser vacio</error>" +
                                            "</fila>");
 
-                    if (!(Int64.TryParse(value, out cantidad)))
+                    if (!(Int64.TryParse(value, out cantidad) && cantidad >= 0 && cantidad <= 99999999))
+                    {
+                        cantidad = 0;
                         errores.escribir_error("<fila>" +
                                                "<error>Registro tipo 2;Número de RUT arrendatario;valor debe ser un numero mayor a cero</error>" +
                                                "</fila>");
+                    }
                     _numero_rut_arrendatario = cantidad.ToString().PadLeft(8, '0');
                 }
                 else
@@ -658,21 +671,23 @@ namespace dj1835_24
             }
             set
             {
-                // A value that does not parse, or that exceeds the Int64 range, is stored as zeros
-                // after logging.
+                // A value that does not parse, that exceeds the Int64 range or that is negative is
+                // stored as zeros after logging.
                 Int64 cantidad = 0;
                 if (string.IsNullOrEmpty(value.ToString()))
                     errores.escribir_error("<fila>" +
                                        "<error>Registro tipo 2;Monto;valor no puede ser vacio</error>" +
                                        "</fila>");
 
-                if (!(Int64.TryParse(value, out cantidad)))
+                if (!(Int64.TryParse(value, out cantidad) && cantidad >= 0))
+                {
+                    cantidad = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 2;Monto;valor debe ser un numero mayor a cero</error>" +
                                            "</fila>");
+                }
 
                 // The amount is padded to 15 digits. For example, 1234 becomes "000000000001234".
-                // A negative amount keeps its sign inside the padded text.
                 _monto = cantidad.ToString().PadLeft(15, '0');
             }
         }

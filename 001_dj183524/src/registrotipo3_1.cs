@@ -216,11 +216,14 @@ namespace dj1835_24
                     errores.escribir_error("<fila>" +
                                        "<error>Registro tipo 3 1;Número de RUT;valor no puede ser vacio</error></fila>");
 
-                if (!(Int64.TryParse(value, out rut)))
+                if (!(Int64.TryParse(value, out rut) && rut >= 0 && rut <= 99999999))
+                {
+                    rut = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 3 1;Número de RUT;valor debe ser un numero mayor a cero</error></fila>");
-                // The number is padded to 8 characters, and a failed parse gives "00000000". It
-                // must be set before digito_verificador.
+                }
+                // The number is padded to 8 characters, and a failed parse, a negative number or
+                // one longer than 8 digits gives "00000000". It must be set before digito_verificador.
                 _numero_rut = rut.ToString().PadLeft(8, '0');
 
             }
@@ -379,9 +382,12 @@ namespace dj1835_24
                                        "<error>Registro tipo 3 2;Rut representante;valor no puede ser vacio</error></fila>");
 
 
-                if (!(Int32.TryParse(value, out cantidad)))
+                if (!(Int32.TryParse(value, out cantidad) && cantidad >= 0 && cantidad <= 99999999))
+                {
+                    cantidad = 0;
                     errores.escribir_error("<fila>" +
                                            "<error>Registro tipo 3 2;Rut representante;valor debe ser numérico</error></fila>");
+                }
 
                 // The number is padded to 8 characters and must be set before
                 // digito_verificador_rep.

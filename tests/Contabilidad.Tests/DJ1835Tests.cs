@@ -17,11 +17,11 @@ public class DJ1835Tests
             + "<m7></m7><m8></m8><m9></m9><m10></m10><m11></m11><m12>X</m12><amoblado>1</amoblado><destino>1</destino><dfl2> </dfl2><naturaleza>U</naturaleza></fila>";
     }
 
-    static string Crear(string carpeta, string rutPropietario, string correo, string rutEmpresa = "76543210-3")
+    static string Crear(string carpeta, string rutPropietario, string correo, string rutEmpresa = "76543210-3", string total = "3000")
     {
         File.WriteAllText(Path.Combine(carpeta, "cliente.xml"), Cliente);
         File.WriteAllText(Path.Combine(carpeta, "detalle.xml"), "<tabla>" + Propiedad("1", rutPropietario, "1000")
-            + Propiedad("2", "12345678-5", "2000") + "<fila><secuencia>total</secuencia><monto>3000</monto><registro>2</registro></fila></tabla>");
+            + Propiedad("2", "12345678-5", "2000") + "<fila><secuencia>total</secuencia><monto>" + total + "</monto><registro>2</registro></fila></tabla>");
         return ddjj1835.Creaddjj(Path.Combine(carpeta, "cliente.xml"), Path.Combine(carpeta, "detalle.xml"), "", rutEmpresa, correo,
             "55", "O", "2024", carpeta, "1", "", "", "", "12345678", "5");
     }
@@ -57,6 +57,67 @@ public class DJ1835Tests
         string[] textos = doc.SelectNodes("tabla/fila/error").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
         Assert.Contains(textos, t => t.Contains("Digito Verificador propietario"));
         Assert.Contains(textos, t => t.Contains("Correo electrónico;Error en formato"));
+    }
+
+    [Fact]
+    public void Un_total_de_arriendos_sobre_el_rango_de_int_llega_al_registro_3()
+    {
+        string carpeta = Comun.CarpetaTemporal();
+        Crear(carpeta, "11111111-1", "a@b.cl", total: "3000000000");
+
+        Assert.Contains("000000003000000000", File.ReadAllLines(Path.Combine(carpeta, "76543210.835"))[5]);
+    }
+
+    [Fact]
+    public void Un_detalle_que_falta_o_un_cliente_que_no_es_xml_vuelven_como_errores()
+    {
+        string carpeta = Comun.CarpetaTemporal();
+        string errores = ddjj1835.Creaddjj(Path.Combine(carpeta, "cliente.xml"), Path.Combine(carpeta, "no_existe.xml"), "", "76543210-3",
+            "a@b.cl", "55", "O", "2024", carpeta, "1", "", "", "", "12345678", "5");
+        Assert.Contains("Carga XML Registro 1", errores);
+
+        Crear(carpeta, "11111111-1", "a@b.cl");
+        File.WriteAllText(Path.Combine(carpeta, "cliente.xml"), "razon social");
+        errores = ddjj1835.Creaddjj(Path.Combine(carpeta, "cliente.xml"), Path.Combine(carpeta, "detalle.xml"), "", "76543210-3",
+            "a@b.cl", "55", "O", "2024", carpeta, "1", "", "", "", "12345678", "5");
+        Assert.Contains("Carga XML Registro 1", errores);
+    }
+
+    [Fact]
+    public void Un_rut_negativo_o_de_diez_digitos_es_un_error_y_se_guarda_en_ceros()
+    {
+        errores miserrores = new errores();
+        registrotipo2 registro = new registrotipo2 { errores = miserrores, tipo_declarante = "C" };
+        registro.numero_rut = "1234567890";
+        registro.digito_verificador = "1";
+        registro.numero_rut_propietario = "-12345678";
+        registro.digito_verificador_propietario = "5";
+        registro.numero_rut_arrendatario = "9999999999";
+        registro.digito_verificador_arrendatario = "1";
+        registrotipo3_1 registro3 = new registrotipo3_1 { errores = miserrores, numero_rut = "-1", digito_verificador = "1" };
+        registro.monto = "-1000";
+
+        Assert.Equal(new[] { "00000000", "00000000", "00000000", "00000000" },
+            new[] { registro.numero_rut, registro.numero_rut_propietario, registro.numero_rut_arrendatario, registro3.numero_rut });
+        Assert.Equal("000000000000000", registro.monto);
+        string texto = miserrores.recuperar_errores();
+        foreach (string campo in new[] { "Número de RUT;", "RUT propietario;", "RUT arrendatario;", "3 1;Número de RUT;", "Monto;" })
+            Assert.Contains(campo + "valor debe ser un numero mayor a cero", texto);
+    }
+
+    [Fact]
+    public void Los_codigos_de_area_se_piden_de_dos_digitos()
+    {
+        errores miserrores = new errores();
+        registrotipo1_2 registro = new registrotipo1_2 { errores = miserrores, cod_area_ciudad_fax = "123", cod_area_ciudad = "2" };
+        new registrotipo1_1 { errores = miserrores, cod_area_ciudad_fax = "123" };
+
+        Assert.Equal("00", registro.cod_area_ciudad_fax);
+        Assert.Equal("02", registro.cod_area_ciudad);
+        string texto = miserrores.recuperar_errores();
+        Assert.Equal(2, texto.Split('\n').Count(l => l.Contains("Código área;valor debe ser numérico de dos digitos")));
+        registro.cod_area_ciudad = "123";
+        Assert.Equal("00", registro.cod_area_ciudad);
     }
 
     [Fact]
