@@ -162,9 +162,9 @@ namespace dj1947
             {
                 long valorNumerico = 0;
                 if (string.IsNullOrEmpty(value.ToString())) errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor no puede ser vacio</error></fila>");
-                if (!long.TryParse(value, out valorNumerico)) errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor debe ser un numero mayor a cero</error></fila>");
-                // Stored 8 digits wide; for example, 1234567 becomes "01234567". Non-numeric input
-                // becomes "00000000" after its error row, and zero or negative values are not
+                if (!(long.TryParse(value, out valorNumerico) && valorNumerico >= 0 && valorNumerico <= 99999999)) { valorNumerico = 0; errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor debe ser un numero mayor a cero</error></fila>"); }
+                // Stored 8 digits wide; for example, 1234567 becomes "01234567". Non-numeric,
+                // negative or over-long input becomes "00000000" after its error row; zero is not
                 // rejected here.
                 _numero_rut = valorNumerico.ToString().PadLeft(8,'0');
             }
@@ -183,8 +183,7 @@ namespace dj1947
                 // what validaciones.Digito returns.
                 if (value.Length != 1) errores.escribir_error("<fila><error>Registro tipo 2;Digito Verificador;valor debe ser un caracter</error></fila>");
                 // numero_rut must be set before this property, because the check digit is computed
-                // from the stored, zero-padded RUT. If it is unset (null) or above int.MaxValue,
-                // int.Parse throws instead of reporting an error row.
+                // from the stored, zero-padded RUT. If it is unset (null), int.Parse throws.
                 if (value != validaciones.Digito(int.Parse(numero_rut))) errores.escribir_error("<fila><error>Registro tipo 2;Digito Verificador;Rut invalido " + numero_rut + ", error en  Digito Verrificador</error></fila>");
                 _digito_verificador = value;
             }
@@ -200,8 +199,9 @@ namespace dj1947
             {
                 long valorNumerico = 0;
                 if (string.IsNullOrEmpty(value.ToString())) errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Titular;valor no puede ser vacio</error></fila>");
-                if (!long.TryParse(value, out valorNumerico)) errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Titular;valor debe ser un numero mayor a cero</error></fila>");
-                // Same 8-digit padding as numero_rut. Non-numeric input is stored as "00000000".
+                if (!(long.TryParse(value, out valorNumerico) && valorNumerico >= 0 && valorNumerico <= 99999999)) { valorNumerico = 0; errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Titular;valor debe ser un numero mayor a cero</error></fila>"); }
+                // Same 8-digit padding as numero_rut. Non-numeric, negative or over-long input is
+                // stored as "00000000".
                 _numero_rut_titular = valorNumerico.ToString().PadLeft(8,'0');
             }
         }
@@ -217,7 +217,7 @@ namespace dj1947
                 if (string.IsNullOrEmpty(value.ToString())) errores.escribir_error("<fila><error>Registro tipo 2;Digito Verificador Titular;valor no puede ser vacio</error></fila>");
                 if (value.Length != 1) errores.escribir_error("<fila><error>Registro tipo 2;Digito Verificador  Titular;valor debe ser un caracter</error></fila>");
                 // numero_rut_titular must be set before this property, for the same reason as the
-                // taxpayer check digit. int.Parse throws on a null or out-of-range value.
+                // taxpayer check digit. int.Parse throws on a null value.
                 if (value != validaciones.Digito(int.Parse(numero_rut_titular))) errores.escribir_error("<fila><error>Registro tipo 2;Digito Verificador  Titular;Rut invalido " + numero_rut_titular + ", error en  Digito Verrificador</error></fila>");
                 _digito_verificador_titular = value;
             }
@@ -261,11 +261,9 @@ namespace dj1947
 
             set
             {
-                // Parsed as int, not long like the other amounts. Values above 2147483647 are
-                // therefore reported as non-numeric even though the column holds 18 digits.
-                int valorNumerico = 0;
+                long valorNumerico = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) errores.escribir_error("<fila><error>Registro tipo 2;Monto ingreso diferido;valor no puede ser vacio</error></fila>");
-                if (!int.TryParse(value, out valorNumerico))
+                if (!long.TryParse(value, out valorNumerico))
                 {
                     errores.escribir_error("<fila><error>Registro tipo 2;Monto ingreso diferido;valor debe ser numérico</error></fila>");
                 }

@@ -184,8 +184,8 @@ namespace dj1948_24
 
         /// <summary>
         /// This must be set before digito_verificador, because that setter reads this value back.
-        /// Zero-padded to 8 characters: "7654321" becomes "07654321". Non-numeric input logs an
-        /// error and is stored as "00000000".
+        /// Zero-padded to 8 characters: "7654321" becomes "07654321". Non-numeric, negative or
+        /// over-long input logs an error and is stored as "00000000".
         /// </summary>
         public String numero_rut
         {
@@ -198,7 +198,7 @@ namespace dj1948_24
                 int val = 0;
 
                 if (string.IsNullOrEmpty(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor no puede ser vacio</error></fila>"); }
-                if (int.TryParse(value, out val) == false) { errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor debe ser un numero mayor a cero</error></fila>"); }
+                if ((int.TryParse(value, out val) && val >= 0 && val <= 99999999) == false) { val = 0; errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT;valor debe ser un numero mayor a cero</error></fila>"); }
 
                 // The padded text stays parseable by int.Parse, because leading zeros are allowed.
                 // The check-digit setter relies on that.
@@ -265,9 +265,9 @@ namespace dj1948_24
         }
 
         /// <summary>
-        /// The value is parsed as Int64, so numbers larger than Int32 are accepted here. It is then
-        /// zero-padded to 8 characters. The check-digit setter below re-parses it with int.Parse,
-        /// which requires it to fit in Int32.
+        /// The value is parsed as Int64; a negative number or one longer than 8 digits is reported
+        /// and stored as zeros. It is then zero-padded to 8 characters, which the check-digit
+        /// setter below re-parses with int.Parse.
         /// </summary>
         public string numero_rut_beneficiario
         {
@@ -283,7 +283,7 @@ namespace dj1948_24
                 {
                     errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Beneficiario;valor no puede ser vacio</error></fila>");
                 }
-                if (long.TryParse(value, out val) == false) { errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Beneficiario;valor debe ser un numero mayor a cero</error></fila>"); }
+                if ((long.TryParse(value, out val) && val >= 0 && val <= 99999999) == false) { val = 0; errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Beneficiario;valor debe ser un numero mayor a cero</error></fila>"); }
                 // This is stored even after a parse failure, as "00000000", so the field keeps its
                 // width in the line.
                 _numero_rut_beneficiario = val.ToString().PadLeft(8, Convert.ToChar("0"));
@@ -335,7 +335,7 @@ namespace dj1948_24
         }
 
         /// <summary>
-        /// The value must be a non-negative Int32. It is zero-padded to 15 characters: "1500"
+        /// The value must be a non-negative Int64. It is zero-padded to 15 characters: "1500"
         /// becomes "000000000001500". On any failed check the field keeps its previous value, null
         /// on a fresh instance. Concatenating null adds nothing, so the line shrinks by 15
         /// characters.
@@ -348,18 +348,18 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Cantidad de acciones al 31/12;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Cantidad de acciones al 31/12;valor debe ser numérico</error></fila>"); }
+                if (!long.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Cantidad de acciones al 31/12;valor debe ser numérico</error></fila>"); }
                 else if (val < 0) { errores.escribir_error("<fila><error>Registro tipo 2;Cantidad de acciones al 31/12;valor debe ser mayor a cero</error></fila>"); }
                 else _cant_acciones_al_31_12 = val.ToString().PadLeft(15, '0');
             }
         }
 
         /// <summary>
-        /// This is the pattern shared by every 18-wide amount below. The value must parse as Int32,
-        /// and it is zero-padded to 18 characters: "123456" becomes "000000000123456". Int32 tops
-        /// out at 2147483647, so at most 10 significant digits ever reach the 18-character field.
+        /// This is the pattern shared by every 18-wide amount below. The value must parse as a
+        /// non-negative Int64, and it is zero-padded to 18 characters: "123456" becomes
+        /// "000000000000123456".
         /// Text with thousands separators or decimals, such as "1.234", fails TryParse with the
         /// default number style. On failure the field is not updated.
         /// </summary>
@@ -371,11 +371,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Crédito por IDPC  Generados a contar del 01.01.2017;valor no puede ser vacio</error></fila>"); }
-                // A negative amount passes this check. Padding then places the sign after the
-                // zeros: "-5" becomes "0000000000000000-5", still 18 characters long.
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Crédito por IDPC  Generados a contar del 01.01.2017;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Crédito por IDPC  Generados a contar del 01.01.2017;valor debe ser numérico</error></fila>"); }
                 else _cred_x_idpc_01012017 = val.ToString().PadLeft(18, '0');
             }
         }
@@ -392,15 +390,15 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Base imponible titular con impuestos;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Base imponible titular con impuestos;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Base imponible titular con impuestos;valor debe ser numérico</error></fila>"); }
                 else _cred_x_idpc_acc_31122016 = val.ToString().PadLeft(18, '0');
             }
         }
 
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Failed input leaves the previous value in place.
+        /// 18-wide zero-padded Int64 amount. Failed input leaves the previous value in place.
         /// </summary>
         public string con_der_cred_idpc_voluntario
         {
@@ -410,14 +408,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Derecho a Crédito por IDPC Voluntario;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Derecho a Crédito por IDPC Voluntario;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Derecho a Crédito por IDPC Voluntario;valor debe ser numérico</error></fila>"); }
                 else _con_der_cred_idpc_voluntario = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Failed input leaves the previous value in place.
+        /// 18-wide zero-padded Int64 amount. Failed input leaves the previous value in place.
         /// </summary>
         public string sin_der_cred
         {
@@ -427,14 +425,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
                 else _sin_der_cred = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Its error rows carry the same label as sin_der_cred,
+        /// 18-wide zero-padded Int64 amount. Its error rows carry the same label as sin_der_cred,
         /// so the label alone does not tell the two apart in the log.
         /// </summary>
         public string rentas_prov_reg_rap
@@ -445,15 +443,15 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
                 else _rentas_prov_reg_rap = val.ToString().PadLeft(18, '0');
             }
         }
 
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. It shares the sin_der_cred error label as well.
+        /// 18-wide zero-padded Int64 amount. It shares the sin_der_cred error label as well.
         /// </summary>
         public string rentas_gen_311283
         {
@@ -463,14 +461,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Sin Derecho a Crédito;valor debe ser numérico</error></fila>"); }
                 else _rentas_gen_311283 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Negative values are accepted.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string exceso_dist_despro
         {
@@ -480,14 +478,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Exceso Distribuciones Desproporcionadas;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Exceso Distribuciones Desproporcionadas;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Exceso Distribuciones Desproporcionadas;valor debe ser numérico</error></fila>"); }
                 else _exceso_dist_despro = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// This is the only 18-wide amount that also rejects negatives. "-1" logs an error and
+        /// This 18-wide amount reports a negative with its own message. "-1" logs an error and
         /// leaves the field unchanged, while "0" is stored as eighteen zeros.
         /// </summary>
         public string util_afec_imp_sust_fut_20780
@@ -498,15 +496,15 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Utilidades afectadas con impuesto sustitutivo al FUT (ISFUT) Ley N°20.780;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Utilidades afectadas con impuesto sustitutivo al FUT (ISFUT) Ley N°20.780;valor debe ser numérico</error></fila>"); }
+                if (!long.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Utilidades afectadas con impuesto sustitutivo al FUT (ISFUT) Ley N°20.780;valor debe ser numérico</error></fila>"); }
                 else if (val < 0) { errores.escribir_error("<fila><error>Registro tipo 2;Utilidades afectadas con impuesto sustitutivo al FUT (ISFUT) Ley N°20.780;valor debe ser mayor a cero</error></fila>"); }
                 else _util_afec_imp_sust_fut_20780 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string otra_renta_perc
         {
@@ -516,14 +514,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Otras rentas percibidas Sin Prioridad en su orden de imputación;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Otras rentas percibidas Sin Prioridad en su orden de imputación;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Otras rentas percibidas Sin Prioridad en su orden de imputación;valor debe ser numérico</error></fila>"); }
                 else _otra_renta_perc = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string renta_exe_igc_afec_imp_adis_18401
         {
@@ -533,14 +531,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
                 else _renta_exe_igc_afec_imp_adis_18401 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. It uses the same error label as the Ley 18.401 field
+        /// 18-wide zero-padded Int64 amount. It uses the same error label as the Ley 18.401 field
         /// above.
         /// </summary>
         public string renta_exe_igc_afec_imp_adis
@@ -551,14 +549,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
                 else _renta_exe_igc_afec_imp_adis = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Its error rows reuse the Ley 18.401 label.
+        /// 18-wide zero-padded Int64 amount. Its error rows reuse the Ley 18.401 label.
         /// </summary>
         public string ing_no_const_renta
         {
@@ -568,9 +566,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Rentas Exentas de Impuesto Global Complementario (IGC) (Artículo 11, Ley 18.401), Afectas a Impuesto Adicional;valor debe ser numérico</error></fila>"); }
                 else _ing_no_const_renta = val.ToString().PadLeft(18, '0');
             }
         }
@@ -586,9 +584,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor debe ser numérico</error></fila>"); }
                 else _no_rest_31122019_sin_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -600,9 +598,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados Hasta el 31.12.2019;valor debe ser numérico</error></fila>"); }
                 else _no_rest_31122019_con_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -614,9 +612,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
                 else _no_rest_01012020_sin_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -628,14 +626,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
                 else _no_rest_01012020_con_dev = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. Its error label is the one used for the 01.01.2020
+        /// 18-wide zero-padded Int64 amount. Its error label is the one used for the 01.01.2020
         /// fields.
         /// </summary>
         public string si_rest_sin_dev
@@ -646,14 +644,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
                 else _si_rest_sin_dev = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string si_rest_con_dev
         {
@@ -663,14 +661,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;No Sujetos a Restitución generados  a contar del 01.01.2020;valor debe ser numérico</error></fila>"); }
                 else _si_rest_con_dev = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. This label is reused by every remaining amount setter,
+        /// 18-wide zero-padded Int64 amount. This label is reused by every remaining amount setter,
         /// so log rows from the later amounts read alike.
         /// </summary>
         public string si_rest_sin_dev_exe
@@ -681,14 +679,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _si_rest_sin_dev_exe = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string si_rest_con_dev_exe
         {
@@ -698,9 +696,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _si_rest_con_dev_exe = val.ToString().PadLeft(18, '0');
             }
         }
@@ -716,14 +714,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _credito_ipe_exe = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// The four accumulated-to-31.12.2016 amounts follow the same 18-wide Int32 rule.
+        /// The four accumulated-to-31.12.2016 amounts follow the same 18-wide Int64 rule.
         /// </summary>
         public string acc_31122016_rentas_afec_sin_dev
         {
@@ -733,9 +731,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _acc_31122016_rentas_afec_sin_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -747,9 +745,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _acc_31122016_rentas_afec_con_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -761,9 +759,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _acc_31122016_rentas_exe_sin_dev = val.ToString().PadLeft(18, '0');
             }
         }
@@ -775,15 +773,15 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _acc_31122016_rentas_exe_con_dev = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
         /// This is backed by _credito_ipe_exe_31122016 under a shorter public name. 18-wide
-        /// zero-padded Int32 amount.
+        /// zero-padded Int64 amount.
         /// </summary>
         public string credito_ipe_31122016
         {
@@ -793,14 +791,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _credito_ipe_exe_31122016 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string cre_imp_add_art_21
         {
@@ -810,14 +808,14 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _cre_imp_add_art_21 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string dev_capital_art_17
         {
@@ -827,9 +825,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _dev_capital_art_17 = val.ToString().PadLeft(18, '0');
             }
         }
@@ -885,9 +883,9 @@ namespace dj1948_24
                 {
                     errores.escribir_error("<fila><error>Registro tipo 2;Rut beneficiario retiro exceso;valor no puede ser vacio</error></fila>");
                 }
-                if (!long.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Rut beneficiario retiro exceso;valor debe ser numérico</error></fila>"); }
-                // The stored value must fit in Int32, because digito_verificador_beneficiario_ret
-                // re-parses it with int.Parse.
+                if (!(long.TryParse(value, out val) && val >= 0 && val <= 99999999)) { val = 0; errores.escribir_error("<fila><error>Registro tipo 2;Rut beneficiario retiro exceso;valor debe ser numérico</error></fila>"); }
+                // A negative or over-long number is stored as zeros, so that
+                // digito_verificador_beneficiario_ret can re-parse it with int.Parse.
                 _numero_rut_beneficiario_ret = val.ToString().PadLeft(8, Convert.ToChar("0"));
             }
         }
@@ -915,7 +913,7 @@ namespace dj1948_24
             }
         }
         /// <summary>
-        /// 18-wide zero-padded Int32 amount. It is the last data field of the line.
+        /// 18-wide zero-padded Int64 amount. It is the last data field of the line.
         /// </summary>
         public string retiros_exesos_reajust
         {
@@ -925,9 +923,9 @@ namespace dj1948_24
             }
             set
             {
-                int val = 0;
+                long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out val)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
+                if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
                 else _retiros_exesos_reajust = val.ToString().PadLeft(18, '0');
             }
         }

@@ -73,6 +73,24 @@ public class RegistroTipo2Tests
     }
 
     [Fact]
+    public void Los_montos_sobre_el_rango_de_int_llegan_a_la_linea()
+    {
+        errores miserrores = new errores();
+        dj1947.registrotipo2 registro1947 = Registro1947(miserrores, "5");
+        registro1947.monto_ingreso_diferido = "3000000000";
+        dj1948_24.registrotipo2 registro1948 = Registro1948(miserrores);
+        registro1948.cred_x_idpc_01012017 = "3000000000";
+
+        string linea1947 = registro1947.retorna_registro_tipo_2(2023);
+        Assert.Equal(271, linea1947.Length);
+        Assert.Contains("000000003000000000", linea1947);
+        string linea1948 = registro1948.retorna_registro_tipo_2(dj1948_24.ddjj1948.gintanio);
+        Assert.Equal(650 + 8, linea1948.Length);
+        Assert.Contains("000000003000000000", linea1948);
+        Assert.Equal("<tabla>\n\r</tabla>", miserrores.recuperar_errores());
+    }
+
+    [Fact]
     public void Registro_1948_anota_un_valor_malo_y_un_anio_no_soportado()
     {
         errores miserrores = new errores();
