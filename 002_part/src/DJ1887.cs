@@ -12,9 +12,11 @@ public partial class DJ1887
     /// </summary>
     public String Excel(String strrutaexcel, String strxml1, String strxml2)
     {
-        XLWorkbook wb = generaExcel(strxml1, strxml2);
-        // SaveAs overwrites any existing file at strrutaexcel.
-        wb.SaveAs(strrutaexcel);
+        using (XLWorkbook wb = generaExcel(strxml1, strxml2))
+        {
+            // SaveAs overwrites any existing file at strrutaexcel.
+            wb.SaveAs(strrutaexcel);
+        }
         return "OK";
     }
 }
