@@ -906,22 +906,23 @@ namespace drasario
                 {
                     decimal i;
                     i = default(decimal);
-                    i = decimal.Parse(numero);
+                    // Read with "." as the decimal mark, which the Replace above produced.
+                    i = decimal.Parse(numero, CultureInfo.InvariantCulture);
 
 
                     // The fraction is taken from the decimal value, and its digits are appended
                     // after the integer part with "0." removed; a fraction of zero adds nothing.
-                    decimal restadecimal = i - decimal.Truncate(i);
-                    string decimales = restadecimal.ToString().Replace("0.", "");
+                    decimal restadecimal = Math.Abs(i - decimal.Truncate(i));
+                    string decimales = restadecimal.ToString(CultureInfo.InvariantCulture).Replace("0.", "");
                     if (decimales != "00" && decimales != "0")
                         decimales = "," + decimales;
                     else
                         decimales = "";
 
 
-                    // The "#,##0" format has no decimals, and the Replace swaps the current
-                    // culture's group separator for "."; this relies on that separator being ",".
-                    respuesta = String.Format("{0:#,##0}", i).Replace(",", ".") + decimales;
+                    // The "#,##0" format of the integer part has no decimals, and the Replace swaps
+                    // the current culture's group separator for "." when it is ",".
+                    respuesta = String.Format("{0:#,##0}", decimal.Truncate(i)).Replace(",", ".") + decimales;
                 }
             }
             return respuesta;

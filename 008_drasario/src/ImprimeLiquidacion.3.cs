@@ -1277,7 +1277,7 @@ namespace drasario
                 // caption are left blank. The worker signature is always printed.
                 if (opcion.Substring(1, 1) == "1")
                 {
-                    linea1 = "";
+                    linea2 = "";
                     texto_firma = "";
                 }
                 tabla_trabajador.AddCell(cell_config(" ", 3, 1, 1, 0, 0, 0));
@@ -1312,7 +1312,7 @@ namespace drasario
                 // they are not counted as a reduction of the net reach.
                 if (flag_alcance_liquido == "S")
                 {
-                    alcance_liquido = alcance_liquido + Convert.ToInt64(apv) + Convert.ToInt64(cuenta2_afp);
+                    alcance_liquido = alcance_liquido + Lng(apv) + Lng(cuenta2_afp);
                 }
 
                 // For S3 and L3 the Isapre difference is taken out again, leaving total earnings

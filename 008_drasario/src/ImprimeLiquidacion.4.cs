@@ -26,8 +26,8 @@ namespace drasario
 		        cmd = null;
 		        ds = null;
 		        adapter = null;
-		        xmlstring.Replace("\r\n  ", "");
-                xmlstring.Replace("\\r\\n", "");
+		        xmlstring = xmlstring.Replace("\r\n  ", "");
+                xmlstring = xmlstring.Replace("\\r\\n", "");
 
 		        return xmlstring;
 		    }
@@ -53,8 +53,8 @@ namespace drasario
 
 			adapter.Fill(ds, "fila");
 			string xmlstring = ds.GetXml();
-			xmlstring.Replace("\r\n  ", "");
-			xmlstring.Replace("\\r\\n", "");
+			xmlstring = xmlstring.Replace("\r\n  ", "");
+			xmlstring = xmlstring.Replace("\\r\\n", "");
 
 			return xmlstring;
 		}
@@ -101,7 +101,7 @@ namespace drasario
 			{
 				XmlNodeList xnList;
 				XmlDocument xml = new XmlDocument();
-				xml.LoadXml(stringXML.Replace("&","&amp;"));
+				xml.LoadXml(stringXML);
 				sNombre = "tabla/fila";
 				xnList = xml.SelectNodes(sNombre);
 				foreach (XmlNode xn in xnList)
@@ -135,6 +135,7 @@ namespace drasario
 				salida = reader["base_imponible"].ToString();
 				break;
 			}
+			reader.Close();
 			return salida;
 		}
 		
@@ -158,6 +159,7 @@ namespace drasario
 				salida = reader["campo27"].ToString();
 				break;
 			}
+			reader.Close();
 			return salida;
 		}
 		
@@ -179,6 +181,7 @@ namespace drasario
 				salida = reader["base_afp"].ToString();
 				break;
 			}
+			reader.Close();
 			return salida;
 		}
 		#endregion

@@ -1151,7 +1151,7 @@ namespace drasario
                 // With the class flag set to "S", APV and the AFP second account are also added
                 // back.
                 if (flag_alcance_liquido == "S")
-                    alcance_liquido=alcance_liquido+System.Convert.ToInt64(apv) + System.Convert.ToInt64(cuenta2_afp);
+                    alcance_liquido=alcance_liquido+Lng(apv) + Lng(cuenta2_afp);
                 // S3 and L3 take the health difference back out of the net.
                 if (opcion == "S3" || opcion == "L3")
                     alcance_liquido -= System.Convert.ToInt64(diferencia_isapre);

@@ -197,6 +197,7 @@ namespace drasario
 
           }
 
+          odr_empresa.Close();
           ocmd_empresa = null;
           odr_empresa = null;
 
@@ -277,6 +278,11 @@ namespace drasario
             // This replaces the caller's worker filter with the worker of the current outer row,
             // so each inner query narrows to one worker.
             trabajador = odr_empresa["trabajador"].ToString();
+            // The year, company and period of the outer row narrow the inner query the same way,
+            // also when the caller left them empty or gave the any-period marker.
+            ano_trabajador = odr_empresa["ano"].ToString();
+            empresa_trabajador = odr_empresa["empresa"].ToString();
+            periodo_trabajador = odr_empresa["periodo"].ToString();
 
             StringBuilder str_query = new StringBuilder();
 
@@ -289,8 +295,9 @@ namespace drasario
             str_query.Append(" t.covid as scovid,");
             
             // The pension base is derived as contribution divided by rate, for example 11440 /
-            // 0.1144 = 100000. The health figure is the agreed contribution divided by uf.
-            str_query.Append(" (l.cotizacion_afp/l.porcentaje_afp)  as base_afp2,");
+            // 0.1144 = 100000; a zero rate divides by Null, which gives Null instead of an error.
+            // The health figure is the agreed contribution divided by uf.
+            str_query.Append(" (l.cotizacion_afp/IIf(l.porcentaje_afp=0, Null, l.porcentaje_afp))  as base_afp2,");
             str_query.Append(" (l.cotizacion_isapre_pactada/l.uf)  as cotizacion_pactada_salud,");
             // The cost-centre name comes from a subquery, so a worker without a match still
             // produces a row, with this column empty.
@@ -298,8 +305,7 @@ namespace drasario
             str_query.Append(" uf as uf_formato, l.*");
             str_query.Append(" from liquidacion l , trabajador t, afp , isapre " );
             str_query.Append(" where  l.trabajador = t.trabajador  and l.empresa = t.empresa and afp.afp=l.afp ");
-            // The inner query always filters by year and company, even when those arguments are
-            // empty. The period is a placeholder unless the tax-id marker is active.
+            // The inner query filters by the year, company and period of the outer row.
             str_query.Append(" and   l.ano = ? and l.empresa= ? and l.periodo= " + (periodo_trabajador == "l.periodo " ? "l.periodo" : "?") + " ");
 
             if (trabajador.Length != 0)
@@ -510,9 +516,8 @@ namespace drasario
 
                     no_prestamo_solidario = odr["prestamo_solidario"].ToString();
 
-                    // This overwrites the argument with the period of the current row. Later
-                    // iterations of the outer loop build and bind their period filter from this
-                    // value, not from the caller's value or the marker.
+                    // The period of the current row, which the outer row already set; each outer row
+                    // sets its own before its inner query is built.
                     periodo_trabajador = odr["periodo"].ToString();
               
                     no_horas_cargo_domingo = odr["horas_cargo_domingo"].ToString();
@@ -753,15 +758,18 @@ namespace drasario
 
                 Console.WriteLine("La conexion ha terminado.");
 
+                odr.Close();
                 if (no == 0)
                  Console.WriteLine(" No existen Datos para  el año, periodo o RUT ingresado ");
 
             }
             catch (Exception e)
             {
-                // On any failure the connection is closed and the message is rethrown without the
-                // original stack. The document is left open, so the PDF on disk is incomplete.
+                // On any failure the connection and the file are closed and the message is rethrown
+                // without the original stack. The document is left unfinished, so the PDF on disk
+                // is incomplete.
                 oconn.Close();
+                file.Close();
                 Console.WriteLine("ERROR:" + e.Message);
                 throw new System.Exception("ERROR:" + e.Message);
 
@@ -769,6 +777,11 @@ namespace drasario
 
          }
 
+         odr_empresa.Close();
+         // A document without payslips gets the same notice as the console, since a PDF with no
+         // pages cannot be closed.
+         if (no == 0)
+          document.Add(new Paragraph(" No existen Datos para  el año, periodo o RUT ingresado "));
          // Closing the document finishes the PDF and releases the file opened with FileShare.None.
          // Until then other readers cannot open it.
          document.Close();
@@ -812,6 +825,7 @@ namespace drasario
       codigo = odr["nombre"].ToString();
       break;
      }
+     odr.Close();
 
      return codigo;
 
@@ -859,6 +873,7 @@ namespace drasario
   {
    svalor = odr[0].ToString();
   }
+  odr.Close();
 
   return svalor;
 
@@ -910,6 +925,7 @@ namespace drasario
 
 
     }
+    odr.Close();
 
     // strmsglogo is set only when the logo is missing. It is never cleared here, so an earlier
     // message can persist.

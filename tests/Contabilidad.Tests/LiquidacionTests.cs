@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using drasario;
 using NumerosaLetras;
 using Xunit;
@@ -10,11 +12,17 @@ public class LiquidacionTests
 
     static string[] Imprimir(string opcion, string trabajador, params string[] sentencias)
     {
+        return Imprimir(liquidacion => { }, opcion, trabajador, "2022", sentencias);
+    }
+
+    static string[] Imprimir(Action<ImprimeLiquidacion> preparar, string opcion, string trabajador, string ano, params string[] sentencias)
+    {
         string mdb = Comun.Base(Remuneraciones, sentencias);
         string carpeta = Path.GetDirectoryName(mdb);
         string pdf = Path.Combine(carpeta, "liquidacion.pdf");
         ImprimeLiquidacion liquidacion = new ImprimeLiquidacion("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";");
-        liquidacion.Imprimir(opcion, "7", trabajador, "2022", "8", carpeta, carpeta, "", "", pdf);
+        preparar(liquidacion);
+        liquidacion.Imprimir(opcion, "7", trabajador, ano, "8", carpeta, carpeta, "", "", pdf);
         return Comun.TextoPdf(pdf);
     }
 
@@ -45,9 +53,28 @@ public class LiquidacionTests
     }
 
     [Fact]
-    public void Sin_trabajador_que_coincida_no_hay_liquidacion()
+    public void Sin_trabajador_que_coincida_el_pdf_lo_dice()
     {
-        Assert.ThrowsAny<Exception>(() => Imprimir("L1", "99"));
+        string[] paginas = Imprimir("L1", "99");
+
+        Assert.Single(paginas);
+        Assert.Contains("No existen Datos para", paginas[0]);
+    }
+
+    [Fact]
+    public void Con_el_rut_del_trabajador_sale_una_liquidacion_por_periodo()
+    {
+        string[] paginas = Imprimir(liquidacion => liquidacion.strtrabajador_rut = "12345678", "L1", "", "2022",
+            "create temp table julio as select * from liquidacion where trabajador = 1",
+            "update julio set periodo = 7", "insert into liquidacion select * from julio");
+
+        Assert.Equal(new[] { "Agosto", "Julio" }, paginas.Select(p => Regex.Match(p, @"Mes: (\w+)").Groups[1].Value).OrderBy(m => m));
+    }
+
+    [Fact]
+    public void Sin_anio_salen_las_liquidaciones_que_coinciden_con_lo_demas()
+    {
+        Assert.Equal(2, Imprimir(liquidacion => { }, "L1", "", "").Length);
     }
 
     [Theory]
@@ -65,6 +92,8 @@ public class LiquidacionTests
     [InlineData("639040", "639.040")]
     [InlineData("1234567", "1.234.567")]
     [InlineData("0", "0")]
+    [InlineData("1234,5", "1.234,5")]
+    [InlineData("-1234,5", "-1.234,5")]
     [InlineData("ABC", "ABC")]
     public void Format_numero_separa_los_miles(string numero, string texto)
     {
