@@ -20,7 +20,13 @@ namespace System.Data.OleDb
 
         public OleDbParameterCollection Parameters { get; private set; }
 
-        public OleDbTransaction Transaction { get; set; }
+        public OleDbTransaction Transaction
+        {
+            get { return transaccion; }
+            set { transaccion = value; comando.Transaction = value == null ? null : value.transaccion; }
+        }
+
+        OleDbTransaction transaccion;
 
         public int CommandTimeout { get; set; }
 

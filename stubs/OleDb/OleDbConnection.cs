@@ -30,14 +30,31 @@ namespace System.Data.OleDb
             conexion.Open();
         }
 
+        /// <summary>Closing with a transaction pending rolls it back, as in OLE DB.</summary>
         public void Close()
         {
             conexion.Close();
         }
+
+        public OleDbTransaction BeginTransaction()
+        {
+            return new OleDbTransaction(conexion.BeginTransaction());
+        }
     }
 
-    /// <summary>Stand-in for the OLE DB transaction: the code only passes it on (null).</summary>
+    /// <summary>Stand-in for the OLE DB transaction, on SQLite's.</summary>
     public class OleDbTransaction
     {
+        internal readonly SqliteTransaction transaccion;
+
+        internal OleDbTransaction(SqliteTransaction transaccion)
+        {
+            this.transaccion = transaccion;
+        }
+
+        public void Commit()
+        {
+            transaccion.Commit();
+        }
     }
 }

@@ -86,7 +86,26 @@ public class DJ1923Tests
             Assert.Equal(0L, Fenbebex.Valor("select count(*) from f1923detalle where anio = 2023 and id_item = 2"));
             Assert.Equal(1500.5, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 4"));
             Assert.Equal(700.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 101"));
-            Assert.Equal(8500000.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 104"));
+            Assert.Equal(8500000.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 103"));
+            // Item 104, the renta líquida that the PDF prints, is the one typed over.
+            Assert.Equal(700.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 104"));
+        }
+    }
+
+    [Fact]
+    public void Grabar_con_un_monto_que_no_es_numero_deja_lo_grabado_y_libera_la_base()
+    {
+        using (MainForm principal = Principal())
+        {
+            Clic(principal, "btnbuscar");
+            object antes = Fenbebex.Valor("select group_concat(id_item || '=' || monto) from f1923detalle where anio = 2023");
+            Fenbebex.Control<TextBox>(principal, "txt4").Text = "abc";
+            Assert.Equal(1, Fenbebex.Responder(() => Clic(principal, "btngrabar")));
+            Assert.Equal(antes, Fenbebex.Valor("select group_concat(id_item || '=' || monto) from f1923detalle where anio = 2023"));
+
+            Fenbebex.Control<TextBox>(principal, "txt4").Text = "50000";
+            Assert.Equal(1, Fenbebex.Responder(() => Clic(principal, "btngrabar")));
+            Assert.Equal(50000.0, Fenbebex.Valor("select monto from f1923detalle where anio = 2023 and id_item = 4"));
         }
     }
 
@@ -111,7 +130,8 @@ public class DJ1923Tests
     [Fact]
     public void Pdf_dj1923_escribe_empresa_conceptos_y_renta_atribuida_a_los_socios()
     {
-        using (MainForm principal = Principal("update f1923detalle set monto = 16700000 where id_item = 104",
+        using (MainForm principal = Principal("update admempresa set n_empresa = 'ANDES & CIA'",
+            "update f1923detalle set monto = 123456789 where id_item = 104",
             "update f1923socio set porcentaje_participacion = 70 where rut = 12345678",
             "update f1923socio set porcentaje_participacion = 30 where rut = 11111111"))
         {
@@ -120,14 +140,14 @@ public class DJ1923Tests
             Fenbebex.Responder(() => Clic(principal, "btnimprimir"), Fenbebex.Guardar(pdf));
 
             string texto = string.Join("\n", Comun.TextoPdf(pdf));
-            Assert.Contains("COMERCIAL LOS ANDES LTDA", texto);
+            Assert.Contains("ANDES & CIA", texto);
             Assert.Contains("76543210-3", texto);
             Assert.Contains("FOLIO 2023", texto);
             Assert.Contains("-30.000.000", texto);
-            // Partners: 70% and 30% of item 104 (16.700.000, to the peso), credit 25% of each share.
-            Assert.Matches(@"12345678-5\s+11\.690\.000\s+2\.922\.500", texto);
-            Assert.Matches(@"11111111-1\s+5\.010\.000\s+1\.252\.500", texto);
-            Assert.Matches(@"\n\s*2\s+16\.700\.000\s+4\.175\.000", texto);
+            // Partners: 70% and 30% of item 104 (123.456.789, to the peso), credit 25% of each share.
+            Assert.Matches(@"12345678-5\s+86\.419\.752\s+21\.604\.938", texto);
+            Assert.Matches(@"11111111-1\s+37\.037\.037\s+9\.259\.259", texto);
+            Assert.Matches(@"\n\s*2\s+123\.456\.789\s+30\.864\.197", texto);
             Assert.Contains("RUT REPRESENTANTE LEGAL", texto);
         }
     }
@@ -137,8 +157,12 @@ public class DJ1923Tests
     [InlineData("-30000000", "-30.000.000")]
     [InlineData("0", "0")]
     [InlineData("", "")]
+    [InlineData("1234,5", "1.234,5")]
+    [InlineData("-1234.5", "-1.234,5")]
     public void Format_numero_separa_miles_con_punto(string numero, string texto)
     {
         Assert.Equal(texto, MainForm.format_numero(numero));
+        Assert.Equal(texto, Mantenedor1938.format_numero(numero));
+        Assert.Equal(texto, fenbebex.Mantenedor1938.format_numero(numero));
     }
 }

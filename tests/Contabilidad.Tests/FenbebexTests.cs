@@ -138,4 +138,15 @@ public class FenbebexTests
         Assert.True(socio.get_ok());
         Assert.Equal("10", socio.get_porcentaje_participacion());
     }
+
+    [Fact]
+    public void Formsocio_se_cierra_con_cancelar_sin_aceptar()
+    {
+        Formsocio socio = new Formsocio();
+        socio.Show();
+        Fenbebex.Control<Button>(socio, "btncancelar").PerformClick();
+
+        Assert.False(socio.Visible);
+        Assert.False(socio.get_ok());
+    }
 }

@@ -76,6 +76,17 @@ public class Mantenedor1938Tests
     }
 
     [Fact]
+    public void Modificar_y_eliminar_sin_filas_no_hacen_nada()
+    {
+        using (Mantenedor1938 registro = Registro("delete from dj1938det"))
+        {
+            Assert.Empty(Grilla(registro).Rows);
+            Assert.Equal(0, Fenbebex.Responder(() => Clic(registro, "button2")));
+            Assert.Equal(0, Fenbebex.Responder(() => Clic(registro, "btnEliminar")));
+        }
+    }
+
+    [Fact]
     public void Eliminar_borra_la_fila_elegida_tras_confirmar()
     {
         using (Mantenedor1938 registro = Registro())
@@ -110,13 +121,75 @@ public class Mantenedor1938Tests
             Assert.Equal(524L, Fenbebex.Valor("select c19 from dj1938det where anio = 2023 and id_tipo_operacion = 100"));
             Assert.Equal(5, Grilla(registro).Rows.Count);
 
-            agregar_saldo otra_vez = new agregar_saldo();
-            otra_vez.set_anio("2023");
-            otra_vez.set_conexion(Fenbebex.Conexion);
-            otra_vez.set_empresa("andes");
-            otra_vez.Show();
+            agregar_saldo otra_vez = Saldo();
             Assert.Equal("1000000", Fenbebex.Control<TextBox>(otra_vez, "C2").Text);
             Assert.Equal("500", Fenbebex.Control<TextBox>(otra_vez, "C19").Text);
+        }
+    }
+
+    static agregar_saldo Saldo()
+    {
+        agregar_saldo saldo = new agregar_saldo();
+        saldo.set_anio("2023");
+        saldo.set_conexion(Fenbebex.Conexion);
+        saldo.set_empresa("andes");
+        saldo.Show();
+        return saldo;
+    }
+
+    [Fact]
+    public void Agregar_saldo_suma_c2_a_c18_en_c1_tambien_c10_y_con_decimales()
+    {
+        Fenbebex.Instalar();
+        using (agregar_saldo saldo = Saldo())
+        {
+            Fenbebex.Control<TextBox>(saldo, "C2").Text = "1000";
+            Fenbebex.Control<TextBox>(saldo, "C10").Text = "500";
+            Assert.Equal("1500", Fenbebex.Control<TextBox>(saldo, "C1").Text);
+            Fenbebex.Control<TextBox>(saldo, "C3").Text = "250.4";
+            Assert.Equal("1750", Fenbebex.Control<TextBox>(saldo, "C1").Text);
+        }
+    }
+
+    [Fact]
+    public void Agregar_saldo_que_falla_al_grabar_deja_el_saldo_anterior()
+    {
+        Fenbebex.Instalar("delete from ctmperiodo");
+        using (agregar_saldo saldo = Saldo())
+        {
+            // Without the year's period row the correction is 0.
+            Fenbebex.Control<TextBox>(saldo, "C2").Text = "1000000";
+            Fenbebex.Responder(() => Fenbebex.Control<Button>(saldo, "GRABAR").PerformClick());
+        }
+        Assert.Equal(1000000L, Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = 100"));
+        Assert.Equal(0L, Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = 1"));
+
+        Fenbebex.Valor("create trigger falla before insert on dj1938det when new.id_tipo_operacion = 100 begin select raise(abort, 'falla'); end");
+        using (agregar_saldo saldo = Saldo())
+        {
+            Fenbebex.Control<TextBox>(saldo, "C2").Text = "2000000";
+            Assert.ThrowsAny<Exception>(() => Fenbebex.Control<Button>(saldo, "GRABAR").PerformClick());
+        }
+        Assert.Equal(new object[] { 1000000L, 0L, 1000000L }, new[] { 0, 1, 100 }.Select(tipo =>
+            Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = " + tipo)));
+    }
+
+    [Fact]
+    public void Un_nombre_con_ampersand_deja_las_planillas_bien_formadas()
+    {
+        Fenbebex.Instalar("update admempresa set n_empresa = 'ANDES & CIA'");
+        string conexion = Fenbebex.Conexion + "andes.mdb";
+        string carpeta = Directory.GetCurrentDirectory();
+        new Mantenedor1938().ExportDj1938(conexion, Path.Combine(carpeta, "a.xml"), MainForm.id_directorio() + "DJ_1938.xml", "1", "2023");
+        new fenbebex.Mantenedor1938 { gstrconexion = Fenbebex.Conexion, gstrempresa = "andes" }
+            .DJ_1938(conexion, Path.Combine(carpeta, "b.xml"), MainForm.id_directorio() + "PLANTILLA -DJ1938.xml", "1", "2023");
+        new fenbebex.DJ1940().DJ_GENERAR_1940(conexion, Path.Combine(carpeta, "c.xml"), MainForm.id_directorio() + "dj_1940.xml", "1", "2023");
+
+        foreach (string archivo in new[] { "a.xml", "b.xml", "c.xml" })
+        {
+            XmlDocument libro = new XmlDocument();
+            libro.Load(Path.Combine(carpeta, archivo));
+            Assert.Contains("ANDES & CIA", libro.InnerText);
         }
     }
 

@@ -142,6 +142,14 @@ namespace DataAccess
 			}
 		}
 
+		/// <summary>
+		/// Cancelar hides the form like Aceptar, but leaves get_ok false.
+		/// </summary>
+		private void BtncancelarClick(object sender, EventArgs e)
+		{
+			base.Visible = false;
+		}
+
 		private void FormsocioLoad(object sender, EventArgs e)
 		{
 			// The form starts unaccepted; only the Aceptar path sets this to true.
@@ -228,6 +236,7 @@ namespace DataAccess
 			this.btncancelar.TabIndex = 8;
 			this.btncancelar.Text = "Cancelar";
 			this.btncancelar.UseVisualStyleBackColor = true;
+			this.btncancelar.Click += new EventHandler(this.BtncancelarClick);
 			this.label4.Location = new Point(83, 22);
 			this.label4.Name = "label4";
 			this.label4.Size = new Size(61, 22);

@@ -5,6 +5,7 @@ using System.Data.OleDb;
 using System.Text;
 using System.Data;
 using System.Xml;
+using System.Security;
 	
 using iTextSharp.text.pdf;
 using iTextSharp.text;
@@ -74,6 +75,7 @@ namespace DataAccess
 			System.Text.Encoding enc = System.Text.Encoding.GetEncoding("iso-8859-1");
             StreamReader reader = new StreamReader(strarchivo, enc);
             string strtexto =  reader.ReadToEnd();
+            reader.Close();
             return strtexto;
 		}
 
@@ -233,19 +235,23 @@ namespace DataAccess
 		
 		void BtngrabarClick(object sender, EventArgs e)
 		{
+			OleDbConnection connection = null;
 			try{
 				string str_empresa=cmbempresa.Text;
 				string str_anio=txtanio.Text;
 				
 				//eliminar informacion
 				string query="delete from f1923detalle where empresa=1 and anio=?";
-				OleDbConnection connection = new OleDbConnection(gstrconexion+str_empresa+".mdb");
+				connection = new OleDbConnection(gstrconexion+str_empresa+".mdb");
 				connection.Open();
-				update(query,connection,null,System.Convert.ToInt32(str_anio));
+				// The delete and the inserts below are one transaction: an amount that fails to
+				// convert leaves the year's saved rows as they were.
+				OleDbTransaction transaccion = connection.BeginTransaction();
+				update(query,connection,transaccion,System.Convert.ToInt32(str_anio));
 				
 				//buscar maximo
 				query="select max(id_detalle) as maximo from f1923detalle";
-				DataSet sqlds=query2(query,connection,null);
+				DataSet sqlds=query2(query,connection,transaccion);
 				int id_detalle=1;
 				if (sqlds.Tables[0].Rows[0][0]!=null) 
 				{
@@ -268,7 +274,7 @@ namespace DataAccess
 						// missing, not as zero. Amounts are parsed with the invariant culture, so
 						// the dot is the decimal separator.
 						query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,?,?)";
-						update(query,connection,null,id_detalle,System.Convert.ToInt32(str_anio),i,System.Convert.ToDouble(item,System.Globalization.CultureInfo.InvariantCulture));
+						update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),i,System.Convert.ToDouble(item,System.Globalization.CultureInfo.InvariantCulture));
 						id_detalle++;
 					}
 					i++;
@@ -279,31 +285,34 @@ namespace DataAccess
 				// The summary rows use item ids 101 to 104. These have three digits, so Buscar and
 				// Cargar skip them, and printing reads 104 as the renta líquida.
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,101,?)";
-				update(query,connection,null,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 				
 				HtmlElement body_renta_liquida_antes = web.Document.GetElementById("renta_liquida_antes");
 				string body_renta_liquida_antes_val=body_renta_liquida_antes.GetAttribute("value").ToString();
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,102,?)";
-				update(query,connection,null,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_antes_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_antes_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 				
 				HtmlElement body_renta_liquida2 = web.Document.GetElementById("renta_liquida_antes_c14ter");
 				string body_renta_liquida2_val=body_renta_liquida2.GetAttribute("value").ToString();
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,103,?)";
-				update(query,connection,null,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida2_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida2_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 				
-				HtmlElement body_antes1 = web.Document.GetElementById("renta_liquida_antes_c14ter");
+				HtmlElement body_antes1 = web.Document.GetElementById("renta_liquida");
 				string body_antes1_val=body_antes1.GetAttribute("value").ToString();
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,104,?)";
-				update(query,connection,null,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_antes1_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_antes1_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 			
+				transaccion.Commit();
 				connection.Close();
 				MessageBox.Show("Información Grabada");
 			}catch(Exception ex)
 			{
+				// Closing rolls back what the transaction had done.
+				if (connection!=null){connection.Close();}
 				MessageBox.Show("error:"+ex.Message +" detalle:"+ex.StackTrace);
 			}
 		}
@@ -879,13 +888,13 @@ namespace DataAccess
                     else
                     {
                         decimal num = 0;
-                        num = decimal.Parse(numero);
-                        decimal trunc = num - Math.Truncate(num);
-                        string truncstring=trunc.ToString().Replace("0.","");
+                        num = decimal.Parse(numero, System.Globalization.CultureInfo.InvariantCulture);
+                        decimal trunc = Math.Abs(num - Math.Truncate(num));
+                        string truncstring=trunc.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace("0.","");
 						if (truncstring!="00" && truncstring!="0"){truncstring=","+truncstring;}else{truncstring="";}
-						// Whole numbers get dots as thousands separators. Example: "1234567"
+						// The whole part gets dots as thousands separators. Example: "1234567"
 						// becomes "1.234.567".
-						variable = String.Format("{0:#,##0}", num).Replace(",",".")+truncstring;
+						variable = String.Format("{0:#,##0}", Math.Truncate(num)).Replace(",",".")+truncstring;
                     }
                 }
                 return variable;
@@ -998,9 +1007,10 @@ namespace DataAccess
 					
 				}
 				// The folio field carries the year.
-				strXmlDatosGenerales="<tabla><fila><folio>"+anio+"</folio><rol_unico_tributario>"+rol_contribuyente+"</rol_unico_tributario><razon_social>"+razon_social+"</razon_social> "+
-				"<domicilio>"+calle+"</domicilio><comuna>"+ciudad+"</comuna><correo_electronico>"+correo+"</correo_electronico><telefono>"+telefono+"</telefono>"+
-				"<renta_liquida_imponible>"+renta_liquida+"</renta_liquida_imponible><renta_a_atribuir>"+renta_liquida+"</renta_a_atribuir><rut_representante_legal>"+provincia+"</rut_representante_legal></fila></tabla>";
+				// The company's texts are escaped, so a name such as "A & B" keeps the XML well formed.
+				strXmlDatosGenerales="<tabla><fila><folio>"+anio+"</folio><rol_unico_tributario>"+rol_contribuyente+"</rol_unico_tributario><razon_social>"+SecurityElement.Escape(razon_social)+"</razon_social> "+
+				"<domicilio>"+SecurityElement.Escape(calle)+"</domicilio><comuna>"+SecurityElement.Escape(ciudad)+"</comuna><correo_electronico>"+correo+"</correo_electronico><telefono>"+SecurityElement.Escape(telefono)+"</telefono>"+
+				"<renta_liquida_imponible>"+renta_liquida+"</renta_liquida_imponible><renta_a_atribuir>"+renta_liquida+"</renta_a_atribuir><rut_representante_legal>"+SecurityElement.Escape(provincia)+"</rut_representante_legal></fila></tabla>";
 
 				
 				
@@ -1141,11 +1151,11 @@ namespace DataAccess
 					rutdav=reader["dvr"].ToString();
 					nomav=reader["nombre"].ToString();
 					porcentaje=reader["porcentaje_participacion"].ToString();
-					float porcentaje_num=(float)System.Convert.ToDouble(porcentaje);
-					float renta_liquida_num=valor(renta_liquida);
-					float renta_atribuir=(float)((double)porcentaje_num*renta_liquida_num/100);
-					float credito=renta_atribuir*(float)0.25;
-					// Convert.ToInt64 on a float rounds to the nearest whole number, and exact
+					double porcentaje_num=System.Convert.ToDouble(porcentaje);
+					double renta_liquida_num=valor(renta_liquida);
+					double renta_atribuir=porcentaje_num*renta_liquida_num/100;
+					double credito=renta_atribuir*0.25;
+					// Convert.ToInt64 on a double rounds to the nearest whole number, and exact
 					// halves go to the even neighbour: 2.5 becomes 2 and 3.5 becomes 4.
 					long renta_atribuir_entero=valor(renta_atribuir);
 					long credito_entero=valor(credito);
@@ -1156,6 +1166,8 @@ namespace DataAccess
 					detalle_socios=detalle_socios+"<fila><rut>"+rudav+"-"+rutdav+"</rut><monto>"+renta_atribuir_string+"</monto><con_derecho>"+credito_string+"</con_derecho><sin_derecho>0</sin_derecho><credito>0</credito></fila>";
 				}
 				strXmlDetalleSocios2="<tabla>"+detalle_socios+"</tabla>";
+				reader.Close();
+				connection.Close();
 
 				//Exportar a PDF
 				string ruta_logo=@"c:\contabpro2010\sii.jpg";	
@@ -1246,7 +1258,7 @@ namespace DataAccess
 			return System.Convert.ToInt64(strtexto);
 		}
 		
-		public long valor(float strtexto)
+		public long valor(double strtexto)
 		{
 			return System.Convert.ToInt64(strtexto);
 		}

@@ -9,6 +9,7 @@ namespace DataAccess {
     using System.Xml.XPath;
     using System.Data.OleDb;
     using System.Text.RegularExpressions;
+    using System.Security;
     
     
     public partial class Mantenedor1938 : Form {
@@ -236,7 +237,7 @@ namespace DataAccess {
         }
         void Button2Click(object sender, EventArgs e)
         {
-        	if(this.grd.CurrentCell.RowIndex < 0)
+        	if(this.grd.CurrentCell == null || this.grd.CurrentCell.RowIndex < 0)
         	{
         		return ;
         	}
@@ -258,7 +259,7 @@ namespace DataAccess {
         }
         void BtnEliminarClick(object sender, EventArgs e)
         {
-        	if(this.grd.CurrentCell.RowIndex < 0)
+        	if(this.grd.CurrentCell == null || this.grd.CurrentCell.RowIndex < 0)
         	{
         		return ;
         	}
@@ -422,10 +423,10 @@ namespace DataAccess {
 				
 
 				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_rolunico",n0);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_razon_social",n1);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_domicilio",n2);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_comuna",n3);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_telefono",n4);
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_razon_social",SecurityElement.Escape(n1));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_domicilio",SecurityElement.Escape(n2));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_comuna",SecurityElement.Escape(n3));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_telefono",SecurityElement.Escape(n4));
 				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_correo",n5);
 				
 				//variables
@@ -538,7 +539,7 @@ namespace DataAccess {
 				                // column 2 (ss:Index) and spans four columns (MergeAcross='3').
 				                // The style IDs must be defined in the template.
 				                parrafo=parrafo+"<Row ss:AutoFitHeight='0' ss:Height='30'>\n";
-                                parrafo=parrafo+"<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m350156784'><Data  ss:Type='String'>("+n0+")"+this.buscar_descripcion_concepto(n0)+"</Data></Cell>\n";
+                                parrafo=parrafo+"<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m350156784'><Data  ss:Type='String'>("+n0+")"+SecurityElement.Escape(this.buscar_descripcion_concepto(n0))+"</Data></Cell>\n";
 	                            // Amounts go in as String cells because format_numero2 returns
 	                            // dot-grouped text, which a Number cell would not hold.
 	                            parrafo=parrafo+"<Cell ss:StyleID='s148'><Data ss:Type='String'>"+format_numero2(n1)+"</Data></Cell>\n";
@@ -582,6 +583,7 @@ namespace DataAccess {
 				//
 				file.WriteLine(strarchivo_plantilla);
 				file.Close();//
+				mycon.Close();
 				return "OK";
 		}
 
@@ -673,10 +675,10 @@ namespace DataAccess {
 				
 
 				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_rolunico",n0);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_razon_social",n1);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_domicilio",n2);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_comuna",n3);
-				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_telefono",n4);
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_razon_social",SecurityElement.Escape(n1));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_domicilio",SecurityElement.Escape(n2));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_comuna",SecurityElement.Escape(n3));
+				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_telefono",SecurityElement.Escape(n4));
 				strarchivo_plantilla=this.Remplazar(strarchivo_plantilla,"xxx_correo",n5);
 				
 				//variables
@@ -859,6 +861,7 @@ namespace DataAccess {
 				//
 				file.WriteLine(strarchivo_plantilla);
 				file.Close();//
+				mycon.Close();
 				return "OK";
 		}
 		
@@ -928,9 +931,9 @@ namespace DataAccess {
 			return isNum;
 		}
         /// <summary>
-        /// Commas are first turned into dots, so the input's decimal mark is taken to be ".". With
-        /// a culture using "." for decimals, "1234.25" gives "1.234,25": the integer part is
-        /// grouped with dots and the fraction follows a comma. Zero yields "0", not blank as in
+        /// Commas are first turned into dots, so the input's decimal mark is taken to be ".":
+        /// "1234.25" gives "1.234,25", the integer part grouped with dots and the fraction after a
+        /// comma. Zero yields "0", not blank as in
         /// format_numero2.
         /// </summary>
         public static string format_numero(string numero)
@@ -951,15 +954,15 @@ namespace DataAccess {
 			else
 			{
 				decimal decvalor=new decimal(0);
-				decvalor=decimal.Parse(numero);
-				decimal decmodulo=decvalor % 1;
+				decvalor=decimal.Parse(numero, System.Globalization.CultureInfo.InvariantCulture);
+				decimal decmodulo=Math.Abs(decvalor % 1);
 				// A zero fraction prints as "0" or, keeping the input's scale, as "0.00". For
 				// example "12.00" leaves "00" after the replace, and both forms are treated as no
 				// fraction.
-				string strdecimal= decmodulo.ToString().Replace("0.", "");
+				string strdecimal= decmodulo.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace("0.", "");
 				if(strdecimal!="00" && strdecimal!="0")strdecimal =","+strdecimal;
 				else strdecimal="";
-				strretorno=String.Format( "{0:#,##0}", decvalor ).Replace(",", ".")+strdecimal;
+				strretorno=String.Format( "{0:#,##0}", decimal.Truncate(decvalor) ).Replace(",", ".")+strdecimal;
 			}
 			return strretorno;
 			}

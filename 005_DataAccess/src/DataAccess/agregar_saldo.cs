@@ -385,24 +385,22 @@ namespace DataAccess
 			return 1;
 		}
 
-		public int delete_nuevos_tipos(string strempresa, string stranio,string tipo)
+		/// <summary>
+		/// Runs on the caller's connection and transaction, so the delete is undone with the rest
+		/// of the save when that fails.
+		/// </summary>
+		public int delete_nuevos_tipos(string strempresa, string stranio,string tipo, OleDbConnection oconn, OleDbTransaction otrans)
 		{
 
 
 
-			OleDbConnection oconn = new OleDbConnection(gstrconexion + gstrempresa + ".mdb");
-			oconn.Open();
 			StringBuilder strsql = new StringBuilder();
 			
 			string strComando="  delete from  dj1938det "+
 			" 	where empresa="+strempresa+" and anio ="+stranio+"  ";
 			strComando +=" and id_tipo_operacion = "+tipo+ "  "; 			
 			
-			update(strComando,oconn,null);
-
-			
-
-			oconn.Close();
+			update(strComando,oconn,otrans);
 
 
 			return 1;
@@ -414,7 +412,8 @@ namespace DataAccess
 				dato="0";
 			if(dato=="" || dato==null)
 				dato="0";
-			return Convert.ToInt64(dato);
+			// Read as IsNumeric reads it, so "1500.5" or "1,500" count as well.
+			return Convert.ToInt64(Double.Parse(dato, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo));
 		}
 		public static bool IsNumeric(Object Expression)
 		{
@@ -456,14 +455,17 @@ namespace DataAccess
 			
 			OleDbConnection oconn = new OleDbConnection(gstrconexion + gstrempresa + ".mdb");
 			oconn.Open();
-			strfactor_actualizacion=buscar_factor_actualizacion(gstranio);
+			try
+			{
+			// A year without its period row has no correction: the factor counts as 0.
+			strfactor_actualizacion=validar_cero(buscar_factor_actualizacion(gstranio));
 			string strmax_id="";
 			string strempresa=MainForm.id_empresa();
 
 
 			
 			string anio=txtAno.Text;
-			string fecha=fecha_registro.Value.ToString().Substring(0,10);
+			string fecha=fecha_registro.Value.ToString("dd-MM-yyyy");
 			
 			string c1=validar_cero(C1.Text);
 			string c2=validar_cero(C2.Text);
@@ -508,9 +510,12 @@ namespace DataAccess
 			long factor_c19=lng_validar_factor(C19.Text);
 
 
-			delete_nuevos_tipos(strempresa,anio,"0");
-	delete_nuevos_tipos(strempresa,anio,"100");
-	delete_nuevos_tipos(strempresa,anio,"1");
+			// The deletes and the three inserts are one transaction, so a failed insert keeps the
+			// old balance rows.
+			OleDbTransaction transaccion = oconn.BeginTransaction();
+			delete_nuevos_tipos(strempresa,anio,"0",oconn,transaccion);
+	delete_nuevos_tipos(strempresa,anio,"100",oconn,transaccion);
+	delete_nuevos_tipos(strempresa,anio,"1",oconn,transaccion);
 
 
 
@@ -528,6 +533,7 @@ namespace DataAccess
 			
 			string[] valores_ingresados={c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19};
 			OleDbCommand ocmd_insert = new OleDbCommand(strsql, oconn);
+			ocmd_insert.Transaction = transaccion;
 			for(int i=0;i<valores_ingresados.Length;i++)
 			{
 				ocmd_insert.Parameters.AddWithValue("@c"+(i+1).ToString(), valores_ingresados[i]);
@@ -564,7 +570,7 @@ namespace DataAccess
 			factor_c18+","+
 			factor_c19+");";
 			
-			update(strsql,oconn,null);
+			update(strsql,oconn,transaccion);
 			
 			factor_c1=lng_validar_factor2(C1.Text);
 			factor_c2=lng_validar_factor2(C2.Text);
@@ -616,7 +622,14 @@ namespace DataAccess
 			factor_c18+","+
 			factor_c19+");";
 			
-			update(strsql,oconn,null);
+			update(strsql,oconn,transaccion);
+			transaccion.Commit();
+			}
+			finally
+			{
+				// Closing also rolls back a transaction that did not commit.
+				oconn.Close();
+			}
 
 			MessageBox.Show(" Se grabaron los datos ");
 			bok=true;
@@ -629,7 +642,7 @@ namespace DataAccess
 		}
 		void C10TextChanged(object sender, EventArgs e)
 		{
-			
+			suma_campos();
 		}
 		void C2TextChanged(object sender, EventArgs e)
 		{

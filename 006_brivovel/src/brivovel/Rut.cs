@@ -11,9 +11,10 @@ class Rut
     public bool ValidaRut(String rut)
     {
 
-        // Expects "digits-DV" once dots are removed, with a lower-case k accepted.
+        // Expects "digits-DV" once dots are removed, with a lower-case k accepted. At most nine
+        // digits, so the number fits int.Parse below.
         rut = rut.Replace(".", "").ToUpper();
-        Regex expresion = new Regex("^([0-9]+-[0-9K])$");
+        Regex expresion = new Regex("^([0-9]{1,9}-[0-9K])$");
         if (!expresion.IsMatch(rut))
         {
             return false;

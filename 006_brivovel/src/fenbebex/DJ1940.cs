@@ -120,6 +120,8 @@ System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(g
              
     System.Data.OleDb.OleDbConnection Conexion7 = new System.Data.OleDb.OleDbConnection (strconexion)   ;
     Conexion7.Open();
+    try
+    {
 	
 string rollunico = "";
    string strsql =  " select rut from  contador  " ;
@@ -182,10 +184,11 @@ string razonsocial ;
        ln3 =   parts[0] ;
 	  
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_rolunico" , rollunico1);
-strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_razon_social" , razonsocial);	
-strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_domicilio" , domicilio);
-strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_comuna" , ciudad);
-strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_telefono" , telefonos);
+// The company's texts are escaped, so a name such as "A & B" keeps the sheet well formed.
+strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_razon_social" , System.Security.SecurityElement.Escape(razonsocial));	
+strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_domicilio" , System.Security.SecurityElement.Escape(domicilio));
+strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_comuna" , System.Security.SecurityElement.Escape(ciudad));
+strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_telefono" , System.Security.SecurityElement.Escape(telefonos));
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_correo" , correo);
 
              
@@ -279,6 +282,13 @@ strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_rut_profesi
 	 objReader.Close();
 	 
 	 return "OK";
+    }
+    finally
+    {
+     // The connection and the output file are released also when a query or an amount fails.
+     Conexion7.Close();
+     objReader.Close();
+    }
  }
 	 
  

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using DataAccess;
 using System.Xml;
+using System.Security;
 
 namespace fenbebex
 {
@@ -478,7 +479,7 @@ namespace fenbebex
             OleDbDataReader readerempresa = fbcmdempresa.ExecuteReader();
             while (readerempresa.Read())
             {
-                strrut = "1";
+                strrut = readerempresa["ruc"].ToString();
                 strrazon = readerempresa["n_empresa"].ToString();
                 strdomicilio = readerempresa["direccion"].ToString();
                 strcomuna = readerempresa["ciudad"].ToString();
@@ -509,10 +510,10 @@ namespace fenbebex
 
 
             strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_rolunico", strrut);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_razon_social", strrazon);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_domicilio", strdomicilio);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_comuna", strcomuna);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_telefono", strtelefono);
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_razon_social", SecurityElement.Escape(strrazon));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_domicilio", SecurityElement.Escape(strdomicilio));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_comuna", SecurityElement.Escape(strcomuna));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_telefono", SecurityElement.Escape(strtelefono));
             strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_correo", strcorreo);
 
 
@@ -627,7 +628,7 @@ namespace fenbebex
                 strregistro = strregistro + "<Row ss:AutoFitHeight='0' ss:Height='30'>\n";
                 // ss:Index='2' starts the cell in column B and MergeAcross='3' spans B to E, so
                 // the first amount lands in column F.
-                strregistro = strregistro + "<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m350156784'><Data  ss:Type='String'>(" + strid_codigo + ")" + buscar_descripcion_concepto(strid_codigo) + "</Data></Cell>\n";
+                strregistro = strregistro + "<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m350156784'><Data  ss:Type='String'>(" + strid_codigo + ")" + SecurityElement.Escape(buscar_descripcion_concepto(strid_codigo)) + "</Data></Cell>\n";
                 strregistro = strregistro + "<Cell ss:StyleID='s148'><Data ss:Type='String'>" + format_numero2(strh1) + "</Data></Cell>\n";
                 strregistro = strregistro + "<Cell ss:StyleID='s149'><Data ss:Type='String'>" + format_numero2(strf1) + "</Data></Cell>\n";
 
@@ -688,6 +689,7 @@ namespace fenbebex
 
 
             fileresultado.Close();
+            fbcn.Close();
 
             return "OK";
         }
@@ -799,10 +801,10 @@ namespace fenbebex
             strregistro = arregloplantilla[0];
 
             strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_rolunico", strrut);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_razon_social", strrazon);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_domicilio", strdomicilio);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_comuna", strcomuna);
-            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_telefono", strtelefono);
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_razon_social", SecurityElement.Escape(strrazon));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_domicilio", SecurityElement.Escape(strdomicilio));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_comuna", SecurityElement.Escape(strcomuna));
+            strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_telefono", SecurityElement.Escape(strtelefono));
             strarchivo_plantilla = Remplazar(strarchivo_plantilla, "xxx_correo", strcorreo);
 
 
@@ -911,7 +913,7 @@ namespace fenbebex
                 // ss:Index='2' starts the cell in column B and MergeAcross='3' spans B to E, so
                 // the first amount lands in column F. The style IDs used here must exist in the
                 // template's styles.
-                strregistro = strregistro + "<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m468159120'><Data ss:Type='String'>(" + reader["id_tipo_operacion"].ToString() + ") " + buscar_descripcion_concepto(strid_codigo) + "</Data></Cell>\n";
+                strregistro = strregistro + "<Cell ss:Index='2' ss:MergeAcross='3' ss:StyleID='m468159120'><Data ss:Type='String'>(" + reader["id_tipo_operacion"].ToString() + ") " + SecurityElement.Escape(buscar_descripcion_concepto(strid_codigo)) + "</Data></Cell>\n";
                 strregistro = strregistro + "<Cell ss:StyleID='s193'><Data ss:Type='Number'>" + strh1 + "</Data></Cell>\n";
                 // Values go out unformatted as Number cells. An empty database value produces an
                 // empty Number cell.
@@ -984,6 +986,7 @@ namespace fenbebex
 
 
             fileresultado.Close();
+            fbcn.Close();
 
             return "OK";
         }
@@ -1077,13 +1080,13 @@ namespace fenbebex
                         decimal montodisponible = 0;
 
 
-                        montodisponible = decimal.Parse(numero);
+                        montodisponible = decimal.Parse(numero, System.Globalization.CultureInfo.InvariantCulture);
 
-                        decimal num = montodisponible - System.Math.Truncate(montodisponible);
+                        decimal num = System.Math.Abs(montodisponible - System.Math.Truncate(montodisponible));
 
                         // The text before the fraction digits is stripped as "0.": a fraction of
                         // 0.5 prints as "0.5" and leaves "5".
-                        string numerodecimal = num.ToString().Replace("0.", "");
+                        string numerodecimal = num.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace("0.", "");
 
                         // decimal keeps the scale. 12.00 leaves "0.00", which becomes "00", and
                         // 12.0 leaves "0". Both add no suffix.
@@ -1102,7 +1105,7 @@ namespace fenbebex
 
                         //componer la salida
 
-                        strvalor = string.Format("{0:#,##0}", montodisponible);
+                        strvalor = string.Format("{0:#,##0}", System.Math.Truncate(montodisponible));
 
                         strvalor = strvalor.Replace(",", ".");
 
