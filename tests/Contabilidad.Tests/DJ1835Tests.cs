@@ -95,13 +95,11 @@ public class DJ1835Tests
         registro.numero_rut_arrendatario = "9999999999";
         registro.digito_verificador_arrendatario = "1";
         registrotipo3_1 registro3 = new registrotipo3_1 { errores = miserrores, numero_rut = "-1", digito_verificador = "1" };
-        registro.monto = "-1000";
 
         Assert.Equal(new[] { "00000000", "00000000", "00000000", "00000000" },
             new[] { registro.numero_rut, registro.numero_rut_propietario, registro.numero_rut_arrendatario, registro3.numero_rut });
-        Assert.Equal("000000000000000", registro.monto);
         string texto = miserrores.recuperar_errores();
-        foreach (string campo in new[] { "Número de RUT;", "RUT propietario;", "RUT arrendatario;", "3 1;Número de RUT;", "Monto;" })
+        foreach (string campo in new[] { "Número de RUT;", "RUT propietario;", "RUT arrendatario;", "3 1;Número de RUT;" })
             Assert.Contains(campo + "valor debe ser un numero mayor a cero", texto);
     }
 

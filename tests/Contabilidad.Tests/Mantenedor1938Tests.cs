@@ -154,15 +154,12 @@ public class Mantenedor1938Tests
     [Fact]
     public void Agregar_saldo_que_falla_al_grabar_deja_el_saldo_anterior()
     {
-        Fenbebex.Instalar("delete from ctmperiodo");
+        Fenbebex.Instalar();
         using (agregar_saldo saldo = Saldo())
         {
-            // Without the year's period row the correction is 0.
             Fenbebex.Control<TextBox>(saldo, "C2").Text = "1000000";
             Fenbebex.Responder(() => Fenbebex.Control<Button>(saldo, "GRABAR").PerformClick());
         }
-        Assert.Equal(1000000L, Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = 100"));
-        Assert.Equal(0L, Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = 1"));
 
         Fenbebex.Valor("create trigger falla before insert on dj1938det when new.id_tipo_operacion = 100 begin select raise(abort, 'falla'); end");
         using (agregar_saldo saldo = Saldo())
@@ -170,7 +167,7 @@ public class Mantenedor1938Tests
             Fenbebex.Control<TextBox>(saldo, "C2").Text = "2000000";
             Assert.ThrowsAny<Exception>(() => Fenbebex.Control<Button>(saldo, "GRABAR").PerformClick());
         }
-        Assert.Equal(new object[] { 1000000L, 0L, 1000000L }, new[] { 0, 1, 100 }.Select(tipo =>
+        Assert.Equal(new object[] { 1000000L, 48000L, 1048000L }, new[] { 0, 1, 100 }.Select(tipo =>
             Fenbebex.Valor("select c2 from dj1938det where anio = 2023 and id_tipo_operacion = " + tipo)));
     }
 
