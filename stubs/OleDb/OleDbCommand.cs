@@ -20,13 +20,7 @@ namespace System.Data.OleDb
 
         public OleDbParameterCollection Parameters { get; private set; }
 
-        public OleDbTransaction Transaction
-        {
-            get { return transaccion; }
-            set { transaccion = value; comando.Transaction = value == null ? null : value.transaccion; }
-        }
-
-        OleDbTransaction transaccion;
+        public OleDbTransaction Transaction { get; set; }
 
         public int CommandTimeout { get; set; }
 

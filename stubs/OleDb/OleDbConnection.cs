@@ -45,7 +45,7 @@ namespace System.Data.OleDb
     /// <summary>Stand-in for the OLE DB transaction, on SQLite's.</summary>
     public class OleDbTransaction
     {
-        internal readonly SqliteTransaction transaccion;
+        readonly SqliteTransaction transaccion;
 
         internal OleDbTransaction(SqliteTransaction transaccion)
         {
