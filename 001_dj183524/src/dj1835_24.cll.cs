@@ -116,6 +116,8 @@ namespace dj1835_24
                 string archivosalida = directorio_salida + "\\" + registro0.numero_rut + ".835";
 
                 StreamWriter salida = new StreamWriter(archivosalida);
+            try
+            {
                 salida.WriteLine(registrostr0);
 
                 registro0 = null;
@@ -134,8 +136,7 @@ namespace dj1835_24
                     Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
                     miserrores.escribir_error("<error>Carga XML Registro 0;;" + ex.Message.ToString() + "</error>");
                     // A failure to read or parse the client file, like one of the detail file,
-                    // closes the output and ends the call with the collected errors.
-                    salida.Close();
+                    // ends the call with the collected errors.
                     return miserrores.recuperar_errores();
                 }
 
@@ -147,7 +148,6 @@ namespace dj1835_24
                 {
                     miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
                     Console.WriteLine(miserrores.recuperar_errores());
-                    salida.Close();
                     return miserrores.recuperar_errores();
                 }
 
@@ -344,8 +344,12 @@ namespace dj1835_24
                 string registro3str = registro3.retorna_registro_tipo_3_1(ddjj1835.gintanio);
                 salida.WriteLine(registro3str);
                 registro3 = null;
-
+            }
+            finally
+            {
+                // The output is closed on every way out, also when a total or a RUT fails to parse.
                 salida.Close();
+            }
 
                 CrearZip(archivosalida, directorio_salida, rut_empresa.Split('-')[0]);
  

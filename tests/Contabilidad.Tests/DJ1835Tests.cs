@@ -60,12 +60,16 @@ public class DJ1835Tests
     }
 
     [Fact]
-    public void Un_total_de_arriendos_sobre_el_rango_de_int_llega_al_registro_3()
+    public void Un_total_sobre_el_rango_de_int_llega_al_registro_3_y_uno_que_no_es_numero_cierra_el_archivo()
     {
         string carpeta = Comun.CarpetaTemporal();
         Crear(carpeta, "11111111-1", "a@b.cl", total: "3000000000");
 
         Assert.Contains("000000003000000000", File.ReadAllLines(Path.Combine(carpeta, "76543210.835"))[5]);
+
+        // A total that does not parse ends the call, and the records written so far are on disk.
+        Assert.Throws<System.FormatException>(() => Crear(carpeta, "11111111-1", "a@b.cl", total: "3.000"));
+        Assert.Equal(5, File.ReadAllLines(Path.Combine(carpeta, "76543210.835")).Length);
     }
 
     [Fact]
