@@ -346,6 +346,8 @@ namespace DataAccess {
 			// data is read.
 			System.IO.StreamWriter file = new System.IO.StreamWriter(strarchivo,false,System.Text.Encoding.UTF8);
 			OleDbConnection   mycon= new OleDbConnection(strconexion);
+			try
+			{
            mycon.Open();
            		//leer el contador
 				string strcontador="";
@@ -583,8 +585,15 @@ namespace DataAccess {
 				//
 				file.WriteLine(strarchivo_plantilla);
 				file.Close();//
-				mycon.Close();
 				return "OK";
+			}
+			finally
+			{
+				// The connection, its readers and the output file are released also when an
+				// amount or a query fails.
+				mycon.Close();
+				file.Close();
+			}
 		}
 
 
@@ -598,6 +607,8 @@ namespace DataAccess {
 			string strResultado="";
 			System.IO.StreamWriter file = new System.IO.StreamWriter(strarchivo,false,System.Text.Encoding.UTF8);
 			OleDbConnection   mycon= new OleDbConnection(strconexion);
+			try
+			{
            mycon.Open();
            		//leer el contador
 				string strcontador="";
@@ -861,8 +872,15 @@ namespace DataAccess {
 				//
 				file.WriteLine(strarchivo_plantilla);
 				file.Close();//
-				mycon.Close();
 				return "OK";
+			}
+			finally
+			{
+				// The connection, its readers and the output file are released also when an
+				// amount or a query fails.
+				mycon.Close();
+				file.Close();
+			}
 		}
 		
 		
