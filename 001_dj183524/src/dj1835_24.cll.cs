@@ -347,7 +347,8 @@ namespace dj1835_24
             }
             finally
             {
-                // The output is closed on every way out, also when a total or a RUT fails to parse.
+                // The output is closed on every way out, also when a value of the files can't be read,
+                // such as a total that is not a number or an owner RUT without its '-'.
                 salida.Close();
             }
 
