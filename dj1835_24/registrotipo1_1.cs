@@ -38,11 +38,11 @@ namespace dj1835_24
         /// Must be assigned before any setter that can fail runs, because every setter writes its
         /// messages through this object.
         /// </summary>
-        private errores b;
+        private errores _errores;
         public errores errores
         {
-            get => b;
-            set => b = value;
+            get => _errores;
+            set => _errores = value;
         }
         private string _blancos_ultimo_campo = "".PadRight(260, ' ');
 

@@ -40,7 +40,7 @@ namespace dj1835_24
         private string _numero_caja;
         private string _numero_paquete;
         private string _blancos_ultimo_campo = "".PadRight(260, ' ');
-        private errores c;
+        private errores _errores;
         #endregion campos precargados
 
         #region configuracion_inicial
@@ -60,7 +60,7 @@ namespace dj1835_24
         /// All setters report through this object. Assign it right after construction, before
         /// loading any field.
         /// </summary>
-        public errores errores { get => c; set => c = value; }
+        public errores errores { get => _errores; set => _errores = value; }
         #endregion atributos_complejos
 
         #region atributos_simpes
@@ -82,30 +82,30 @@ namespace dj1835_24
         public string determina_orden_preced { get { return _determina_orden_preced; }
             set
             {
-                int num2 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 1;Orden Preced;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out num2)) { errores.escribir_error("<fila><error>Registro tipo 1 1;Orden Preced;valor debe ser numérico</error></fila>"); }
-                if (num2 != 2) { errores.escribir_error("<fila><error>Registro tipo 1 1;Orden Preced;valor debe el número 2</error></fila>"); }
-                _determina_orden_preced = num2.ToString();
+                if (!int.TryParse(value, out num)) { errores.escribir_error("<fila><error>Registro tipo 1 1;Orden Preced;valor debe ser numérico</error></fila>"); }
+                if (num != 2) { errores.escribir_error("<fila><error>Registro tipo 1 1;Orden Preced;valor debe el número 2</error></fila>"); }
+                _determina_orden_preced = num.ToString();
             } }
         public string periodo_tributario { get { return _ano_tributario; }
             set
             {
-                int num3 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 1;Año tributario;valor no puede ser vacío</error></fila>"); }
-                if (!(int.TryParse(value, out num3))) { errores.escribir_error("<fila><error>Registro tipo 1 1;Año tributario;valor debe ser numérico</error></fila>"); }
-                if (num3 != ddjj1835.gintanio) { errores.escribir_error("<fila><error>Registro tipo 1 1;Año tributario;Año no soportado por actual versión de DDJJ</error></fila>"); }
+                if (!(int.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 1;Año tributario;valor debe ser numérico</error></fila>"); }
+                if (num != ddjj1835.gintanio) { errores.escribir_error("<fila><error>Registro tipo 1 1;Año tributario;Año no soportado por actual versión de DDJJ</error></fila>"); }
                 // The year gets two zeros appended, so 2024 is stored as "202400".
-                _ano_tributario = num3.ToString() + "00";
+                _ano_tributario = num.ToString() + "00";
             } }
         public string numero_formulario { get { return _numero_formulario; }
             set
             {
-                int num4 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Número de Formulario;valor no puede ser vacio</error></fila>"); }
-                if (!int.TryParse(value, out num4)) { errores.escribir_error("<fila><error>Registro tipo 1;Número de Formulario;valor debe ser numérico</error></fila>"); }
-                if (num4 != 1835) { errores.escribir_error("<fila><error>Registro tipo 1;Número de Formulario;valor debe ser el formulario 1835</error></fila>"); }
-                _numero_formulario = num4.ToString();
+                if (!int.TryParse(value, out num)) { errores.escribir_error("<fila><error>Registro tipo 1;Número de Formulario;valor debe ser numérico</error></fila>"); }
+                if (num != 1835) { errores.escribir_error("<fila><error>Registro tipo 1;Número de Formulario;valor debe ser el formulario 1835</error></fila>"); }
+                _numero_formulario = num.ToString();
             } }
         public string codigo_presentacion { get { return _codigo_presentacion; }
             set
@@ -117,13 +117,13 @@ namespace dj1835_24
         public string n_de_folio { get { return _n_de_folio; }
             set
             {
-                long num5 = 0;
+                long num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Folio;valor no puede ser vacio</error></fila>"); }
-                if (!long.TryParse(value, out num5)) { errores.escribir_error("<fila><error>Registro tipo 1;Folio;valor debe ser numerico</error></fila>"); }
-                if (!(num5 >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Folio;valor debe ser numerico mayor a cero</error></fila>"); }
+                if (!long.TryParse(value, out num)) { errores.escribir_error("<fila><error>Registro tipo 1;Folio;valor debe ser numerico</error></fila>"); }
+                if (!(num >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Folio;valor debe ser numerico mayor a cero</error></fila>"); }
                 // Zero-padded to 7 digits, so 42 becomes "0000042". If the value does not parse,
                 // "0000000" is stored.
-                _n_de_folio = num5.ToString().PadLeft(7, '0');
+                _n_de_folio = num.ToString().PadLeft(7, '0');
             } }
         public string tipo_declaracion { get { return _tipo_declaracion; }
             set
@@ -139,15 +139,15 @@ namespace dj1835_24
         public string numero_rut_anterior { get { return _numero_rut_anterior; }
             set
             {
-                long num6 = 0;
+                long num = 0;
                 if (tipo_declaracion == "R")
                 {
                     if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor no puede ser vacio</error></fila>"); }
-                    if (!(long.TryParse(value, out num6) && num6 >= 0 && num6 <= 99999999)) { num6 = 0; errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor debe ser numérico</error></fila>"); }
+                    if (!(long.TryParse(value, out num) && num >= 0 && num <= 99999999)) { num = 0; errores.escribir_error("<fila><error>Registro tipo 1;Rut Anterior;valor debe ser numérico</error></fila>"); }
                 }
                 // For declarations other than "R", the value is not parsed and "00000000" is
                 // always stored.
-                _numero_rut_anterior = num6.ToString().PadLeft(8, '0');
+                _numero_rut_anterior = num.ToString().PadLeft(8, '0');
             } }
         /// <summary>
         /// Depends on both tipo_declaracion and numero_rut_anterior being set first. The check
@@ -198,23 +198,23 @@ namespace dj1835_24
             {
                 if (tipo_declaracion == "R")
                 {
-                    long num7 = 0;
+                    long num = 0;
                     if (string.IsNullOrEmpty(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Número Folio anterior;valor no puede ser vacio</error></fila>"); }
-                    if (!long.TryParse(value, out num7)) { errores.escribir_error("<fila><error>Registro tipo 1;Código presentación anterior;valor debe ser I,F 0 M</error></fila>"); }
-                    if (!(num7 >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Código presentación anterior;valor debe ser mayor a 0</error></fila>"); }
-                    _n_de_folio_anterior = num7.ToString().PadLeft(7, '0');
+                    if (!long.TryParse(value, out num)) { errores.escribir_error("<fila><error>Registro tipo 1;Código presentación anterior;valor debe ser I,F 0 M</error></fila>"); }
+                    if (!(num >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Código presentación anterior;valor debe ser mayor a 0</error></fila>"); }
+                    _n_de_folio_anterior = num.ToString().PadLeft(7, '0');
                 }
                 else { _n_de_folio_anterior = "0000000"; } }
         }
         public string numero_rut_declarante { get { return _numero_rut_declarante; }
             set
             {
-                long num8 = 0;
+                long num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1;Rut declarante;valor no puede ser vacio</error></fila>"); }
-                if (!long.TryParse(value, out num8)) { errores.escribir_error("<fila><error>Registro tipo 1;Rut declarante;valor debe ser numérico</error></fila>"); }
-                if (!(num8 >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Rut declarante;valor debe ser numérico mayor a 1</error></fila>"); }
+                if (!long.TryParse(value, out num)) { errores.escribir_error("<fila><error>Registro tipo 1;Rut declarante;valor debe ser numérico</error></fila>"); }
+                if (!(num >= 1)) { errores.escribir_error("<fila><error>Registro tipo 1;Rut declarante;valor debe ser numérico mayor a 1</error></fila>"); }
                 // Zero-padded to 8 digits, so 7654321 becomes "07654321".
-                _numero_rut_declarante = num8.ToString().PadLeft(8, '0');
+                _numero_rut_declarante = num.ToString().PadLeft(8, '0');
             } }
         public string digito_verificador_declarante { get { return _digito_verificador_declarante; }
             set
@@ -288,56 +288,56 @@ namespace dj1835_24
         public string codigo_pais_fax { get { return _codigo_pais_fax; }
             set
             {
-                int num9 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor no puede ser vacio</error></fila>"); }
-                if (!(int.TryParse(value, out num9))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor debe ser numérico</error></fila>"); }
-                if (num9 != 56) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;Código país debe ser 56</error></fila>"); }
+                if (!(int.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor debe ser numérico</error></fila>"); }
+                if (num != 56) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;Código país debe ser 56</error></fila>"); }
                 // A parse failure stores "0". The value is otherwise "56", which takes two
                 // characters in the record.
-                _codigo_pais_fax = num9.ToString();
+                _codigo_pais_fax = num.ToString();
             }
         }
         public string cod_area_ciudad_fax { get { return _cod_area_ciudad_fax; }
             set
             {
-                int num10 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>"); }
-                if (!(int.TryParse(value, out num10))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico</error></fila>"); }
-                if (!(num10 >= 0 && num10 <= 99)) { num10 = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
+                if (!(int.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico</error></fila>"); }
+                if (!(num >= 0 && num <= 99)) { num = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
                 // Padded on the left to two digits, so 2 becomes "02".
-                _cod_area_ciudad_fax = num10.ToString().PadLeft(2, '0');
+                _cod_area_ciudad_fax = num.ToString().PadLeft(2, '0');
             } }
         public string telefono_fax { get { return _telefono_fax; }
             set
             {
-                int num11 = 0;
+                int num = 0;
                 if (string.IsNullOrEmpty(value.ToString()))
                 {
                     errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor no puede ser vacio</error></fila>");
                 }
-                if (!(int.TryParse(value, out num11))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor deb eser numérico</error></fila>"); }
+                if (!(int.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor deb eser numérico</error></fila>"); }
                 // Numbers longer than 7 digits keep only their first 7, so 123456789 becomes
                 // "1234567". Shorter ones are zero-padded on the left, so 1234 becomes "0001234".
-                if (!(num11.ToString().Length <= 7))//Debe ser numérico, y rellenado con ceros a la izquierda si es de un largo inferior a 7
+                if (!(num.ToString().Length <= 7))//Debe ser numérico, y rellenado con ceros a la izquierda si es de un largo inferior a 7
                     {//es superior a 7
                     // A value that does not fit in int fails TryParse, leaves 0 and is stored as
                     // "0000000".
-                    _telefono_fax = num11.ToString().Substring(0, 7);
+                    _telefono_fax = num.ToString().Substring(0, 7);
                 }
                 else
                 {
-                    _telefono_fax = num11.ToString().PadLeft(7, '0');
+                    _telefono_fax = num.ToString().PadLeft(7, '0');
                 }
             }
         }
         public string codigo_pais { get { return _codigo_pais; }
             set
             {
-                int num12 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor no puede ser vacio</error></fila>"); }
-                if (!(int.TryParse(value, out num12))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor debe ser numérico</error></fila>"); }
-                if (num12 != 56) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;Código país debe ser 56</error></fila>"); }
-                _codigo_pais = num12.ToString();
+                if (!(int.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;valor debe ser numérico</error></fila>"); }
+                if (num != 56) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código país;Código país debe ser 56</error></fila>"); }
+                _codigo_pais = num.ToString();
             }
         }
         public string cod_area_ciudad { get { return _cod_area_ciudad; }
@@ -345,26 +345,26 @@ namespace dj1835_24
             {
                 // Checked and padded on the left to two digits like the fax area code, so it keeps
                 // its width in the record.
-                int num14 = 0;
+                int num = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor no puede ser vacio</error></fila>"); }
-                if (!(int.TryParse(value, out num14) && num14 >= 0 && num14 <= 99)) { num14 = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
-                _cod_area_ciudad = num14.ToString().PadLeft(2, '0');
+                if (!(int.TryParse(value, out num) && num >= 0 && num <= 99)) { num = 0; errores.escribir_error("<fila><error>Registro tipo 1 2;Código área;valor debe ser numérico de dos digitos</error></fila>"); }
+                _cod_area_ciudad = num.ToString().PadLeft(2, '0');
             }
         }
         public string telefono { get { return _telefono; }
             set
             {
                 // A long is used here, so values up to long range parse before the 7-digit cut.
-                long num13 = 0;
+                long num = 0;
                 if (string.IsNullOrEmpty(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor no puede ser vacio</error></fila>"); }
-                if (!(long.TryParse(value, out num13))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor deb eser numérico</error></fila>"); }
-                if (!(num13.ToString().Length <= 7))
+                if (!(long.TryParse(value, out num))) { errores.escribir_error("<fila><error>Registro tipo 1 2;Número de Teléfono;valor deb eser numérico</error></fila>"); }
+                if (!(num.ToString().Length <= 7))
                 {
-                    _telefono = num13.ToString().Substring(0, 7);
+                    _telefono = num.ToString().Substring(0, 7);
                 }
                 else
                 {
-                    _telefono = num13.ToString().PadLeft(7, '0');
+                    _telefono = num.ToString().PadLeft(7, '0');
                 }
             }
         }
@@ -388,12 +388,12 @@ namespace dj1835_24
             get { return _numero_cliente; }
             set
             {
-                int num14 = 0;
+                int num = 0;
                 if (string.IsNullOrEmpty(value.ToString()))
                 {
                     errores.escribir_error("<fila><error>Registro tipo 1 2;Número cliente;Número cliente no puede ser vacío</error></fila>");
                 }
-                if (!(int.TryParse(value, out num14)))
+                if (!(int.TryParse(value, out num)))
                 {
                     //Número del cliente debe ser númerico
                     errores.escribir_error("<fila><error>Registro tipo 1 2;Número cliente;Número cliente debe ser numérico</error></fila>");

@@ -216,7 +216,7 @@ namespace dj1835_24
 
 
                 double total = 0;
-                double __t_registro = 0;
+                double total_casos = 0;
 
                 // cargar archivo detalle
                 try
@@ -253,7 +253,7 @@ namespace dj1835_24
                         // row, not from a sum of the written detail rows. If several total rows
                         // exist, the last one wins.
                         total = long.Parse(_dinamico.get("monto",i));
-                        __t_registro = int.Parse(_dinamico.get("registro",i));
+                        total_casos = int.Parse(_dinamico.get("registro",i));
                     }
                     else
                     {
@@ -333,7 +333,7 @@ namespace dj1835_24
                     folio = folio_global,
                     numero_rut = rut_empresa.Split('-')[0],
                     digito_verificador = rut_empresa.Split('-')[1],
-                    total_casos_informados = __t_registro.ToString(),
+                    total_casos_informados = total_casos.ToString(),
                     total_monto_arriendo = total.ToString(),
                     dia_presentacion = "00",
                     mes_presentacion = "000",
