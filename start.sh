@@ -29,7 +29,7 @@ cp -n 005_DataAccess/contabpro2010/* run/C:/contabpro2010/
 base run/C:/contabpro2010/adm.mdb 005_DataAccess/contabpro2010/admin.sql 005_DataAccess/ejemplo/adm.sql
 base run/C:/contabpro2010/andes.mdb 005_DataAccess/contabpro2010/empresa.sql 005_DataAccess/ejemplo/andes.sql
 mkdir -p run/C:/PRUEBAS
-cp -n 002_part/prueba.xml run/
+cp -n DJ1887/prueba.xml run/
 
 # Windows Forms programs: on the display there is, else under Xvfb
 ventana() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
@@ -38,7 +38,7 @@ cd run
 case "${1:-}" in
   liquidacion) mono "$raiz/009_drasario/bin/Debug/net48/drasario.exe" ;;
   dj1887)
-    mono "$raiz/002_part/bin/Debug/net48/DJ1887.exe"
+    mono "$raiz/DJ1887/bin/Debug/net48/DJ1887.exe"
     # The path is written with doubled backslashes (c:\\PRUEBAS\\excel.xlsx), which MONO_IOMAP
     # does not map: the file lands under that literal name and is moved to C:/PRUEBAS/.
     mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;

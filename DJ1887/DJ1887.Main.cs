@@ -13,14 +13,14 @@ public partial class DJ1887
     /// </summary>
     public string nodo_texto(XmlNode nodo, string tipo)
     {
-        string a = "";
+        string texto = "";
         if (nodo != null)
-            a = nodo.InnerText;
+            texto = nodo.InnerText;
         // Only an empty string is replaced. Whitespace-only text is returned as is, and so is any
         // text when tipo is not "n".
-        if (tipo == "n" && a == "")
-            a = "0";
-        return a;
+        if (tipo == "n" && texto == "")
+            texto = "0";
+        return texto;
     }
     /// <summary>
     /// Parses a whole number and returns 0 instead of throwing when the text is the literal "null",
@@ -324,16 +324,14 @@ public partial class DJ1887
         fs_f1887_extranjeros_otros.Append("</fila>");
         fs_f1887_extranjeros_otros.Append("</tabla>");
         string path = "c:\\\\PRUEBAS\\\\excel.xlsx";
-        DJ1887 dJ = new DJ1887();
-        string s = "";
+        DJ1887 dj1887 = new DJ1887();
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.Load("prueba.xml");
-        string outerXml = xmlDocument.OuterXml;
 
         // Excel takes the output path, the worker-row XML and the declarant XML as strings. It
         // returns a text result that is printed before "FIN".
-        s = dJ.Excel(path, fs_f1887_extranjeros.ToString(), fs_f1887_extranjeros_otros.ToString());
-        Console.WriteLine(s);
+        string resultado = dj1887.Excel(path, fs_f1887_extranjeros.ToString(), fs_f1887_extranjeros_otros.ToString());
+        Console.WriteLine(resultado);
         Console.WriteLine("FIN");
     }
 }
