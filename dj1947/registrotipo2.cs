@@ -1,4 +1,3 @@
-using System.Linq;
 using dj1835_24;
 namespace dj1947
 {
@@ -36,7 +35,7 @@ namespace dj1947
         /// Every setter writes through this object, so it must be assigned before any field is set.
         /// Otherwise the first validation throws NullReferenceException.
         /// </summary>
-        errores c;
+        errores _errores;
         public registrotipo2()
         {
 
@@ -46,12 +45,12 @@ namespace dj1947
         {
             get
             {
-                return c;
+                return _errores;
             }
 
             set
             {
-                c = value;
+                _errores = value;
             }
         }
 
@@ -567,7 +566,7 @@ namespace dj1947
                         certificado) + "".PadRight(34, ' ');
             }
             else {
-                errores.escribir_error(string.Concat("<fila><error>DDJJ 1887;retorna_registro_tipo_2;año no soportado para esta version</error></fila>"));
+                errores.escribir_error("<fila><error>DDJJ 1887;retorna_registro_tipo_2;año no soportado para esta version</error></fila>");
                 return "";
             }
         }
