@@ -46,12 +46,12 @@ namespace dj1948_24
         private String _si_rest_con_dev;
         private String _si_rest_sin_dev_exe;
         private String _si_rest_con_dev_exe;
-        private String _credito_ipe_exe;
+        private String _credito_ipe;
         private String _acc_31122016_rentas_afec_sin_dev;
         private String _acc_31122016_rentas_afec_con_dev;
         private String _acc_31122016_rentas_exe_sin_dev;
         private String _acc_31122016_rentas_exe_con_dev;
-        private String _credito_ipe_exe_31122016;
+        private String _credito_ipe_31122016;
         private String _cre_imp_add_art_21;
         private String _dev_capital_art_17;
         private String _certificado;
@@ -66,7 +66,7 @@ namespace dj1948_24
         /// property is set, or the first failing check raises a NullReferenceException instead of
         /// logging.
         /// </summary>
-        private errores c;
+        private errores _errores;
         public registrotipo2()
         {
 
@@ -74,8 +74,8 @@ namespace dj1948_24
 
         public errores errores
         {
-            get { return c; }
-            set { c = value; }
+            get { return _errores; }
+            set { _errores = value; }
         }
 
 
@@ -159,7 +159,7 @@ namespace dj1948_24
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Folio;valor no puede ser vacio</error></fila>"); }
                 if (int.TryParse(value, out val) == false) { errores.escribir_error("<fila><error>Registro tipo 2;Folio;valor debe ser numerico</error></fila>"); }
                 if (val < 1) { errores.escribir_error("<fila><error>Registro tipo 2;Folio;valor debe ser numerico mayor a cero</error></fila>"); }
-                _n_de_folio = val.ToString().PadLeft(7, Convert.ToChar("0"));
+                _n_de_folio = val.ToString().PadLeft(7, '0');
             }
         }
 
@@ -202,7 +202,7 @@ namespace dj1948_24
 
                 // The padded text stays parseable by int.Parse, because leading zeros are allowed.
                 // The check-digit setter relies on that.
-                _numero_rut = val.ToString().PadLeft(8, Convert.ToChar("0"));
+                _numero_rut = val.ToString().PadLeft(8, '0');
             }
         }
 
@@ -286,7 +286,7 @@ namespace dj1948_24
                 if ((long.TryParse(value, out val) && val >= 0 && val <= 99999999) == false) { val = 0; errores.escribir_error("<fila><error>Registro tipo 2;Número de RUT Beneficiario;valor debe ser un numero mayor a cero</error></fila>"); }
                 // This is stored even after a parse failure, as "00000000", so the field keeps its
                 // width in the line.
-                _numero_rut_beneficiario = val.ToString().PadLeft(8, Convert.ToChar("0"));
+                _numero_rut_beneficiario = val.ToString().PadLeft(8, '0');
             }
         }
 
@@ -703,21 +703,20 @@ namespace dj1948_24
             }
         }
         /// <summary>
-        /// The public name differs from its backing field _credito_ipe_exe. retorna_registro_tipo_2
-        /// reads it through this property name.
+        /// 18-wide zero-padded Int64 amount. retorna_registro_tipo_2 reads it through this property.
         /// </summary>
         public string credito_ipe
         {
             get
             {
-                return _credito_ipe_exe;
+                return _credito_ipe;
             }
             set
             {
                 long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
                 if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
-                else _credito_ipe_exe = val.ToString().PadLeft(18, '0');
+                else _credito_ipe = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
@@ -780,21 +779,20 @@ namespace dj1948_24
             }
         }
         /// <summary>
-        /// This is backed by _credito_ipe_exe_31122016 under a shorter public name. 18-wide
-        /// zero-padded Int64 amount.
+        /// 18-wide zero-padded Int64 amount.
         /// </summary>
         public string credito_ipe_31122016
         {
             get
             {
-                return _credito_ipe_exe_31122016;
+                return _credito_ipe_31122016;
             }
             set
             {
                 long val = 0;
                 if (string.IsNullOrWhiteSpace(value.ToString())) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor no puede ser vacio</error></fila>"); }
                 if (!(long.TryParse(value, out val) && val >= 0)) { errores.escribir_error("<fila><error>Registro tipo 2;Asociados a Rentas Exentas Sujetos a Restitución Sin derecho a devolución;valor debe ser numérico</error></fila>"); }
-                else _credito_ipe_exe_31122016 = val.ToString().PadLeft(18, '0');
+                else _credito_ipe_31122016 = val.ToString().PadLeft(18, '0');
             }
         }
         /// <summary>
@@ -886,7 +884,7 @@ namespace dj1948_24
                 if (!(long.TryParse(value, out val) && val >= 0 && val <= 99999999)) { val = 0; errores.escribir_error("<fila><error>Registro tipo 2;Rut beneficiario retiro exceso;valor debe ser numérico</error></fila>"); }
                 // A negative or over-long number is stored as zeros, so that
                 // digito_verificador_beneficiario_ret can re-parse it with int.Parse.
-                _numero_rut_beneficiario_ret = val.ToString().PadLeft(8, Convert.ToChar("0"));
+                _numero_rut_beneficiario_ret = val.ToString().PadLeft(8, '0');
             }
         }
         /// <summary>
