@@ -25,9 +25,9 @@ cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
 mkdir -p run/C:/contabpro2010
 cp -n 007_GENERAPDF/ejemplo/*.xml run/C:/contabpro2010/
 # fenbebex's install folder, its admin database and the example company database
-cp -n 005_DataAccess/contabpro2010/* run/C:/contabpro2010/
-base run/C:/contabpro2010/adm.mdb 005_DataAccess/contabpro2010/admin.sql 005_DataAccess/ejemplo/adm.sql
-base run/C:/contabpro2010/andes.mdb 005_DataAccess/contabpro2010/empresa.sql 005_DataAccess/ejemplo/andes.sql
+cp -n DataAccess/contabpro2010/* run/C:/contabpro2010/
+base run/C:/contabpro2010/adm.mdb DataAccess/contabpro2010/admin.sql DataAccess/ejemplo/adm.sql
+base run/C:/contabpro2010/andes.mdb DataAccess/contabpro2010/empresa.sql DataAccess/ejemplo/andes.sql
 mkdir -p run/C:/PRUEBAS
 cp -n DJ1887/prueba.xml run/
 
@@ -42,7 +42,7 @@ case "${1:-}" in
     # The path is written with doubled backslashes (c:\\PRUEBAS\\excel.xlsx), which MONO_IOMAP
     # does not map: the file lands under that literal name and is moved to C:/PRUEBAS/.
     mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;
-  fenbebex) ventana mono "$raiz/005_DataAccess/bin/Debug/net48/fenbebex.exe" ;;
+  fenbebex) ventana mono "$raiz/DataAccess/bin/Debug/net48/fenbebex.exe" ;;
   centros) ventana mono "$raiz/ejemplos/centros/bin/Debug/net48/ejemplo_centros.exe" ;;
   balance) ventana mono "$raiz/007_GENERAPDF/bin/Debug/net48/GENERA_PDF.exe" ;;
   *) echo "uso: ./start.sh liquidacion|dj1887|balance|fenbebex|centros"; exit 2 ;;

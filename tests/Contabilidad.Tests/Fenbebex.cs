@@ -17,12 +17,12 @@ static class Fenbebex
         string raiz = Comun.CarpetaTemporal();
         string instalacion = Path.Combine(raiz, "C:", "contabpro2010");
         Directory.CreateDirectory(instalacion);
-        foreach (string archivo in Directory.GetFiles(Comun.Archivo("005_DataAccess/contabpro2010")))
+        foreach (string archivo in Directory.GetFiles(Comun.Archivo("DataAccess/contabpro2010")))
             File.Copy(archivo, Path.Combine(instalacion, Path.GetFileName(archivo)));
         Process.Start("ln", "-s C: \"" + Path.Combine(raiz, "c:") + "\"").WaitForExit();
-        File.Move(Comun.Base(new[] { "005_DataAccess/contabpro2010/admin.sql", "005_DataAccess/ejemplo/adm.sql" }),
+        File.Move(Comun.Base(new[] { "DataAccess/contabpro2010/admin.sql", "DataAccess/ejemplo/adm.sql" }),
             Path.Combine(instalacion, "adm.mdb"));
-        File.Move(Comun.Base(new[] { "005_DataAccess/contabpro2010/empresa.sql", "005_DataAccess/ejemplo/andes.sql" }, sentencias),
+        File.Move(Comun.Base(new[] { "DataAccess/contabpro2010/empresa.sql", "DataAccess/ejemplo/andes.sql" }, sentencias),
             Path.Combine(instalacion, "andes.mdb"));
         Environment.CurrentDirectory = raiz;
         return raiz;

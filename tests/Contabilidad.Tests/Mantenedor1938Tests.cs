@@ -53,7 +53,7 @@ public class Mantenedor1938Tests
     {
         using (Mantenedor1938 registro = Registro())
         {
-            Fenbebex.Responder(() => Clic(registro, "button1"), ventana =>
+            Fenbebex.Responder(() => Clic(registro, "btnAgregar"), ventana =>
             {
                 Fenbebex.Control<ComboBox>(ventana, "tipo_operacion").SelectedValue = 101L;
                 Fenbebex.Control<TextBox>(ventana, "C2").Text = "300";
@@ -64,7 +64,7 @@ public class Mantenedor1938Tests
 
             DataGridView grilla = Grilla(registro);
             grilla.CurrentCell = grilla.Rows.Cast<DataGridViewRow>().First(f => f.Cells[1].Value.ToString() == "3").Cells[0];
-            Fenbebex.Responder(() => Clic(registro, "button2"), ventana =>
+            Fenbebex.Responder(() => Clic(registro, "btnModificar"), ventana =>
             {
                 Assert.Equal("300", Fenbebex.Control<TextBox>(ventana, "C2").Text);
                 Fenbebex.Control<TextBox>(ventana, "C2").Text = "450";
@@ -81,7 +81,7 @@ public class Mantenedor1938Tests
         using (Mantenedor1938 registro = Registro("delete from dj1938det"))
         {
             Assert.Empty(Grilla(registro).Rows);
-            Assert.Equal(0, Fenbebex.Responder(() => Clic(registro, "button2")));
+            Assert.Equal(0, Fenbebex.Responder(() => Clic(registro, "btnModificar")));
             Assert.Equal(0, Fenbebex.Responder(() => Clic(registro, "btnEliminar")));
         }
     }
@@ -105,7 +105,7 @@ public class Mantenedor1938Tests
     {
         using (Mantenedor1938 registro = Registro())
         {
-            Fenbebex.Responder(() => Clic(registro, "button4"), ventana =>
+            Fenbebex.Responder(() => Clic(registro, "btnAgregarSaldo"), ventana =>
             {
                 if (!(ventana is agregar_saldo)) { ventana.Close(); return; }
                 Fenbebex.Control<TextBox>(ventana, "C2").Text = "1000000";
@@ -221,7 +221,7 @@ public class Mantenedor1938Tests
         using (Mantenedor1938 registro = Registro(
             "insert into dj1938det (empresa, anio, nro, id_tipo_operacion, fecha_registro, c2) values (1, 2023, 3, 0, '01-01-2023', 7)"))
         {
-            XmlDocument libro = Exportar(registro, "button3");
+            XmlDocument libro = Exportar(registro, "btnExcelDJ1938");
 
             Assert.Equal("76543210-3", Fila(libro, "RUT")[1]);
             Assert.Equal("COMERCIAL LOS ANDES LTDA", Fila(libro, "RAZON SOCIAL")[1]);
@@ -241,7 +241,7 @@ public class Mantenedor1938Tests
         using (Mantenedor1938 registro = Registro(
             "insert into dj1938det (empresa, anio, nro, id_tipo_operacion, fecha_registro, c1) values (1, 2023, 3, 0, '01-01-2023', 7)"))
         {
-            XmlDocument libro = Exportar(registro, "button5");
+            XmlDocument libro = Exportar(registro, "btnExcelRentas");
 
             Assert.Equal("76543210-3", Fila(libro, "RUT")[1]);
             Assert.Equal("7", Fila(libro, "(0)SALDO INICIAL")[1]);

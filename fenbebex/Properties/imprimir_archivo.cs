@@ -25,9 +25,9 @@ namespace fenbebex.Properties
 
 		private void InitializeComponent()
 		{
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.Text = "imprimir_archivo";
-			base.Name = "imprimir_archivo";
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.Text = "imprimir_archivo";
+			this.Name = "imprimir_archivo";
 		}
 	}
 }

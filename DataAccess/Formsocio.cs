@@ -138,7 +138,7 @@ namespace DataAccess
 				// The form is hidden, not closed, so the text boxes can still be read through the
 				// getters afterwards.
 				this.bok = true;
-				base.Visible = false;
+				this.Visible = false;
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace DataAccess
 		/// </summary>
 		private void BtncancelarClick(object sender, EventArgs e)
 		{
-			base.Visible = false;
+			this.Visible = false;
 		}
 
 		private void FormsocioLoad(object sender, EventArgs e)
@@ -184,7 +184,7 @@ namespace DataAccess
 			this.lblempresa = new Label();
 			this.label6 = new Label();
 			this.lblanio = new Label();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.label1.Location = new Point(83, 71);
 			this.label1.Name = "label1";
 			this.label1.Size = new Size(94, 25);
@@ -259,27 +259,27 @@ namespace DataAccess
 			this.lblanio.Name = "lblanio";
 			this.lblanio.Size = new Size(76, 21);
 			this.lblanio.TabIndex = 12;
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(624, 275);
-			base.Controls.Add(this.lblanio);
-			base.Controls.Add(this.label6);
-			base.Controls.Add(this.lblempresa);
-			base.Controls.Add(this.label4);
-			base.Controls.Add(this.btncancelar);
-			base.Controls.Add(this.btngrabar);
-			base.Controls.Add(this.txtporcentaje_participacion);
-			base.Controls.Add(this.txtnombre);
-			base.Controls.Add(this.txtdvr);
-			base.Controls.Add(this.txtrut);
-			base.Controls.Add(this.label3);
-			base.Controls.Add(this.label2);
-			base.Controls.Add(this.label1);
-			base.Name = "Formsocio";
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new Size(624, 275);
+			this.Controls.Add(this.lblanio);
+			this.Controls.Add(this.label6);
+			this.Controls.Add(this.lblempresa);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this.btncancelar);
+			this.Controls.Add(this.btngrabar);
+			this.Controls.Add(this.txtporcentaje_participacion);
+			this.Controls.Add(this.txtnombre);
+			this.Controls.Add(this.txtdvr);
+			this.Controls.Add(this.txtrut);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.label1);
+			this.Name = "Formsocio";
 			this.Text = "Socio";
-			base.Load += new EventHandler(this.FormsocioLoad);
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.Load += new EventHandler(this.FormsocioLoad);
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 
@@ -30,13 +29,13 @@ namespace DataAccess
                 DataSet ds = new DataSet("tabla");
                 // Fill opens and closes the connection itself only if it is closed.
                 adaptador.Fill(ds, "fila");
-                string lr = ds.GetXml();
+                string strxml = ds.GetXml();
 
                 comando = null;
                 ds = null;
                 adaptador = null;
 
-                return lr;
+                return strxml;
             }
             catch (Exception e)
             {
@@ -79,10 +78,10 @@ namespace DataAccess
                 OleDbCommand comando = new OleDbCommand(strsql, oconn);
                 comando.Transaction = otrans;
                 // Returns rows affected, or -1 for statements that change no rows.
-                int ln = comando.ExecuteNonQuery();
+                int filas = comando.ExecuteNonQuery();
 
                 comando = null;
-                return ln;
+                return filas;
             }
             catch (Exception e)
             {

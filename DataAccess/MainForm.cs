@@ -294,16 +294,16 @@ namespace DataAccess
 				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_antes_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 				
-				HtmlElement body_renta_liquida2 = web.Document.GetElementById("renta_liquida_antes_c14ter");
-				string body_renta_liquida2_val=body_renta_liquida2.GetAttribute("value").ToString();
+				HtmlElement body_renta_liquida_antes_c14ter = web.Document.GetElementById("renta_liquida_antes_c14ter");
+				string body_renta_liquida_antes_c14ter_val=body_renta_liquida_antes_c14ter.GetAttribute("value").ToString();
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,103,?)";
-				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida2_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_antes_c14ter_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 				
-				HtmlElement body_antes1 = web.Document.GetElementById("renta_liquida");
-				string body_antes1_val=body_antes1.GetAttribute("value").ToString();
+				HtmlElement body_renta_liquida_104 = web.Document.GetElementById("renta_liquida");
+				string body_renta_liquida_104_val=body_renta_liquida_104.GetAttribute("value").ToString();
 				query="insert into f1923detalle (id_detalle, empresa, anio, id_item, monto) values(?,1,?,104,?)";
-				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_antes1_val,System.Globalization.CultureInfo.InvariantCulture));
+				update(query,connection,transaccion,id_detalle,System.Convert.ToInt32(str_anio),System.Convert.ToDouble(body_renta_liquida_104_val,System.Globalization.CultureInfo.InvariantCulture));
 				id_detalle++;
 			
 				transaccion.Commit();
@@ -324,11 +324,11 @@ namespace DataAccess
 				// company and year.
 				if (btnimprimir.Enabled)
 				{
-					Formlstsocio obj= new Formlstsocio();
-					obj.set_anio(txtanio.Text);
-					obj.set_conexion(gstrconexion);
-					obj.set_empresa(cmbempresa.Text);
-					obj.ShowDialog();
+					Formlstsocio socios= new Formlstsocio();
+					socios.set_anio(txtanio.Text);
+					socios.set_conexion(gstrconexion);
+					socios.set_empresa(cmbempresa.Text);
+					socios.ShowDialog();
 				}else{
 					MessageBox.Show("Seleccione Empresa, ingrese año y presione el botón BUSCAR");
 				}
@@ -739,8 +739,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-            string texto2=texto;
-            texto2=texto2.Replace(".","").Replace(",","");
 
             // The values are iText alignment constants: 0 is left, 1 is centre and 2 is right. Any
             // other code keeps the default.
@@ -777,8 +775,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-            string texto2=texto;
-            texto2=texto2.Replace(".","").Replace(",","");
             
             if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
@@ -829,8 +825,6 @@ namespace DataAccess
 			cell.BorderWidthBottom = bottom;
 			cell.BorderWidthLeft = left;
 		
-			string texto2=texto;
-			texto2=texto2.Replace(".","").Replace(",","");
 			
 			if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
@@ -862,8 +856,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-            string texto2=texto;
-            texto2=texto2.Replace(".","").Replace(",","");
             
             if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
@@ -949,12 +941,11 @@ namespace DataAccess
             return dato;
         }
 
-		void Button1Click(object sender, EventArgs e)
+		void BtnimprimirClick(object sender, EventArgs e)
 		{
 			try{
 				string archivo_pdf="";
 				string anio=txtanio.Text;
-				string anio_ant=txtanio.Text;
 
 				//encabezado
 				string strXmlDatosGenerales="";
@@ -964,7 +955,7 @@ namespace DataAccess
 				// Item 104 is one of the summary rows written by Grabar. It feeds the RLI, the
 				// "renta a atribuir" and the base for every partner's share. When no row exists
 				// for the year it is "", which valor turns into 0.
-				string renta_liquida=monto_concepto(anio_ant, "104");
+				string renta_liquida=monto_concepto(anio, "104");
 				
 				string rol_contribuyente="";
 				
@@ -1016,115 +1007,115 @@ namespace DataAccess
 				
 				//detalle conceptos
 				string monto="";
-				monto=monto_concepto(anio_ant, "1");
+				monto=monto_concepto(anio, "1");
 				strXmlDetalleConceptos+=fila_concepto("1",monto);
 
-				monto=monto_concepto(anio_ant, "2");
+				monto=monto_concepto(anio, "2");
 				strXmlDetalleConceptos+=fila_concepto("2",monto);
 				
-				monto=monto_concepto(anio_ant, "3");
+				monto=monto_concepto(anio, "3");
 				strXmlDetalleConceptos+=fila_concepto("3",monto);
 				
-				monto=monto_concepto(anio_ant, "4");
+				monto=monto_concepto(anio, "4");
 				strXmlDetalleConceptos+=fila_concepto("4",monto);
 				
-				monto=monto_concepto(anio_ant, "5");
+				monto=monto_concepto(anio, "5");
 				strXmlDetalleConceptos+=fila_concepto("5",monto);
 				
-				monto=monto_concepto(anio_ant, "6");
+				monto=monto_concepto(anio, "6");
 				strXmlDetalleConceptos+=fila_concepto("6",monto);
 				
-				monto=monto_concepto(anio_ant, "7");
+				monto=monto_concepto(anio, "7");
 				strXmlDetalleConceptos+=fila_concepto("7",monto);
 				
-				monto=monto_concepto(anio_ant, "8");
+				monto=monto_concepto(anio, "8");
 				strXmlDetalleConceptos+=fila_concepto("8",monto);
 				
-				monto=monto_concepto(anio_ant, "9");
+				monto=monto_concepto(anio, "9");
 				strXmlDetalleConceptos+=fila_concepto("9",monto);
 				
-				monto=monto_concepto(anio_ant, "10");
+				monto=monto_concepto(anio, "10");
 				strXmlDetalleConceptos+=fila_concepto("10",monto);
 				
-				monto=monto_concepto(anio_ant, "11");
+				monto=monto_concepto(anio, "11");
 				strXmlDetalleConceptos+=fila_concepto("11",monto);
 				
-				monto=monto_concepto(anio_ant, "12");
+				monto=monto_concepto(anio, "12");
 				strXmlDetalleConceptos+=fila_concepto("12",monto);
 				
-				monto=monto_concepto(anio_ant, "13");
+				monto=monto_concepto(anio, "13");
 				strXmlDetalleConceptos+=fila_concepto("13",monto);
 				
-				monto=monto_concepto(anio_ant, "14");
+				monto=monto_concepto(anio, "14");
 				strXmlDetalleConceptos+=fila_concepto("14",monto);
 				
-				monto=monto_concepto(anio_ant, "15");
+				monto=monto_concepto(anio, "15");
 				strXmlDetalleConceptos+=fila_concepto("15",monto);
 				
-				monto=monto_concepto(anio_ant, "16");
+				monto=monto_concepto(anio, "16");
 				strXmlDetalleConceptos+=fila_concepto("16",monto);
 				
-				monto=monto_concepto(anio_ant, "17");
+				monto=monto_concepto(anio, "17");
 				strXmlDetalleConceptos+=fila_concepto("17",monto);
 				
-				monto=monto_concepto(anio_ant, "18");
+				monto=monto_concepto(anio, "18");
 				strXmlDetalleConceptos+=fila_concepto("18",monto);
 				
-				monto=monto_concepto(anio_ant, "19");
+				monto=monto_concepto(anio, "19");
 				strXmlDetalleConceptos+=fila_concepto("19",monto);
 				
-				monto=monto_concepto(anio_ant, "20");
+				monto=monto_concepto(anio, "20");
 				strXmlDetalleConceptos+=fila_concepto("20",monto);
 				
-				monto=monto_concepto(anio_ant, "21");
+				monto=monto_concepto(anio, "21");
 				strXmlDetalleConceptos+=fila_concepto("21",monto);
 				
-				monto=monto_concepto(anio_ant, "22");
+				monto=monto_concepto(anio, "22");
 				strXmlDetalleConceptos+=fila_concepto("22",monto);
 				
-				monto=monto_concepto(anio_ant, "23");
+				monto=monto_concepto(anio, "23");
 				strXmlDetalleConceptos+=fila_concepto("23",monto);
 				
-				monto=monto_concepto(anio_ant, "24");
+				monto=monto_concepto(anio, "24");
 				strXmlDetalleConceptos+=fila_concepto("24",monto);
 				
-				monto=monto_concepto(anio_ant, "25");
+				monto=monto_concepto(anio, "25");
 				strXmlDetalleConceptos+=fila_concepto("25",monto);
 				
-				monto=monto_concepto(anio_ant, "26");
+				monto=monto_concepto(anio, "26");
 				strXmlDetalleConceptos+=fila_concepto("26",monto);
 				
-				monto=monto_concepto(anio_ant, "27");
+				monto=monto_concepto(anio, "27");
 				strXmlDetalleConceptos+=fila_concepto("27",monto);
 				
-				monto=monto_concepto(anio_ant, "28");
+				monto=monto_concepto(anio, "28");
 				strXmlDetalleConceptos+=fila_concepto("28",monto);
 				
-				monto=monto_concepto(anio_ant, "29");
+				monto=monto_concepto(anio, "29");
 				strXmlDetalleConceptos+=fila_concepto("29",monto);
 				
-				monto=monto_concepto(anio_ant, "30");
+				monto=monto_concepto(anio, "30");
 				strXmlDetalleConceptos+=fila_concepto("30",monto);
 				
-				monto=monto_concepto(anio_ant, "31");
+				monto=monto_concepto(anio, "31");
 				strXmlDetalleConceptos+=fila_concepto("31",monto);
 				
-				monto=monto_concepto(anio_ant, "32");
+				monto=monto_concepto(anio, "32");
 				strXmlDetalleConceptos+=fila_concepto("32",monto);
 				
-				monto=monto_concepto(anio_ant, "33");
+				monto=monto_concepto(anio, "33");
 				strXmlDetalleConceptos+=fila_concepto("33",monto);
 				
-				monto=monto_concepto(anio_ant, "34");
+				monto=monto_concepto(anio, "34");
 				strXmlDetalleConceptos+=fila_concepto("34",monto);
 				
-				monto=monto_concepto(anio_ant, "35");
+				monto=monto_concepto(anio, "35");
 				strXmlDetalleConceptos+=fila_concepto("35",monto);
 				
-				monto=monto_concepto(anio_ant, "36");
+				monto=monto_concepto(anio, "36");
 				strXmlDetalleConceptos+=fila_concepto("36",monto);
 				
-				monto=monto_concepto(anio_ant, "37");
+				monto=monto_concepto(anio, "37");
 				strXmlDetalleConceptos+=fila_concepto("37",monto);	
 				
 				strXmlDetalleConceptos="<tabla>"+strXmlDetalleConceptos+"</tabla>";
@@ -1139,17 +1130,17 @@ namespace DataAccess
 				mysqlCommand = new OleDbCommand(query, connection);
 				mysqlCommand.Parameters.AddWithValue("?", System.Convert.ToInt32(str_anio));
 				reader= mysqlCommand.ExecuteReader(); 
-				string rudav="";
-				string rutdav="";
-				string nomav="";
+				string rut_socio="";
+				string dvr_socio="";
+				string nombre_socio="";
 				string porcentaje="";
 				detalle_socios="";
 				
 				while (reader.Read()) 
 				{
-					rudav=reader["rut"].ToString();
-					rutdav=reader["dvr"].ToString();
-					nomav=reader["nombre"].ToString();
+					rut_socio=reader["rut"].ToString();
+					dvr_socio=reader["dvr"].ToString();
+					nombre_socio=reader["nombre"].ToString();
 					porcentaje=reader["porcentaje_participacion"].ToString();
 					double porcentaje_num=System.Convert.ToDouble(porcentaje);
 					double renta_liquida_num=valor(renta_liquida);
@@ -1163,7 +1154,7 @@ namespace DataAccess
 					string credito_string=System.Convert.ToString(credito_entero);
 					
 					// The sin_derecho and credito columns are always 0.
-					detalle_socios=detalle_socios+"<fila><rut>"+rudav+"-"+rutdav+"</rut><monto>"+renta_atribuir_string+"</monto><con_derecho>"+credito_string+"</con_derecho><sin_derecho>0</sin_derecho><credito>0</credito></fila>";
+					detalle_socios=detalle_socios+"<fila><rut>"+rut_socio+"-"+dvr_socio+"</rut><monto>"+renta_atribuir_string+"</monto><con_derecho>"+credito_string+"</con_derecho><sin_derecho>0</sin_derecho><credito>0</credito></fila>";
 				}
 				strXmlDetalleSocios2="<tabla>"+detalle_socios+"</tabla>";
 				reader.Close();
@@ -1234,16 +1225,16 @@ namespace DataAccess
 			
 		}
 		
-		void Button2Click(object sender, EventArgs e)
+		void Btndj1938Click(object sender, EventArgs e)
 		{
 			try{
 				// The form opened here gets the same year, connection prefix and company name as
 				// this form.
-				Mantenedor1938 obj= new Mantenedor1938();
-				obj.set_anio(txtanio.Text);
-				obj.set_conexion(gstrconexion);
-				obj.set_empresa(cmbempresa.Text);
-				obj.ShowDialog();
+				Mantenedor1938 registro= new Mantenedor1938();
+				registro.set_anio(txtanio.Text);
+				registro.set_conexion(gstrconexion);
+				registro.set_empresa(cmbempresa.Text);
+				registro.ShowDialog();
 			}catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message);
@@ -1258,9 +1249,9 @@ namespace DataAccess
 			return System.Convert.ToInt64(strtexto);
 		}
 		
-		public long valor(double strtexto)
+		public long valor(double dblvalor)
 		{
-			return System.Convert.ToInt64(strtexto);
+			return System.Convert.ToInt64(dblvalor);
 		}
 		
 		void BtncargarClick(object sender, EventArgs e)
@@ -1340,15 +1331,15 @@ namespace DataAccess
 			}
 		}
 		
-		void Button3Click(object sender, EventArgs e)
+		void Dj_1940Click(object sender, EventArgs e)
 		{
 			try{
 				
-					fenbebex.DJ1940 obj= new fenbebex.DJ1940();
-					obj.set_anio(txtanio.Text);
-					obj.set_conexion(gstrconexion);
-					obj.set_empresa(cmbempresa.Text);
-					obj.ShowDialog();
+					fenbebex.DJ1940 retiros= new fenbebex.DJ1940();
+					retiros.set_anio(txtanio.Text);
+					retiros.set_conexion(gstrconexion);
+					retiros.set_empresa(cmbempresa.Text);
+					retiros.ShowDialog();
 				
 			}catch(Exception ex)
 			{

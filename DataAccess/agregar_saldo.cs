@@ -213,9 +213,9 @@ namespace DataAccess
 
 				string fecha = fecha_amd(ds.Tables[0].Rows[i][3].ToString());
 				
-				DateTime fecha7 = DateTime.ParseExact(fecha, "yyyyMMdd",CultureInfo.InvariantCulture);
+				DateTime fecha_valor = DateTime.ParseExact(fecha, "yyyyMMdd",CultureInfo.InvariantCulture);
 				
-				fecha_registro.Value=fecha7;
+				fecha_registro.Value=fecha_valor;
 				
 				
 				C1.Text=validar_cero(ds.Tables[0].Rows[i][4].ToString());
@@ -283,9 +283,9 @@ namespace DataAccess
 			float flfactor = float.Parse(strfactor_actualizacion.Replace(",","."), CultureInfo.InvariantCulture.NumberFormat);
 			if(dato=="" || dato==null)
 				dato="0";
-			float y=float.Parse(dato, CultureInfo.InvariantCulture.NumberFormat);
-			float x=flfactor*y;
-			long lng_calculo = Convert.ToInt64(x);
+			float flmonto=float.Parse(dato, CultureInfo.InvariantCulture.NumberFormat);
+			float flcalculo=flfactor*flmonto;
+			long lng_calculo = Convert.ToInt64(flcalculo);
 
 			return lng_calculo;
 		}
@@ -295,9 +295,9 @@ namespace DataAccess
 			float flfactor = float.Parse(strfactor_actualizacion.Replace(",","."), CultureInfo.InvariantCulture.NumberFormat);
 			if(dato=="" || dato==null)
 				dato="0";
-			float y=float.Parse(dato, CultureInfo.InvariantCulture.NumberFormat);
-			float x = (flfactor*y)+y;
-			long lng_calculo = Convert.ToInt64(x);
+			float flmonto=float.Parse(dato, CultureInfo.InvariantCulture.NumberFormat);
+			float flcalculo = (flfactor*flmonto)+flmonto;
+			long lng_calculo = Convert.ToInt64(flcalculo);
 
 			return lng_calculo;
 		}
@@ -333,7 +333,6 @@ namespace DataAccess
 				OleDbConnection oconn = new OleDbConnection(gstrconexion + gstrempresa + ".mdb");
 				oconn.Open();
 				StringBuilder strsql = new StringBuilder();
-				string strempresa=MainForm.id_empresa();
 				
 				strsql.Append(" select signo from dj1938tip_ope where id_tipo_operacion ="+strcodigo);
 				
@@ -370,8 +369,6 @@ namespace DataAccess
 
 			OleDbConnection oconn = new OleDbConnection(gstrconexion + gstrempresa + ".mdb");
 			oconn.Open();
-			StringBuilder strsql = new StringBuilder();
-			
 			string strComando="  delete from  dj1938cab "+
 			" 	where empresa="+strempresa+" and anio ="+stranio+" ;  ";
 			
@@ -394,8 +391,6 @@ namespace DataAccess
 
 
 
-			StringBuilder strsql = new StringBuilder();
-			
 			string strComando="  delete from  dj1938det "+
 			" 	where empresa="+strempresa+" and anio ="+stranio+"  ";
 			strComando +=" and id_tipo_operacion = "+tipo+ "  "; 			
@@ -541,8 +536,8 @@ namespace DataAccess
 			ocmd_insert.ExecuteNonQuery();
 			
 			Thread.Sleep(100);
-			int inunmax=int.Parse(strmax_id)+1;
-			strmax_id=inunmax.ToString();
+			int intmax_id=int.Parse(strmax_id)+1;
+			strmax_id=intmax_id.ToString();
 			
 			strsql="";
 			strsql="insert into dj1938det(empresa,anio,nro,id_tipo_operacion,fecha_registro,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19) values("+
@@ -593,8 +588,8 @@ namespace DataAccess
 			factor_c19=lng_validar_factor2(C19.Text);
 			
 			Thread.Sleep(100);
-			inunmax=int.Parse(strmax_id)+1;
-			strmax_id=inunmax.ToString();
+			intmax_id=int.Parse(strmax_id)+1;
+			strmax_id=intmax_id.ToString();
 			
 			strsql="";
 			strsql="insert into dj1938det(empresa,anio,nro,id_tipo_operacion,fecha_registro,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19) values("+

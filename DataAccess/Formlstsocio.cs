@@ -174,7 +174,7 @@ namespace DataAccess
 
 		private void BtncerrarClick(object sender, EventArgs e)
 		{
-			base.Close();
+			this.Close();
 		}
 
 		#region Windows Forms Designer generated code

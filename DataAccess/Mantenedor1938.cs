@@ -218,7 +218,7 @@ namespace DataAccess {
         {
         	
         }
-        void Button1Click(object sender, EventArgs e)
+        void BtnAgregarClick(object sender, EventArgs e)
         {
             try {
             	//nuevo
@@ -235,7 +235,7 @@ namespace DataAccess {
 				MessageBox.Show(ex.Message);
 			}
         }
-        void Button2Click(object sender, EventArgs e)
+        void BtnModificarClick(object sender, EventArgs e)
         {
         	if(this.grd.CurrentCell == null || this.grd.CurrentCell.RowIndex < 0)
         	{
@@ -281,7 +281,7 @@ namespace DataAccess {
             }
 
         }
-        void Button3Click(object sender, EventArgs e)
+        void BtnExcelDJ1938Click(object sender, EventArgs e)
         {
         	if (dlg.ShowDialog() == DialogResult.OK)
 			{
@@ -913,7 +913,7 @@ namespace DataAccess {
               return cadena ;
 		  }
 
-        void Button4Click(object sender, EventArgs e)
+        void BtnAgregarSaldoClick(object sender, EventArgs e)
         {
           try
           {
@@ -1004,9 +1004,9 @@ namespace DataAccess {
 		/// Convert.ToInt64 rounds a float to the nearest integer, with halves going to the even
 		/// value: 2.5 gives 2 and 3.5 gives 4.
 		/// </summary>
-		public long valor(float strtexto)
+		public long valor(float flvalor)
 		{
-			return System.Convert.ToInt64(strtexto);
+			return System.Convert.ToInt64(flvalor);
 		}	
 		
 		/// <summary>
@@ -1077,7 +1077,7 @@ namespace DataAccess {
 			}
         }
 
-        void Button5Click(object sender, EventArgs e)
+        void BtnExcelRentasClick(object sender, EventArgs e)
         {
         	if (dlg2.ShowDialog() == DialogResult.OK)
 			{

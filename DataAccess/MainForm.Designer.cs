@@ -149,7 +149,7 @@ namespace DataAccess
 			this.btnimprimir.TabIndex = 9;
 			this.btnimprimir.Text = "PDF DJ1923";
 			this.btnimprimir.UseVisualStyleBackColor = true;
-			this.btnimprimir.Click += new System.EventHandler(this.Button1Click);
+			this.btnimprimir.Click += new System.EventHandler(this.BtnimprimirClick);
 			// 
 			// btndj1938
 			// 
@@ -160,7 +160,7 @@ namespace DataAccess
 			this.btndj1938.TabIndex = 10;
 			this.btndj1938.Text = "Registro DJ1938";
 			this.btndj1938.UseVisualStyleBackColor = true;
-			this.btndj1938.Click += new System.EventHandler(this.Button2Click);
+			this.btndj1938.Click += new System.EventHandler(this.Btndj1938Click);
 			// 
 			// dlg
 			// 
@@ -177,7 +177,7 @@ namespace DataAccess
 			this.dj_1940.Text = "DJ 1940";
 			this.dj_1940.UseVisualStyleBackColor = true;
 			this.dj_1940.Visible = false;
-			this.dj_1940.Click += new System.EventHandler(this.Button3Click);
+			this.dj_1940.Click += new System.EventHandler(this.Dj_1940Click);
 			// 
 			// MainForm
 			// 
