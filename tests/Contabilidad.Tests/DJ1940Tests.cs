@@ -41,7 +41,7 @@ public class DJ1940Tests
             "insert into f1940 values (4, 1, 2023, 4, '2023-01-02', '15555555-6', 200, 1, 200)"))
         {
             string archivo = Path.Combine(Directory.GetCurrentDirectory(), "dj1940.xls");
-            Assert.Equal(2, Fenbebex.Responder(() => Fenbebex.Control<Button>(retiros, "button1").PerformClick(), Fenbebex.Guardar(archivo)));
+            Assert.Equal(2, Fenbebex.Responder(() => Fenbebex.Control<Button>(retiros, "btngenerar").PerformClick(), Fenbebex.Guardar(archivo)));
 
             XmlDocument libro = new XmlDocument();
             libro.Load(archivo);
@@ -77,7 +77,7 @@ public class DJ1940Tests
         Fenbebex.Control<ComboBox>(centros, "grcuenta").Text = grupo;
         Fenbebex.Control<TextBox>(centros, "txtcodigo").Text = codigo;
         Fenbebex.Control<TextBox>(centros, "txtnombre").Text = nombre;
-        Fenbebex.Control<Button>(centros, "button1").PerformClick();
+        Fenbebex.Control<Button>(centros, "btnbuscar").PerformClick();
         return Fenbebex.Control<DataGridView>(centros, "grd").Rows.Cast<DataGridViewRow>().Select(f => f.Cells[0].Value.ToString()).ToArray();
     }
 
@@ -105,7 +105,7 @@ public class DJ1940Tests
             Buscar(centros, "", "", "VENT*");
             DataGridView grilla = Fenbebex.Control<DataGridView>(centros, "grd");
             grilla.CurrentCell = grilla.Rows[0].Cells[0];
-            Fenbebex.Control<Button>(centros, "button2").PerformClick();
+            Fenbebex.Control<Button>(centros, "btnseleccionar").PerformClick();
             Assert.True(centros.get_ok());
             Assert.Equal("4101", centros.get_codigo());
             Assert.Equal("VENTAS", centros.get_nombre());

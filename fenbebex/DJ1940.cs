@@ -15,7 +15,7 @@ public class DJ1940 : System.Windows.Forms.Form
 public  string gstranio ;
 
     private System.Windows.Forms.SaveFileDialog dlg2;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button btngenerar;
     private System.Windows.Forms.ComboBox cmbAno;
     private System.Windows.Forms.Label label4;
     private System.Windows.Forms.Label lblempresa;
@@ -115,37 +115,37 @@ System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(g
  string ln3;
  ln3 = "";
  // The output file is truncated here, before any query runs.
- System.IO.StreamWriter objReader = new System.IO.StreamWriter(strarchivo ,false, System.Text.Encoding.UTF8);
+ System.IO.StreamWriter objWriter = new System.IO.StreamWriter(strarchivo ,false, System.Text.Encoding.UTF8);
                  
              
-    System.Data.OleDb.OleDbConnection Conexion7 = new System.Data.OleDb.OleDbConnection (strconexion)   ;
-    Conexion7.Open();
+    System.Data.OleDb.OleDbConnection Conexion = new System.Data.OleDb.OleDbConnection (strconexion)   ;
+    Conexion.Open();
     try
     {
 	
-string rollunico = "";
+string rut_profesional = "";
    string strsql =  " select rut from  contador  " ;
-   System.Data.OleDb.OleDbCommand cmdBuscar = new System.Data.OleDb.OleDbCommand(strsql ,Conexion7 );
+   System.Data.OleDb.OleDbCommand cmdBuscar = new System.Data.OleDb.OleDbCommand(strsql ,Conexion );
    
          
    System.Data.OleDb.OleDbDataReader objrs =  cmdBuscar.ExecuteReader();
    // If contador has several rows the last one wins. With none, the string stays empty.
    while (objrs.Read())
    {
-    rollunico = objrs["rut"].ToString();
+    rut_profesional = objrs["rut"].ToString();
    }
  
  
 string strclie = ""; 
        strclie = " select * from admempresa where empresa = ? ";
         
-        System.Data.OleDb.OleDbCommand cmdempresa = new     System.Data.OleDb.OleDbCommand(strclie ,Conexion7 );
+        System.Data.OleDb.OleDbCommand cmdempresa = new     System.Data.OleDb.OleDbCommand(strclie ,Conexion );
         // OLE DB binds "?" by position, not by name. AddWithValue calls must follow the order of
         // the "?" marks.
         cmdempresa.Parameters.AddWithValue("@empresa", System.Convert.ToInt32(glbEmpresa));
 
 string razonsocial ; 
-   string rollunico1 ; 
+   string rolunico ; 
    string domicilio ;
    string ciudad ;
    string telefonos ;
@@ -153,7 +153,7 @@ string razonsocial ;
    string representante ;
   
    razonsocial = "" ;
-   rollunico1 = "" ;
+   rolunico = "" ;
    domicilio = ""; 
    ciudad = "" ;
    telefonos = "" ;
@@ -163,7 +163,7 @@ string razonsocial ;
     System.Data.OleDb.OleDbDataReader objrs1 =  cmdempresa.ExecuteReader();
    while (objrs1.Read())
    {
-     rollunico1 = objrs1["ruc"].ToString();
+     rolunico = objrs1["ruc"].ToString();
      razonsocial = objrs1["n_empresa"].ToString();
      domicilio = objrs1["direccion"].ToString();
      ciudad = objrs1["ciudad"].ToString();
@@ -175,15 +175,15 @@ string razonsocial ;
     
    strclie = " select * from  f1940 where empresa=? and anio=? order by fecha, secuencia";
          
-          System.Data.OleDb.OleDbCommand cmdrol = new  System.Data.OleDb.OleDbCommand (strclie ,Conexion7 );
-          cmdrol.Parameters.AddWithValue("@empresa", System.Convert.ToInt32(glbempresa));
-          cmdrol.Parameters.AddWithValue("@anio", System.Convert.ToInt32(strano));
+          System.Data.OleDb.OleDbCommand cmdretiros = new  System.Data.OleDb.OleDbCommand (strclie ,Conexion );
+          cmdretiros.Parameters.AddWithValue("@empresa", System.Convert.ToInt32(glbempresa));
+          cmdretiros.Parameters.AddWithValue("@anio", System.Convert.ToInt32(strano));
 		  
           string[] parts =  System.Text.RegularExpressions.Regex.Split( strarchivo_plantilla , "<xxx/>");
                  
        ln3 =   parts[0] ;
 	  
-strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_rolunico" , rollunico1);
+strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_rolunico" , rolunico);
 // The company's texts are escaped, so a name such as "A & B" keeps the sheet well formed.
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_razon_social" , System.Security.SecurityElement.Escape(razonsocial));	
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_domicilio" , System.Security.SecurityElement.Escape(domicilio));
@@ -202,7 +202,7 @@ strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_correo" , corr
 			linea = "";
 
 
-System.Data.OleDb.OleDbDataReader  objrs2 =  cmdrol.ExecuteReader();
+System.Data.OleDb.OleDbDataReader  objrs2 =  cmdretiros.ExecuteReader();
 string nrofila ;
 string  fecha  ;
 string 	rut ;
@@ -275,19 +275,19 @@ strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"<xxx_filas/>" ,
 strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_total" , filaTOTAL.ToString() ); 
 strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_cantidad" , filaCANT.ToString() ); 
 strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_rut_representante" , representante ); 
-strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_rut_profesional" , rollunico ); 
+strarchivo_plantilla  = this.Remplazar ( strarchivo_plantilla  ,"xxx_rut_profesional" , rut_profesional ); 
 	 
 	 // Encoding.UTF8 makes StreamWriter write a byte-order mark ahead of the document.
-	 objReader.WriteLine(strarchivo_plantilla);
-	 objReader.Close();
+	 objWriter.WriteLine(strarchivo_plantilla);
+	 objWriter.Close();
 	 
 	 return "OK";
     }
     finally
     {
      // The connection and the output file are released also when a query or an amount fails.
-     Conexion7.Close();
-     objReader.Close();
+     Conexion.Close();
+     objWriter.Close();
     }
  }
 	 
@@ -345,9 +345,9 @@ void DJ1940Load(object sender, System.EventArgs e)
    System.Data.DataSet ds  = SqlHelper.query2(strsql,vcon,null);
    for (int i = 0  ; i <= ds.Tables[0].Rows.Count-1 ;i++)
    {
-      string d1 =  ds.Tables[0].Rows[i][0].ToString() ;
-      string d2 =  ds.Tables[0].Rows[i][0].ToString() ;
-      this.cmbAno.Items.Add(new ComboItem<string, string>(d1, d2));
+      string ano_texto =  ds.Tables[0].Rows[i][0].ToString() ;
+      string ano_valor =  ds.Tables[0].Rows[i][0].ToString() ;
+      this.cmbAno.Items.Add(new ComboItem<string, string>(ano_texto, ano_valor));
    }
    	 	// Listing and export use gstranio, not the combo's selection.
    	 	this.cmbAno.Text = this.gstranio ;   
@@ -355,7 +355,7 @@ void DJ1940Load(object sender, System.EventArgs e)
 
 
 
-void Button1Click(object sender, System.EventArgs e)
+void BtngenerarClick(object sender, System.EventArgs e)
 {
 
   if ( dlg2.ShowDialog() == DialogResult.OK ) {
@@ -405,7 +405,7 @@ private void InitializeComponent()
   this.lblempresa = new System.Windows.Forms.Label();
   this.label4 = new System.Windows.Forms.Label();
   this.cmbAno = new System.Windows.Forms.ComboBox();
-  this.button1 = new System.Windows.Forms.Button();
+  this.btngenerar = new System.Windows.Forms.Button();
   this.dlg2 = new System.Windows.Forms.SaveFileDialog();
   ((System.ComponentModel.ISupportInitialize)(this.grd)).BeginInit();
   this.SuspendLayout();
@@ -453,15 +453,15 @@ private void InitializeComponent()
   this.cmbAno.Size = new System.Drawing.Size(227, 21);
   this.cmbAno.TabIndex = 90;
   // 
-  // button1
+  // btngenerar
   // 
-  this.button1.Location = new System.Drawing.Point(684, 15);
-  this.button1.Name = "button1";
-  this.button1.Size = new System.Drawing.Size(145, 23);
-  this.button1.TabIndex = 91;
-  this.button1.Text = "GENERAR DJ 1940";
-  this.button1.UseVisualStyleBackColor = true;
-  this.button1.Click += new System.EventHandler(this.Button1Click);
+  this.btngenerar.Location = new System.Drawing.Point(684, 15);
+  this.btngenerar.Name = "btngenerar";
+  this.btngenerar.Size = new System.Drawing.Size(145, 23);
+  this.btngenerar.TabIndex = 91;
+  this.btngenerar.Text = "GENERAR DJ 1940";
+  this.btngenerar.UseVisualStyleBackColor = true;
+  this.btngenerar.Click += new System.EventHandler(this.BtngenerarClick);
   // 
   // dlg2
   // 
@@ -473,7 +473,7 @@ private void InitializeComponent()
   this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
   this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
   this.ClientSize = new System.Drawing.Size(1066, 557);
-  this.Controls.Add(this.button1);
+  this.Controls.Add(this.btngenerar);
   this.Controls.Add(this.cmbAno);
   this.Controls.Add(this.label6);
   this.Controls.Add(this.lblempresa);

@@ -25,13 +25,13 @@ namespace fenbebex
 		public string gstrempresa;
 		public string gstranio;
 		private SaveFileDialog dlg2;
-		private Button button5;
-		private Button button4;
+		private Button btnExcelRentas;
+		private Button btnAgregarSaldo;
 		private SaveFileDialog dlg;
-		private Button button3;
+		private Button btnExcelDJ1938;
 		private Button btnEliminar;
-		private Button button2;
-		private Button button1;
+		private Button btnModificar;
+		private Button btnAgregar;
 		private Label label4;
 		private Label lblempresa;
 		private Label label6;
@@ -258,7 +258,7 @@ namespace fenbebex
         {
 
         }
-        void Button1Click(object sender, EventArgs e)
+        void BtnAgregarClick(object sender, EventArgs e)
         {
             try
             {
@@ -279,7 +279,7 @@ namespace fenbebex
                 
             }
         }
-        void Button2Click(object sender, EventArgs e)
+        void BtnModificarClick(object sender, EventArgs e)
         {
             if (grd.CurrentCell != null && grd.CurrentCell.RowIndex >= 0)
             {
@@ -335,7 +335,7 @@ namespace fenbebex
 
             }
         }
-        void Button3Click(object sender, EventArgs e)
+        void BtnExcelDJ1938Click(object sender, EventArgs e)
         {
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -1018,9 +1018,9 @@ namespace fenbebex
         }
      
         /// <summary>
-        /// button4 is created hidden. Errors here are reported with their stack trace.
+        /// btnAgregarSaldo is created hidden. Errors here are reported with their stack trace.
         /// </summary>
-        void Button4Click(object sender, EventArgs e)
+        void BtnAgregarSaldoClick(object sender, EventArgs e)
         {
             try
             {
@@ -1230,10 +1230,10 @@ namespace fenbebex
 
 
         /// <summary>
-        /// button5 is created with Visible = false, so this handler and DJ_RRE run only if that is
+        /// btnExcelRentas is created with Visible = false, so this handler and DJ_RRE run only if that is
         /// changed.
         /// </summary>
-        void Button5Click(object sender, EventArgs e)
+        void BtnExcelRentasClick(object sender, EventArgs e)
         {
             if (dlg2.ShowDialog() == DialogResult.OK)
             {
@@ -1277,13 +1277,13 @@ namespace fenbebex
             this.label6 = new System.Windows.Forms.Label();
             this.lblempresa = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnAgregar = new System.Windows.Forms.Button();
+            this.btnModificar = new System.Windows.Forms.Button();
             this.btnEliminar = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnExcelDJ1938 = new System.Windows.Forms.Button();
             this.dlg = new System.Windows.Forms.SaveFileDialog();
-            this.button4 = new System.Windows.Forms.Button();
-            this.button5 = new System.Windows.Forms.Button();
+            this.btnAgregarSaldo = new System.Windows.Forms.Button();
+            this.btnExcelRentas = new System.Windows.Forms.Button();
             this.dlg2 = new System.Windows.Forms.SaveFileDialog();
             ((System.ComponentModel.ISupportInitialize)(this.grd)).BeginInit();
             this.SuspendLayout();
@@ -1334,25 +1334,25 @@ namespace fenbebex
             this.label4.TabIndex = 19;
             this.label4.Text = "Empresa";
             // 
-            // button1
+            // btnAgregar
             // 
-            this.button1.Location = new System.Drawing.Point(34, 413);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(101, 30);
-            this.button1.TabIndex = 23;
-            this.button1.Text = "Agregar";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.Button1Click);
+            this.btnAgregar.Location = new System.Drawing.Point(34, 413);
+            this.btnAgregar.Name = "btnAgregar";
+            this.btnAgregar.Size = new System.Drawing.Size(101, 30);
+            this.btnAgregar.TabIndex = 23;
+            this.btnAgregar.Text = "Agregar";
+            this.btnAgregar.UseVisualStyleBackColor = true;
+            this.btnAgregar.Click += new System.EventHandler(this.BtnAgregarClick);
             // 
-            // button2
+            // btnModificar
             // 
-            this.button2.Location = new System.Drawing.Point(183, 413);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(107, 29);
-            this.button2.TabIndex = 24;
-            this.button2.Text = "Modificar";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.Button2Click);
+            this.btnModificar.Location = new System.Drawing.Point(183, 413);
+            this.btnModificar.Name = "btnModificar";
+            this.btnModificar.Size = new System.Drawing.Size(107, 29);
+            this.btnModificar.TabIndex = 24;
+            this.btnModificar.Text = "Modificar";
+            this.btnModificar.UseVisualStyleBackColor = true;
+            this.btnModificar.Click += new System.EventHandler(this.BtnModificarClick);
             // 
             // btnEliminar
             // 
@@ -1364,42 +1364,42 @@ namespace fenbebex
             this.btnEliminar.UseVisualStyleBackColor = true;
             this.btnEliminar.Click += new System.EventHandler(this.BtnEliminarClick);
             // 
-            // button3
+            // btnExcelDJ1938
             // 
-            this.button3.Location = new System.Drawing.Point(503, 413);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(168, 30);
-            this.button3.TabIndex = 26;
-            this.button3.Text = "Excel Rentas Empresariales";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.Button3Click);
+            this.btnExcelDJ1938.Location = new System.Drawing.Point(503, 413);
+            this.btnExcelDJ1938.Name = "btnExcelDJ1938";
+            this.btnExcelDJ1938.Size = new System.Drawing.Size(168, 30);
+            this.btnExcelDJ1938.TabIndex = 26;
+            this.btnExcelDJ1938.Text = "Excel Rentas Empresariales";
+            this.btnExcelDJ1938.UseVisualStyleBackColor = true;
+            this.btnExcelDJ1938.Click += new System.EventHandler(this.BtnExcelDJ1938Click);
             // 
             // dlg
             // 
             this.dlg.DefaultExt = "xls";
             this.dlg.Filter = "xls|*.xls";
             // 
-            // button4
+            // btnAgregarSaldo
             // 
-            this.button4.Location = new System.Drawing.Point(691, 413);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(148, 31);
-            this.button4.TabIndex = 27;
-            this.button4.Text = "Agregar Saldo";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Visible = false;
-            this.button4.Click += new System.EventHandler(this.Button4Click);
+            this.btnAgregarSaldo.Location = new System.Drawing.Point(691, 413);
+            this.btnAgregarSaldo.Name = "btnAgregarSaldo";
+            this.btnAgregarSaldo.Size = new System.Drawing.Size(148, 31);
+            this.btnAgregarSaldo.TabIndex = 27;
+            this.btnAgregarSaldo.Text = "Agregar Saldo";
+            this.btnAgregarSaldo.UseVisualStyleBackColor = true;
+            this.btnAgregarSaldo.Visible = false;
+            this.btnAgregarSaldo.Click += new System.EventHandler(this.BtnAgregarSaldoClick);
             // 
-            // button5
+            // btnExcelRentas
             // 
-            this.button5.Location = new System.Drawing.Point(875, 417);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(133, 43);
-            this.button5.TabIndex = 28;
-            this.button5.Text = "Excel Rentas Empresariales";
-            this.button5.UseVisualStyleBackColor = true;
-            this.button5.Visible = false;
-            this.button5.Click += new System.EventHandler(this.Button5Click);
+            this.btnExcelRentas.Location = new System.Drawing.Point(875, 417);
+            this.btnExcelRentas.Name = "btnExcelRentas";
+            this.btnExcelRentas.Size = new System.Drawing.Size(133, 43);
+            this.btnExcelRentas.TabIndex = 28;
+            this.btnExcelRentas.Text = "Excel Rentas Empresariales";
+            this.btnExcelRentas.UseVisualStyleBackColor = true;
+            this.btnExcelRentas.Visible = false;
+            this.btnExcelRentas.Click += new System.EventHandler(this.BtnExcelRentasClick);
             // 
             // dlg2
             // 
@@ -1412,12 +1412,12 @@ namespace fenbebex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 
             this.ClientSize = new System.Drawing.Size(1038, 487);
-            this.Controls.Add(this.button5);
-            this.Controls.Add(this.button4);
-            this.Controls.Add(this.button3);
+            this.Controls.Add(this.btnExcelRentas);
+            this.Controls.Add(this.btnAgregarSaldo);
+            this.Controls.Add(this.btnExcelDJ1938);
             this.Controls.Add(this.btnEliminar);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnModificar);
+            this.Controls.Add(this.btnAgregar);
             this.Controls.Add(this.lblanio);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.lblempresa);

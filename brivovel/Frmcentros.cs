@@ -15,8 +15,8 @@ public class Frmcentros : System.Windows.Forms.Form
     public string   gstranio ;
 
     private System.Windows.Forms.Label lblempresa;
-    private System.Windows.Forms.Button button2;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button btnseleccionar;
+    private System.Windows.Forms.Button btnbuscar;
     private System.Windows.Forms.Label label3;
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.TextBox txtnombre;
@@ -67,7 +67,7 @@ public string get_nombre()
 		InitializeComponent();
 		
 	}
-	void Form1Load(object sender, System.EventArgs e)
+	void FrmcentrosLoad(object sender, System.EventArgs e)
     {
         
         System.Data.DataSet ds; 
@@ -102,31 +102,31 @@ string strsql;
 strsql = "";
 
    strfiltro = "";
-   string strg; 
+   string strgrupo; 
    string strcodigo;
    string strnombre;
-   strg = "";
+   strgrupo = "";
    strcodigo = "";
    strnombre = "";
    
-   strg =  this.grcuenta.Text;
+   strgrupo =  this.grcuenta.Text;
    strcodigo = this.txtcodigo.Text;
    strnombre = this.txtnombre.Text;
   
- if ( strg.Length > 0 )
-    strg = strg.Substring( this.grcuenta.Text.Length-1 , 1 ) ;
+ if ( strgrupo.Length > 0 )
+    strgrupo = strgrupo.Substring( this.grcuenta.Text.Length-1 , 1 ) ;
 
     
   // "*" becomes the LIKE wildcard, so "CAJA*" matches names starting with CAJA. Without it the
   // match is exact.
   strnombre = strnombre.Replace ( "*", "%");
   // Quotes are doubled because the values are joined into the SQL text.
-  strg = strg.Replace ( "'", "''");
+  strgrupo = strgrupo.Replace ( "'", "''");
   strcodigo = strcodigo.Replace ( "'", "''");
   strnombre = strnombre.Replace ( "'", "''");
 
-   if ( strg != "" )
-   	  strfiltro =  strfiltro + " and  g_cuenta='" + strg + "'  ";
+   if ( strgrupo != "" )
+   	  strfiltro =  strfiltro + " and  g_cuenta='" + strgrupo + "'  ";
    
     if ( strcodigo != "" )
    	  strfiltro =  strfiltro + " and  centro='" + strcodigo + "'  ";
@@ -134,8 +134,8 @@ strsql = "";
    if ( strnombre != "" )
    	  strfiltro =  strfiltro + " and  n_centro like '" + strnombre + "'  ";
   
-     if ( strg != "" )
-   	  strfiltro =  strfiltro + " and  g_cuenta='" + strg + "'  ";
+     if ( strgrupo != "" )
+   	  strfiltro =  strfiltro + " and  g_cuenta='" + strgrupo + "'  ";
   
    // "1=1" lets every filter start with " and". At most 20 centres are returned.
    strsql =" SELECT top 20 centro,n_centro FROM ctmcentros where 1=1 " + strfiltro;
@@ -146,22 +146,22 @@ strsql = "";
      string  cuenta = ds.Tables[0].Rows[i][0].ToString() ;
      string  n_cuenta = ds.Tables[0].Rows[i][1].ToString() ;
 
-   System.Data.DataRow nueva1;
+   System.Data.DataRow nueva;
   
-   nueva1 = otabla.NewRow();
-    nueva1[0] = cuenta;
-    nueva1[1] = n_cuenta;
+   nueva = otabla.NewRow();
+    nueva[0] = cuenta;
+    nueva[1] = n_cuenta;
  
-   this.otabla.Rows.Add(nueva1);
+   this.otabla.Rows.Add(nueva);
    }
   
   vcon.Close();
   
   }
   	  
-  catch ( Exception  ex0)
+  catch ( Exception  ex)
   {
-   MessageBox.Show(ex0.Message);
+   MessageBox.Show(ex.Message);
   }
 
 }
@@ -174,13 +174,13 @@ void GrcuentaSelectedIndexChanged(object sender, System.EventArgs e)
 
   
 }
-void Button1Click(object sender, System.EventArgs e)
+void BtnbuscarClick(object sender, System.EventArgs e)
 {
    this.listar ();
 	
 	
 }
-void Button2Click(object sender, System.EventArgs e)
+void BtnseleccionarClick(object sender, System.EventArgs e)
 {
 	
 	if ( this.grd.CurrentCell != null && this.grd.CurrentCell.RowIndex >= 0 )
@@ -223,8 +223,8 @@ private void InitializeComponent()
   this.txtnombre = new System.Windows.Forms.TextBox();
   this.label2 = new System.Windows.Forms.Label();
   this.label3 = new System.Windows.Forms.Label();
-  this.button1 = new System.Windows.Forms.Button();
-  this.button2 = new System.Windows.Forms.Button();
+  this.btnbuscar = new System.Windows.Forms.Button();
+  this.btnseleccionar = new System.Windows.Forms.Button();
   this.lblempresa = new System.Windows.Forms.Label();
   ((System.ComponentModel.ISupportInitialize)(this.grd)).BeginInit();
   this.SuspendLayout();
@@ -292,25 +292,25 @@ private void InitializeComponent()
   this.label3.TabIndex = 24;
   this.label3.Text = "Nombre";
   // 
-  // button1
+  // btnbuscar
   // 
-  this.button1.Location = new System.Drawing.Point(67, 107);
-  this.button1.Name = "button1";
-  this.button1.Size = new System.Drawing.Size(75, 23);
-  this.button1.TabIndex = 25;
-  this.button1.Text = "BUSCAR";
-  this.button1.UseVisualStyleBackColor = true;
-  this.button1.Click += new System.EventHandler(this.Button1Click);
+  this.btnbuscar.Location = new System.Drawing.Point(67, 107);
+  this.btnbuscar.Name = "btnbuscar";
+  this.btnbuscar.Size = new System.Drawing.Size(75, 23);
+  this.btnbuscar.TabIndex = 25;
+  this.btnbuscar.Text = "BUSCAR";
+  this.btnbuscar.UseVisualStyleBackColor = true;
+  this.btnbuscar.Click += new System.EventHandler(this.BtnbuscarClick);
   // 
-  // button2
+  // btnseleccionar
   // 
-  this.button2.Location = new System.Drawing.Point(197, 107);
-  this.button2.Name = "button2";
-  this.button2.Size = new System.Drawing.Size(99, 23);
-  this.button2.TabIndex = 26;
-  this.button2.Text = "SELECCIONAR";
-  this.button2.UseVisualStyleBackColor = true;
-  this.button2.Click += new System.EventHandler(this.Button2Click);
+  this.btnseleccionar.Location = new System.Drawing.Point(197, 107);
+  this.btnseleccionar.Name = "btnseleccionar";
+  this.btnseleccionar.Size = new System.Drawing.Size(99, 23);
+  this.btnseleccionar.TabIndex = 26;
+  this.btnseleccionar.Text = "SELECCIONAR";
+  this.btnseleccionar.UseVisualStyleBackColor = true;
+  this.btnseleccionar.Click += new System.EventHandler(this.BtnseleccionarClick);
   // 
   // lblempresa
   // 
@@ -326,8 +326,8 @@ private void InitializeComponent()
   this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
   this.ClientSize = new System.Drawing.Size(557, 336);
   this.Controls.Add(this.lblempresa);
-  this.Controls.Add(this.button2);
-  this.Controls.Add(this.button1);
+  this.Controls.Add(this.btnseleccionar);
+  this.Controls.Add(this.btnbuscar);
   this.Controls.Add(this.label3);
   this.Controls.Add(this.label2);
   this.Controls.Add(this.txtnombre);
@@ -337,7 +337,7 @@ private void InitializeComponent()
   this.Controls.Add(this.grd);
   this.Name = "Frmcentros";
   this.Text = "Buscador de Cuenta";
-  this.Load += new System.EventHandler(this.Form1Load);
+  this.Load += new System.EventHandler(this.FrmcentrosLoad);
   ((System.ComponentModel.ISupportInitialize)(this.grd)).EndInit();
   this.ResumeLayout(false);
   this.PerformLayout();
