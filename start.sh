@@ -23,7 +23,7 @@ mkdir -p run/C:/remuneracion2012/logo
 cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
 
 mkdir -p run/C:/contabpro2010
-cp -n 007_GENERAPDF/ejemplo/*.xml run/C:/contabpro2010/
+cp -n GENERA_PDF/ejemplo/*.xml run/C:/contabpro2010/
 # fenbebex's install folder, its admin database and the example company database
 cp -n DataAccess/contabpro2010/* run/C:/contabpro2010/
 base run/C:/contabpro2010/adm.mdb DataAccess/contabpro2010/admin.sql DataAccess/ejemplo/adm.sql
@@ -44,6 +44,6 @@ case "${1:-}" in
     mv -f 'c:\\PRUEBAS\\excel.xlsx' C:/PRUEBAS/excel.xlsx ;;
   fenbebex) ventana mono "$raiz/DataAccess/bin/Debug/net48/fenbebex.exe" ;;
   centros) ventana mono "$raiz/ejemplos/centros/bin/Debug/net48/ejemplo_centros.exe" ;;
-  balance) ventana mono "$raiz/007_GENERAPDF/bin/Debug/net48/GENERA_PDF.exe" ;;
+  balance) ventana mono "$raiz/GENERA_PDF/bin/Debug/net48/GENERA_PDF.exe" ;;
   *) echo "uso: ./start.sh liquidacion|dj1887|balance|fenbebex|centros"; exit 2 ;;
 esac

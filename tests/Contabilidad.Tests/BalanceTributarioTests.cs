@@ -32,7 +32,7 @@ public class BalanceTributarioTests
     {
         string raiz = Comun.CarpetaTemporal();
         Directory.CreateDirectory(Path.Combine(raiz, "C:", "contabpro2010"));
-        foreach (string archivo in Directory.GetFiles(Comun.Archivo("007_GENERAPDF/ejemplo")))
+        foreach (string archivo in Directory.GetFiles(Comun.Archivo("GENERA_PDF/ejemplo")))
             File.Copy(archivo, Path.Combine(raiz, "C:", "contabpro2010", Path.GetFileName(archivo)));
         Directory.SetCurrentDirectory(raiz);
         string pdf = Path.Combine(raiz, "balance.pdf");

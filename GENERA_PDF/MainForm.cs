@@ -29,7 +29,7 @@ namespace GENERA_PDF
 				string raiz = "C:\\contabpro2010";
 
 				// Inclusión de nuevos DLLS 	
-				drasario.ImprimeBalanceTributario _re = new drasario.ImprimeBalanceTributario();
+				drasario.ImprimeBalanceTributario balance = new drasario.ImprimeBalanceTributario();
 				drasario.Xml xml;
 				string datos = "";
 				string empresa = "";
@@ -76,7 +76,7 @@ namespace GENERA_PDF
 		            string RutaArchivo = System.IO.Path.GetDirectoryName(dlg.FileName);
 					
 					// GENERAR EL INFORME
-            		_re.procesar("S", NombreArchivo, RutaArchivo, 
+            		balance.procesar("S", NombreArchivo, RutaArchivo, 
             		             empresa, nombre_empresa, usuario_nombre, fecha, fecha_desde, fecha_hasta,
             		             rut_contador, nombre_contador, registro_contador, rut_rep_legal, nombre_rep_legal, 
             		             datos
@@ -93,7 +93,7 @@ namespace GENERA_PDF
 			}
 		}
 		
-		void Button1Click(object sender, EventArgs e)
+		void BtnaceptarClick(object sender, EventArgs e)
 		{
 			this.Dispose();
 		}
@@ -213,26 +213,26 @@ namespace GENERA_PDF
 		}
 	
 		//Required by the Windows Form Designer
-	    private System.Windows.Forms.Button button1;
+	    private System.Windows.Forms.Button btnaceptar;
 		private System.Windows.Forms.SaveFileDialog dlg;
 		private System.Windows.Forms.Label label1;
 		
 		private void InitializeComponent()
 		{
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnaceptar = new System.Windows.Forms.Button();
             this.dlg = new System.Windows.Forms.SaveFileDialog();
             this.label1 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // button1
+            // btnaceptar
             // 
-            this.button1.Location = new System.Drawing.Point(150, 91);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(128, 31);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Aceptar";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.Button1Click);
+            this.btnaceptar.Location = new System.Drawing.Point(150, 91);
+            this.btnaceptar.Name = "btnaceptar";
+            this.btnaceptar.Size = new System.Drawing.Size(128, 31);
+            this.btnaceptar.TabIndex = 0;
+            this.btnaceptar.Text = "Aceptar";
+            this.btnaceptar.UseVisualStyleBackColor = true;
+            this.btnaceptar.Click += new System.EventHandler(this.BtnaceptarClick);
             // 
             // dlg
             // 
@@ -253,7 +253,7 @@ namespace GENERA_PDF
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(457, 158);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnaceptar);
             this.Name = "MainForm";
             this.Text = "GENERA_PDF";
             this.Load += new System.EventHandler(this.MainFormLoad);
