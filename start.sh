@@ -18,9 +18,9 @@ base() {
   [ -f "$1" ] || cat "${@:2}" | sqlite3 "$1"
 }
 
-base run/D:/desarrollo/cliente/remu-base/remuneracion_prod2012.mdb 008_drasario/sql/remuneracion.sql 008_drasario/sql/ejemplo.sql
+base run/D:/desarrollo/cliente/remu-base/remuneracion_prod2012.mdb drasario/sql/remuneracion.sql drasario/sql/ejemplo.sql
 mkdir -p run/C:/remuneracion2012/logo
-cp -n 008_drasario/logo/*.bmp run/C:/remuneracion2012/logo/
+cp -n drasario/logo/*.bmp run/C:/remuneracion2012/logo/
 
 mkdir -p run/C:/contabpro2010
 cp -n GENERA_PDF/ejemplo/*.xml run/C:/contabpro2010/

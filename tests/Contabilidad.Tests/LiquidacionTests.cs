@@ -8,7 +8,7 @@ using Xunit;
 
 public class LiquidacionTests
 {
-    static readonly string[] Remuneraciones = { "008_drasario/sql/remuneracion.sql", "008_drasario/sql/ejemplo.sql" };
+    static readonly string[] Remuneraciones = { "drasario/sql/remuneracion.sql", "drasario/sql/ejemplo.sql" };
 
     static string[] Imprimir(string opcion, string trabajador, params string[] sentencias)
     {

@@ -106,7 +106,7 @@ namespace drasario
 				xnList = xml.SelectNodes(sNombre);
 				foreach (XmlNode xn in xnList)
 				{
-					if (nodo_texto(xn["nombre"], "t").ToString() == campo)
+					if (nodo_texto(xn["nombre"], "t") == campo)
 					{
 						sValor = nodo_texto(xn["valor"], "t");
 						break;

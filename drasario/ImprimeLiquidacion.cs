@@ -98,12 +98,12 @@ namespace drasario
            strfecha        = strfecha.Substring(0,8);
            if (IsNumeric(strfecha))
            {
-            Int64 no1 = Lng(timestamp);
-            Int64 no2 = Lng(strfecha);
+            Int64 fecha_hoy = Lng(timestamp);
+            Int64 fecha_archivo = Lng(strfecha);
             // A positive difference means the file's date is strictly before today. As plain
             // numbers, yyyyMMdd values sort in the same order as the dates.
-            Int64 no3 = (no1-no2);
-            if ( no3 > 0 )
+            Int64 diferencia = (fecha_hoy-fecha_archivo);
+            if ( diferencia > 0 )
             {
              File.Delete(path + "//" + str_nombre);
             }
@@ -191,7 +191,7 @@ namespace drasario
            direccion_empresa = odr_empresa["direccion"].ToString();
            comuna_empresa = odr_empresa["comuna"].ToString();
            telefono_empresa = odr_empresa["telefono1"].ToString();
-           fax_empresa = odr_empresa["fax"].ToString(); ;
+           fax_empresa = odr_empresa["fax"].ToString();
            // The tax id is shown formatted, with its check digit after a dash.
            rut_empresa = format_numero(rut_empresa) + "-" + dv_empresa;
 
@@ -208,7 +208,6 @@ namespace drasario
           if ( fax_empresa != "" )
            telefono_empresa = telefono_empresa + " Cel " + fax_empresa;
 
-          nombre_empresa = nombre_empresa;
           direccion_empresa = direccion_empresa + " " + comuna_empresa;
 
           Console.WriteLine("Conectado a la base de datos.");
@@ -220,35 +219,35 @@ namespace drasario
           if (strtrabajador_rut.Length != 0)
            periodo_trabajador = "l.periodo ";
 
-          StringBuilder no_build = new StringBuilder();
+          StringBuilder sql_liquidaciones = new StringBuilder();
 
           // "1=1" lets every optional filter below start with "and".
-          no_build.Append(  " select * from Liquidacion l where 1=1  " );
+          sql_liquidaciones.Append(  " select * from Liquidacion l where 1=1  " );
 
           if (empresa_trabajador.Length != 0)
-           no_build.Append(" and l.empresa= ? ");
+           sql_liquidaciones.Append(" and l.empresa= ? ");
           if (ano_trabajador.Length != 0)
-           no_build.Append(" and l.ano= ? ");
+           sql_liquidaciones.Append(" and l.ano= ? ");
           if (periodo_trabajador.Length != 0)
-           no_build.Append(periodo_trabajador == "l.periodo " ? " and l.periodo=l.periodo " : " and l.periodo= ? ");
+           sql_liquidaciones.Append(periodo_trabajador == "l.periodo " ? " and l.periodo=l.periodo " : " and l.periodo= ? ");
           if (trabajador.Length != 0)
-           no_build.Append(" and l.trabajador= ? ");
+           sql_liquidaciones.Append(" and l.trabajador= ? ");
           if (centro_costo_bus.Length != 0)
-           no_build.Append(" and l.centro_costo = ? ");
+           sql_liquidaciones.Append(" and l.centro_costo = ? ");
           if (strtrabajador_rut.Length != 0)
-           no_build.Append(" and l.rut = ? ");
+           sql_liquidaciones.Append(" and l.rut = ? ");
           if (nombre_bus.Length != 0)
-           no_build.Append(" and l.nombre like ?  ");
+           sql_liquidaciones.Append(" and l.nombre like ?  ");
           // "S" keeps only covid rows and "N" only rows with an empty covid value. Any other value
           // applies no covid filter.
           if ( str_covid == "S" )
-           no_build.Append(" and l.covid=1 ");
+           sql_liquidaciones.Append(" and l.covid=1 ");
           if ( str_covid == "N" )
-           no_build.Append(" and l.covid='' ");
+           sql_liquidaciones.Append(" and l.covid='' ");
           
-          no_build.Append(" order by l.nombre  " );
+          sql_liquidaciones.Append(" order by l.nombre  " );
 
-          string ssql = no_build.ToString();
+          string ssql = sql_liquidaciones.ToString();
 
           ocmd_empresa = new OleDbCommand(ssql, oconn);
           // OleDb binds "?" placeholders by position, not by name. These conditions must stay in
@@ -753,8 +752,7 @@ namespace drasario
                      no_dias_hab_trab, no_cargas_retroactivas, no_nro_cargas_maternales, no_ahorro2, no_cotizacion_pactada_salud, no_base_afp2 );
    
                 }
-                string strno = no.ToString();
-                Console.WriteLine(strno);
+                Console.WriteLine(no);
 
                 Console.WriteLine("La conexion ha terminado.");
 
@@ -887,9 +885,9 @@ namespace drasario
  {
 
   numero = numero.Replace(",", ".");
-  float numero2 = float.Parse(numero, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-  numero2 = numero2 * 100;
-  numero = numero2.ToString();
+  float porcentaje = float.Parse(numero, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+  porcentaje = porcentaje * 100;
+  numero = porcentaje.ToString();
   return numero;
 
  }
