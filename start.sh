@@ -36,7 +36,7 @@ ventana() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
 
 cd run
 case "${1:-}" in
-  liquidacion) mono "$raiz/009_drasario/bin/Debug/net48/drasario.exe" ;;
+  liquidacion) mono "$raiz/drasario/bin/Debug/net48/drasario.exe" ;;
   dj1887)
     mono "$raiz/DJ1887/bin/Debug/net48/DJ1887.exe"
     # The path is written with doubled backslashes (c:\\PRUEBAS\\excel.xlsx), which MONO_IOMAP
