@@ -9,7 +9,7 @@ namespace dj1835_24
         public static int gintanio = 2024;
 
         public static errores miserrores = new errores();
-        private static string xmlprueba = "";
+        private static string xmltexto = "";
         private static string folio_global = "";
         private static string rut_representante = "";
         private static string dv_representante = "";
@@ -45,25 +45,25 @@ namespace dj1835_24
             try
             {
                 StreamReader leerxml = new StreamReader(archivo_detalle);
-                xmlprueba = leerxml.ReadToEnd();
+                xmltexto = leerxml.ReadToEnd();
                 leerxml.Close();
             }
             catch (Exception ex)
             {
                 Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
-                miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
+                miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message + "</error>");
                 Console.WriteLine(miserrores.recuperar_errores());
                 return miserrores.recuperar_errores();
             }
 
-            Xml _dinamico = null;
+            Xml tabla = null;
             try
             {
-                _dinamico = new Xml(xmlprueba);
+                tabla = new Xml(xmltexto);
             }
             catch (Exception ex)
             {
-                miserrores.escribir_error("<error>Carga XML Registro 2;;" + ex.Message.ToString() + "</error>");
+                miserrores.escribir_error("<error>Carga XML Registro 2;;" + ex.Message + "</error>");
                 Console.WriteLine(miserrores.recuperar_errores());
                 return miserrores.recuperar_errores();
             }
@@ -71,9 +71,9 @@ namespace dj1835_24
             // The detail XML carries one extra row whose "secuencia" is "total", so the number of
             // detail records is the row count minus one. For example, 10 rows give 9 detail
             // records.
-            cantidad_registros = _dinamico.count() - 1;
+            cantidad_registros = tabla.count() - 1;
 
-            _dinamico = null;
+            tabla = null;
 
                 // REGISTRO TIPO 0
                 string ngcliente = "0024";
@@ -121,20 +121,20 @@ namespace dj1835_24
                 salida.WriteLine(registrostr0);
 
                 registro0 = null;
-                _dinamico = null;
+                tabla = null;
 
 
                 // cargar archivo cliente
                 try
                 {
                     StreamReader leerxml = new StreamReader(archivo_cliente);
-                    xmlprueba = leerxml.ReadToEnd();
+                    xmltexto = leerxml.ReadToEnd();
                     leerxml.Close();
                 }
                 catch (Exception ex)
                 {
                     Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
-                    miserrores.escribir_error("<error>Carga XML Registro 0;;" + ex.Message.ToString() + "</error>");
+                    miserrores.escribir_error("<error>Carga XML Registro 0;;" + ex.Message + "</error>");
                     // A failure to read or parse the client file, like one of the detail file,
                     // ends the call with the collected errors.
                     return miserrores.recuperar_errores();
@@ -142,11 +142,11 @@ namespace dj1835_24
 
                 try
                 {
-                    _dinamico = new Xml(xmlprueba);
+                    tabla = new Xml(xmltexto);
                 }
                 catch (Exception ex)
                 {
-                    miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
+                    miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message + "</error>");
                     Console.WriteLine(miserrores.recuperar_errores());
                     return miserrores.recuperar_errores();
                 }
@@ -180,8 +180,8 @@ namespace dj1835_24
                         n_de_folio_anterior = tipo == "O" ? "0" : folio_anterior,
                         numero_rut_declarante = rut_empresa.Split('-')[0],
                         digito_verificador_declarante = rut_empresa.Split('-')[1],
-                        razon_social = _dinamico.get("razon_social",0).ToString().Replace("ñ", "n").Replace("Ñ", "N"),
-                        direccion_postal = _dinamico.get("direccion",0).ToString().Replace("ñ", "n").Replace("Ñ", "N"),
+                        razon_social = tabla.get("razon_social",0).Replace("ñ", "n").Replace("Ñ", "N"),
+                        direccion_postal = tabla.get("direccion",0).Replace("ñ", "n").Replace("Ñ", "N"),
                         
                     };
                 string salida1_1 = registro1.retorna_registro_tipo_1_1(ddjj1835.gintanio);
@@ -194,14 +194,14 @@ namespace dj1835_24
                         errores = miserrores,
                         tipo_registro = "1",
                         determina_orden_preced = "2",
-                        comuna = _dinamico.get("ciudad",0).ToString().Replace("ñ", "n").Replace("Ñ", "N"),
+                        comuna = tabla.get("ciudad",0).Replace("ñ", "n").Replace("Ñ", "N"),
                         correo_electronico = correo_electronico,
                         codigo_pais_fax = "56",
                         cod_area_ciudad_fax = "09",
                         telefono_fax = "0000000",
                         codigo_pais = "56",
                         cod_area_ciudad = "09",
-                        telefono = _dinamico.get("telefonos",0).ToString().Replace("+56","").Replace(" ","").Replace("+",""),
+                        telefono = tabla.get("telefonos",0).Replace("+56","").Replace(" ","").Replace("+",""),
                         codigo_empresa = "74",
                         numero_cliente = ngcliente,
                         unidad = "00000",
@@ -222,38 +222,38 @@ namespace dj1835_24
                 try
                 {
                     StreamReader leerxml2 = new StreamReader(archivo_detalle);
-                    xmlprueba = leerxml2.ReadToEnd();
+                    xmltexto = leerxml2.ReadToEnd();
                     leerxml2.Close();
                 }
                 catch (Exception ex)
                 {
                     Console.Write("Error al leer el XML presione una tecla para terminar . . . ");
-                    miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message.ToString() + "</error>");
+                    miserrores.escribir_error("<error>Carga XML Registro 1;;" + ex.Message + "</error>");
                     Console.WriteLine(miserrores.recuperar_errores());
                 }
-                _dinamico = null;
+                tabla = null;
                 try
                 {
-                    _dinamico = new Xml(xmlprueba);
+                    tabla = new Xml(xmltexto);
                 }
                 catch (Exception ex)
                 {
-                    miserrores.escribir_error("<error>Carga XML Registro 2;;" + ex.Message.ToString() + "</error>");
+                    miserrores.escribir_error("<error>Carga XML Registro 2;;" + ex.Message + "</error>");
                     Console.WriteLine(miserrores.recuperar_errores());
                 }
 
 
                 // The loop covers every row, including the total row, which is branched off and
                 // writes no type 2 record.
-                for (int i = 0; i < _dinamico.count(); i = i + 1)
+                for (int i = 0; i < tabla.count(); i = i + 1)
                 {
-                    if (_dinamico.get("secuencia",i) == "total")
+                    if (tabla.get("secuencia",i) == "total")
                     {
                         // Record 3 takes the declared total amount and case count from this total
                         // row, not from a sum of the written detail rows. If several total rows
                         // exist, the last one wins.
-                        total = long.Parse(_dinamico.get("monto",i));
-                        total_casos = int.Parse(_dinamico.get("registro",i));
+                        total = long.Parse(tabla.get("monto",i));
+                        total_casos = int.Parse(tabla.get("registro",i));
                     }
                     else
                     {
@@ -268,54 +268,54 @@ namespace dj1835_24
                         registro2.numero_rut = rut_empresa.Split('-')[0];
                         registro2.digito_verificador = rut_empresa.Split('-')[1];
 
-                        string rpro;
-                        string rarr;
+                        string rut_propietario;
+                        string rut_arrendatario;
 
 
-                        rpro = _dinamico.get("rut_propietario",i).ToString();
-                        rarr = _dinamico.get("rut_arrendatario",i).ToString();
+                        rut_propietario = tabla.get("rut_propietario",i);
+                        rut_arrendatario = tabla.get("rut_arrendatario",i);
 
-                        registro2.tipo_declarante = _dinamico.get("tipo_declarante",i).ToString();
-                        registro2.rol = _dinamico.get("rol",i).ToString();
-                        registro2.predio = _dinamico.get("predio",i).ToString();
-                        registro2.codigo_comuna = _dinamico.get("codigo_comuna",i).ToString();
-                        registro2.nombre_comuna = _dinamico.get("nombre_comuna",i).ToString().Replace("ñ", "n").Replace("Ñ", "N");
+                        registro2.tipo_declarante = tabla.get("tipo_declarante",i);
+                        registro2.rol = tabla.get("rol",i);
+                        registro2.predio = tabla.get("predio",i);
+                        registro2.codigo_comuna = tabla.get("codigo_comuna",i);
+                        registro2.nombre_comuna = tabla.get("nombre_comuna",i).Replace("ñ", "n").Replace("Ñ", "N");
                         // The owner RUT must contain '-' for every detail row, whatever the
                         // declarant type.
-                        registro2.numero_rut_propietario = rpro.Split('-')[0];
-                        registro2.digito_verificador_propietario = rpro.Split('-')[1];
+                        registro2.numero_rut_propietario = rut_propietario.Split('-')[0];
+                        registro2.digito_verificador_propietario = rut_propietario.Split('-')[1];
                         // A tenant RUT is written only when tipo_declarante is "C". For any other
                         // value the tenant is zero-filled with a blank check digit.
-                        if (_dinamico.get("tipo_declarante",i).ToString() == "C")
+                        if (tabla.get("tipo_declarante",i) == "C")
                         {
-                            registro2.numero_rut_arrendatario = rarr.Split('-')[0];
-                            registro2.digito_verificador_arrendatario = rarr.Split('-')[1];
+                            registro2.numero_rut_arrendatario = rut_arrendatario.Split('-')[0];
+                            registro2.digito_verificador_arrendatario = rut_arrendatario.Split('-')[1];
                         }
                         else
                         {
                             registro2.numero_rut_arrendatario = "00000000";
                             registro2.digito_verificador_arrendatario = " ";
                         }
-                        registro2.monto = _dinamico.get("monto",i).ToString();
+                        registro2.monto = tabla.get("monto",i);
 
                         // Any non-empty month element marks that month with "X". Its content is
                         // otherwise ignored.
-                        registro2.enero = (string.IsNullOrEmpty(_dinamico.get("m1",i).ToString())) ? " " : "X";
-                        registro2.febrero = (string.IsNullOrEmpty(_dinamico.get("m2",i).ToString())) ? " " : "X";
-                        registro2.marzo = (string.IsNullOrEmpty(_dinamico.get("m3",i).ToString())) ? " " : "X";
-                        registro2.abril = (string.IsNullOrEmpty(_dinamico.get("m4",i).ToString())) ? " " : "X";
-                        registro2.mayo = (string.IsNullOrEmpty(_dinamico.get("m5",i).ToString())) ? " " : "X";
-                        registro2.junio = (string.IsNullOrEmpty(_dinamico.get("m6",i).ToString())) ? " " : "X";
-                        registro2.julio = (string.IsNullOrEmpty(_dinamico.get("m7",i).ToString())) ? " " : "X";
-                        registro2.agosto = (string.IsNullOrEmpty(_dinamico.get("m8",i).ToString())) ? " " : "X";
-                        registro2.septiembre = (string.IsNullOrEmpty(_dinamico.get("m9",i).ToString())) ? " " : "X";
-                        registro2.octubre = (string.IsNullOrEmpty(_dinamico.get("m10",i).ToString())) ? " " : "X";
-                        registro2.noviembre = (string.IsNullOrEmpty(_dinamico.get("m11",i).ToString())) ? " " : "X";
-                        registro2.diciembre = (string.IsNullOrEmpty(_dinamico.get("m12",i).ToString())) ? " " : "X";
-                        registro2.amoblado = _dinamico.get("amoblado",i).ToString();
-                        registro2.destino = _dinamico.get("destino",i).ToString();
-                        registro2.dfl2 = _dinamico.get("dfl2",i).ToString();
-                        registro2.naturaleza = _dinamico.get("naturaleza",i).ToString();
+                        registro2.enero = (string.IsNullOrEmpty(tabla.get("m1",i))) ? " " : "X";
+                        registro2.febrero = (string.IsNullOrEmpty(tabla.get("m2",i))) ? " " : "X";
+                        registro2.marzo = (string.IsNullOrEmpty(tabla.get("m3",i))) ? " " : "X";
+                        registro2.abril = (string.IsNullOrEmpty(tabla.get("m4",i))) ? " " : "X";
+                        registro2.mayo = (string.IsNullOrEmpty(tabla.get("m5",i))) ? " " : "X";
+                        registro2.junio = (string.IsNullOrEmpty(tabla.get("m6",i))) ? " " : "X";
+                        registro2.julio = (string.IsNullOrEmpty(tabla.get("m7",i))) ? " " : "X";
+                        registro2.agosto = (string.IsNullOrEmpty(tabla.get("m8",i))) ? " " : "X";
+                        registro2.septiembre = (string.IsNullOrEmpty(tabla.get("m9",i))) ? " " : "X";
+                        registro2.octubre = (string.IsNullOrEmpty(tabla.get("m10",i))) ? " " : "X";
+                        registro2.noviembre = (string.IsNullOrEmpty(tabla.get("m11",i))) ? " " : "X";
+                        registro2.diciembre = (string.IsNullOrEmpty(tabla.get("m12",i))) ? " " : "X";
+                        registro2.amoblado = tabla.get("amoblado",i);
+                        registro2.destino = tabla.get("destino",i);
+                        registro2.dfl2 = tabla.get("dfl2",i);
+                        registro2.naturaleza = tabla.get("naturaleza",i);
 
                         string registro2str = registro2.retorna_registro_tipo_2(ddjj1835.gintanio);
                         salida.WriteLine(registro2str);
