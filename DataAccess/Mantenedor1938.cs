@@ -8,7 +8,6 @@ namespace DataAccess {
     using System.Windows.Forms;
     using System.Xml.XPath;
     using System.Data.OleDb;
-    using System.Text.RegularExpressions;
     using System.Security;
     
     
@@ -336,12 +335,9 @@ namespace DataAccess {
         public string ExportRentasEmpresariales(string strconexion,string strarchivo,string strarchivo_plantilla,string glbEmpresa,string strano)
 		{
 			string glbempresa=glbEmpresa;
-			string strguardar="";
-			strguardar=strarchivo;
 			// From here on the parameter holds the template text itself instead of its path.
 			strarchivo_plantilla =System.IO.File.ReadAllText(strarchivo_plantilla); //lee
 
-			string strResultado="";
 			// The output file is opened for overwrite in UTF-8, with a byte order mark, before any
 			// data is read.
 			System.IO.StreamWriter file = new System.IO.StreamWriter(strarchivo,false,System.Text.Encoding.UTF8);
@@ -419,8 +415,6 @@ namespace DataAccess {
 				string parrafo="";
 								//DETALLE
 								
-				string [] strnodo=Regex.Split(strarchivo_plantilla, "<xxx/>");
-				strResultado=strnodo[0];
 				//reemplazo variables generales
 				
 
@@ -600,11 +594,8 @@ namespace DataAccess {
         public string ExportDj1938(string strconexion,string strarchivo,string strarchivo_plantilla,string glbEmpresa,string strano)
 		{
 			string glbempresa=glbEmpresa;
-			string strguardar="";
-			strguardar=strarchivo;
 			strarchivo_plantilla =System.IO.File.ReadAllText(strarchivo_plantilla); //lee
 
-			string strResultado="";
 			System.IO.StreamWriter file = new System.IO.StreamWriter(strarchivo,false,System.Text.Encoding.UTF8);
 			OleDbConnection   mycon= new OleDbConnection(strconexion);
 			try
@@ -680,8 +671,6 @@ namespace DataAccess {
 				string parrafo="";
 								//DETALLE
 								
-				string [] strnodo=Regex.Split(strarchivo_plantilla, "<xxx/>");
-				strResultado=strnodo[0];
 				//reemplazo variables generales
 				
 
