@@ -107,13 +107,9 @@ System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(g
    string glbempresa = glbEmpresa ;
            
 	    
-            string archivo_salida=""; 
                     
-			archivo_salida = strarchivo ; 
 			strarchivo_plantilla = System.IO.File.ReadAllText( strarchivo_plantilla);
 
- string ln3;
- ln3 = "";
  // The output file is truncated here, before any query runs.
  System.IO.StreamWriter objWriter = new System.IO.StreamWriter(strarchivo ,false, System.Text.Encoding.UTF8);
                  
@@ -179,9 +175,7 @@ string razonsocial ;
           cmdretiros.Parameters.AddWithValue("@empresa", System.Convert.ToInt32(glbempresa));
           cmdretiros.Parameters.AddWithValue("@anio", System.Convert.ToInt32(strano));
 		  
-          string[] parts =  System.Text.RegularExpressions.Regex.Split( strarchivo_plantilla , "<xxx/>");
                  
-       ln3 =   parts[0] ;
 	  
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_rolunico" , rolunico);
 // The company's texts are escaped, so a name such as "A & B" keeps the sheet well formed.
@@ -192,10 +186,8 @@ strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_telefono" , Sy
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_correo" , correo);
 
              
-            long filaNREC ; 
             long filaTOTAL ;
 			long filaCANT ;
-			filaNREC = 0 ; 
             filaTOTAL = 0 ;
             filaCANT = 0 ;
             string linea ;
@@ -266,7 +258,6 @@ string 	rut ;
         linea =     linea +"    <Cell ss:Index=\"45\" ss:StyleID=\"s67\"/>";
         linea =     linea +" </Row>\n";
 
-		  filaNREC = filaNREC +1 ; 
        }
 
 // All rows go in at once. With no rows the placeholder becomes empty, and the total and count are
