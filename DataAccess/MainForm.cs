@@ -739,7 +739,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-
             // The values are iText alignment constants: 0 is left, 1 is centre and 2 is right. Any
             // other code keeps the default.
             if (alinear=="R"){cell.HorizontalAlignment = 2;}
@@ -775,7 +774,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-            
             if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
 			if (alinear=="C"){cell.HorizontalAlignment = 1;}
@@ -825,7 +823,6 @@ namespace DataAccess
 			cell.BorderWidthBottom = bottom;
 			cell.BorderWidthLeft = left;
 		
-			
 			if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
 			if (alinear=="C"){cell.HorizontalAlignment = 1;}
@@ -856,7 +853,6 @@ namespace DataAccess
             cell.BorderWidthBottom = bottom;
             cell.BorderWidthLeft = left;
 
-            
             if (alinear=="R"){cell.HorizontalAlignment = 2;}
 			if (alinear=="L"){cell.HorizontalAlignment = 0;}
 			if (alinear=="C"){cell.HorizontalAlignment = 1;}

@@ -106,8 +106,6 @@ System.Data.OleDb.OleDbConnection vcon = new System.Data.OleDb.OleDbConnection(g
   
    string glbempresa = glbEmpresa ;
            
-	    
-                    
 			strarchivo_plantilla = System.IO.File.ReadAllText( strarchivo_plantilla);
 
  // The output file is truncated here, before any query runs.
@@ -175,8 +173,6 @@ string razonsocial ;
           cmdretiros.Parameters.AddWithValue("@empresa", System.Convert.ToInt32(glbempresa));
           cmdretiros.Parameters.AddWithValue("@anio", System.Convert.ToInt32(strano));
 		  
-                 
-	  
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_rolunico" , rolunico);
 // The company's texts are escaped, so a name such as "A & B" keeps the sheet well formed.
 strarchivo_plantilla = this.Remplazar ( strarchivo_plantilla,"xxx_razon_social" , System.Security.SecurityElement.Escape(razonsocial));	

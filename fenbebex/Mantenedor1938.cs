@@ -1230,8 +1230,8 @@ namespace fenbebex
 
 
         /// <summary>
-        /// btnExcelRentas is created with Visible = false, so this handler and DJ_RRE run only if that is
-        /// changed.
+        /// btnExcelRentas is created with Visible = false, so this handler and DJ_RRE run only if
+        /// that is changed.
         /// </summary>
         void BtnExcelRentasClick(object sender, EventArgs e)
         {
